@@ -1,0 +1,6 @@
+public class ConnectionHelpScreenRequestProcessor : RequestProcessor
+{
+    public ConnectionHelpScreenRequestProcessor()
+    {
+    }
+}

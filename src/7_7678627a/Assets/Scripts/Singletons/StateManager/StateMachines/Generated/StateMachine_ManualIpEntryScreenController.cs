@@ -1,0 +1,10 @@
+public class ManualIpEntryScreenRequestProcessor : RequestProcessor
+{
+    public ManualIpEntryScreenRequestProcessor()
+    {
+    }
+    public void ProcessRequest(ManualIpEntryScreenSetIpRequest zR)
+    {
+        SystemInterface.GuiController.Screens.ManualIpEntryScreenController.SetIp(zR.Ip);
+    }
+}

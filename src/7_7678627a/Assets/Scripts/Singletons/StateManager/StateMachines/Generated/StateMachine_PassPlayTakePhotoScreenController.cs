@@ -1,0 +1,10 @@
+public class PassPlayTakePhotoScreenRequestProcessor : RequestProcessor
+{
+    public PassPlayTakePhotoScreenRequestProcessor()
+    {
+    }
+    public void ProcessRequest(PassPlayTakePhotoChangeFlowStateRequest zR)
+    {
+        SystemInterface.GuiController.Screens.PassPlayTakePhotoScreenController.ChangeFlowState(zR.FlowState);
+    }
+}

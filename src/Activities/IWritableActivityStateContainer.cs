@@ -1,0 +1,5 @@
+public interface IWritableActivityStateContainer
+{
+    ActivityState ActivityState { get; set; }
+    IWritableActivityState WritableActivityState { get; }
+}

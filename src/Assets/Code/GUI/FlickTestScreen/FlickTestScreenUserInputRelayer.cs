@@ -1,0 +1,11 @@
+public class FlickTestScreenUserInputRelayer : GuiUserInputRelayer<FlickTestScreenDeviceSpecificUserInputs, FlickTestScreenSharedUserInputs>
+{
+    protected virtual void Awake()
+    {
+        RegisterHandlers();
+    }
+
+    private void RegisterHandlers()
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+[Serializable]
+public class FlickTestScreenDeviceSpecificUserInputs
+{
+}
+
+[Serializable]
+public class FlickTestScreenSharedUserInputs
+{
+}

@@ -1,0 +1,12 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class PassPlayPassScreenDeviceSpecificUserInputs
+{
+  [SerializeField]
+  public GuiSimpleButtonView nextPlayerButton;
+  
+  [SerializeField]
+  public PassPlayPassSpriteFillButtonView finishButton;
+}

@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class PassPlayPassScreenSharedUserInputs 
+{
+  [SerializeField]
+  public PassPlayPassTimedPassView timedPassView;
+  [SerializeField]
+  public PassPlayPassTimedStartDrawingView timedDrawingPassView;
+}

@@ -1,0 +1,7 @@
+public class PassPlayTakePhotoScreenConfirmButtonEvent : PassPlayTakePhotoScreenUserInputEventArgs
+{
+	public override void PerformInputHandlerHandshake(PassPlayTakePhotoScreenInputHandler zHandler)
+	{
+		zHandler.HandleEvent(this);
+	}
+}

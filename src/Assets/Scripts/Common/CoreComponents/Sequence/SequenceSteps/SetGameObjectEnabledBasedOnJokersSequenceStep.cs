@@ -1,0 +1,10 @@
+public class SetGameObjectEnabledBasedOnJokersSequenceStep : SetGameObjectEnabledSequenceStep
+{
+    protected override bool ObjectsEnabled
+    {
+        get
+        {
+            return StateManager.Instance.AppState.PartyGameState.JokersEnabled;
+        }
+    }
+}

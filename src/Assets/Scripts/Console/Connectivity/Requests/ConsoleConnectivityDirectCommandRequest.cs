@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ConsoleConnectivityDirectCommandRequest : ConsoleConnectivityRequest
+{
+    public ConsoleConnectivityDirectCommandRequest() { }
+
+    public override void PerformProcessorHandshake(ConsoleConnectivityRequestProcessor zProcessor) { }
+
+}

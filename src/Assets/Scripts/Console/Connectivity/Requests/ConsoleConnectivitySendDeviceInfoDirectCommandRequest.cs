@@ -1,0 +1,11 @@
+using UnityEngine;
+
+  public class ConsoleConnectivitySendDeviceInfoDirectCommandRequest : ConsoleConnectivityDirectCommandRequest
+  {
+      public ConsoleConnectivitySendDeviceInfoDirectCommandRequest() { }
+
+      public override void PerformProcessorHandshake(ConsoleConnectivityRequestProcessor zProcessor)
+      {
+          zProcessor.ProcessRequest(this);
+      }
+  }

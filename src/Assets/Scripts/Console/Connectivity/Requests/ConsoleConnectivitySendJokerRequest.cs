@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ConsoleConnectivitySendJokerRequest : ConsoleConnectivityDirectCommandRequest
+{
+    public ConsoleConnectivitySendJokerRequest() { }
+
+    public override void PerformProcessorHandshake(ConsoleConnectivityRequestProcessor zProcessor)
+    {
+        zProcessor.ProcessRequest(this);
+    }
+
+}

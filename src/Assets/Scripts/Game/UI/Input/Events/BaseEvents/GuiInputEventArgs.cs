@@ -1,0 +1,12 @@
+using GarvelinCore;
+using GarvelinCore.Input;
+
+public abstract class GuiInputEventArgs : InputEventArgs
+{
+	public override void PerformInputHandlerHandshake(InputHandlerSystem zHandlerSystem)
+	{
+		zHandlerSystem.HandleEvent(this);
+	}
+
+	public abstract void PerformInputHandlerHandshake(GuiInputHandler zHandler);
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class GuiForceOverlayInitialiseRequest : GuiOverlayRequest
+{
+    public GuiForceOverlayInitialiseRequest( eGuiOverlayType zOverlayType, GuiOverlayInitialConfiguration zInitialConfig = null )
+    {
+        OverlayType = zOverlayType;
+        InitialConfiguration = zInitialConfig;
+    }
+
+    public eGuiOverlayType OverlayType { get; private set; }
+    public GuiOverlayInitialConfiguration InitialConfiguration { get; private set; }
+
+    public sealed override void PerformProcessorHandshake( GuiOverlayRequestProcessor zProcessor )
+    {
+        zProcessor.ProcessRequest( this );
+    }
+
+
+}

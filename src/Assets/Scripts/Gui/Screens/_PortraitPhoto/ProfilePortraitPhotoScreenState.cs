@@ -1,0 +1,51 @@
+using Newtonsoft.Json;
+
+
+[JsonObject( MemberSerialization.OptIn )]
+public class ProfilePortraitPhotoScreenState : TransitioningGuiScreenState, IWritableProfilePortraitPhotoScreenState
+{
+    private ProfilePortraitPhotoScreenState.eMode mode;
+
+
+    public ProfilePortraitPhotoScreenState( ProfilePortraitPhotoScreenInitialConfiguration zConfiguration )
+        : base( eGuiScreenType.PROFILE_PORTRAIT_PHOTO )
+    {
+        mode = zConfiguration.Mode;
+    }
+
+
+    [System.Obsolete( "Serialization only" )]
+    public ProfilePortraitPhotoScreenState() : base( eGuiScreenType.PROFILE_PORTRAIT_PHOTO ) { }
+
+
+
+    public ProfilePortraitPhotoScreenState.eMode Mode
+    {
+        get
+        {
+            return mode;
+        }
+    }
+
+
+    ProfilePortraitPhotoScreenState.eMode IWritableProfilePortraitPhotoScreenState.Mode
+    {
+        get
+        {
+            return mode;
+        }
+
+        set
+        {
+            mode = value;
+        }
+    }
+
+
+    // === Nested Types ===
+    public enum eMode
+    {
+        FEED_NO_PHOTO,
+        PHOTO_CONFIRM
+    }
+}

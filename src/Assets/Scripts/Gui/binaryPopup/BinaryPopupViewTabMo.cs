@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Class for holding tablet/mobile referencer
+/// </summary>
+
+[Serializable]
+public class BinaryPopupViewTabMo : GuiViewTabletMobileReference<BinaryPopupView> {}

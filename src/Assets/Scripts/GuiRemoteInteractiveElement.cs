@@ -1,0 +1,17 @@
+public class GuiRemoteInteractiveElement : GuiInteractiveElementView
+{
+    public void HandleInteractionThisFrame()
+    {
+        RegisterInteractionThisFrame();
+    }
+
+    public void HandleStartBlockingInteraction()
+    {
+        StartBlockingInteraction();
+    }
+
+    public void HandleStopBlockingInteraction()
+    {
+        StopBlockingInteraction();
+    }
+}

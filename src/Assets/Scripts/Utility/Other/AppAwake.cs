@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class AppAwake : MonoBehaviour
+{
+	void Start()
+	{
+		// stop screen from sleeping...
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
+	}
+}

@@ -1,0 +1,9 @@
+using NetworkLibrary;
+
+public class PartyUgcPickerScreenRequestProcessor : RequestProcessor
+{
+    public void ProcessRequest(PartyUgcPickerScreenSetChosenCreationRequest zR)
+    {
+        this.SystemInterface.GuiController.Screens.PartyUgcPickerScreenController.SetChosenCreation(zR.UgcCreationId);
+    }
+}

@@ -1,0 +1,10 @@
+using Newtonsoft.Json;
+
+[JsonObject( MemberSerialization.OptIn )]
+public class InitialIntroScreenState : TransitioningGuiScreenState
+{
+    public InitialIntroScreenState()
+        : base( eGuiScreenType.INITIAL_INTRO )
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using Newtonsoft.Json;
+
+[JsonObject( MemberSerialization.OptIn )]
+public class LoadingScreenState : TransitioningGuiScreenState
+{
+    public LoadingScreenState()
+        : base( eGuiScreenType.LOADING )
+    {
+    }
+}

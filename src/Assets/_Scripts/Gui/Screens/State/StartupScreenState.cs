@@ -1,0 +1,10 @@
+using Newtonsoft.Json;
+
+[JsonObject( MemberSerialization.OptIn )]
+public class StartupScreenState : TransitioningGuiScreenState
+{
+    public StartupScreenState()
+        : base( eGuiScreenType.STARTUP )
+    {
+    }
+}

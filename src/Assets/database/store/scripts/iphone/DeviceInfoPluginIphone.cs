@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public static class DeviceInfoPluginIphone
+{
+	public static string GetDeviceLanguageCode()
+	{
+		return null;
+	}
+}

@@ -1,0 +1,4 @@
+public interface IInputHandlerEventProcessorProvider
+{
+    void ProcessRequest(Request zR);
+}

@@ -1,0 +1,6 @@
+public interface IFlickVariable
+{
+    void Reset();
+    string GetDebugPrintName();
+    string GetDebugPrintValue();
+}

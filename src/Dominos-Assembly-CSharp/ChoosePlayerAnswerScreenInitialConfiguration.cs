@@ -1,0 +1,9 @@
+using Newtonsoft.Json;
+
+[JsonObject(MemberSerialization.OptIn)]
+public class ChoosePlayerAnswerScreenInitialConfiguration : GuiScreenInitialConfiguration
+{
+	public ChoosePlayerAnswerScreenInitialConfiguration()
+	{
+	}
+}

@@ -1,0 +1,6 @@
+using Newtonsoft.Json;
+
+[JsonObject(MemberSerialization.OptIn)]
+public abstract class GuiScreenInitialConfiguration
+{
+}

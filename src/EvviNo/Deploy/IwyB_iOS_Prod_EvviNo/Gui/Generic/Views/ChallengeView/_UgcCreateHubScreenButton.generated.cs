@@ -1,0 +1,6 @@
+using UnityEngine;
+
+
+public abstract class UgcCreateHubScreenButton<T> : GuiGenericButtonView<T> where T : GuiUserInputEventArgs
+{
+}

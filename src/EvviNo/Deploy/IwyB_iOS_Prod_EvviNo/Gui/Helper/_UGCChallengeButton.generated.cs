@@ -1,0 +1,6 @@
+using UnityEngine;
+
+
+public abstract class UGCChallengeButton<T> : GuiGenericButtonView<T> where T : GuiUserInputEventArgs
+{
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+public class UGCChallengeScreenConfirmEventArgs : UgcChallengeScreenUserInputEventArgs
+{
+	public override void PerformInputHandlerHandshake(UgcChallengeScreenInputHandler zHandler)
+	{
+		zHandler.HandleEvent(this);
+	}
+}

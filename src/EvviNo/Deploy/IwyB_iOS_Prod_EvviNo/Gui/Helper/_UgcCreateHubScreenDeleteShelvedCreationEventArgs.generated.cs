@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+public class UgcCreateHubScreenDeleteShelvedCreationEventArgs : UgcCreateHubScreenUserInputEventArgs
+{
+	public override void PerformInputHandlerHandshake(UgcCreateHubScreenInputHandler zHandler)
+	{
+		zHandler.HandleEvent(this);
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+public class UgcCreateHubScreenRefreshSuggestedChallengeEventArgs : UgcCreateHubScreenUserInputEventArgs
+{
+	public override void PerformInputHandlerHandshake(UgcCreateHubScreenInputHandler zHandler)
+	{
+		zHandler.HandleEvent(this);
+	}
+}

@@ -1,0 +1,10 @@
+using Newtonsoft.Json;
+
+[JsonObject(MemberSerialization.OptIn)]
+public abstract class DrawingActivityToolSettingState : SaveableState
+{
+    public DrawingActivityToolSettingState()
+    {
+        
+    }
+}

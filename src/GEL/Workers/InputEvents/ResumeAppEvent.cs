@@ -1,0 +1,7 @@
+public class ResumeAppEvent : AppEvent
+{
+    public override void PerformHandlerHandshake(AppInputHandler zHandler)
+    {
+        zHandler.HandleEvent(this);
+    }
+}

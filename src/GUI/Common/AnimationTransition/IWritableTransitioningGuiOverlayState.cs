@@ -1,0 +1,8 @@
+public interface IWritableTransitioningGuiOverlayState
+{
+    eTransitionPhase TransitionPhase
+    {
+        get;
+        set;
+    }
+}

@@ -1,0 +1,8 @@
+public class ProfileFlowScreenDisconnectInputEventArgs : PartyGameProfileFlowEventArgs
+{
+
+	public override void PerformInputHandlerHandshake(PartyGameProfileFlowInputHandler zHandler)
+	{
+		zHandler.HandleEvent(this);
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ProfileFlowScreenGuestToggledEventArgs : PartyGameInputEventArgs
+{
+
+	public override void PerformInputHandlerHandshake(PartyGameInputHandler zHandler)
+	{
+		zHandler.HandleEvent(this);
+	}
+}

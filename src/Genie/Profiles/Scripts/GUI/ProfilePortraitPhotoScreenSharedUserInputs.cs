@@ -1,0 +1,5 @@
+[System.Serializable]
+public class ProfilePortraitPhotoScreenSharedUserInputs
+{
+    // Nothing here at present
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using JetBrains.Annotations;
+
+[System.Serializable]
+public class PrototypeScreenDeviceSpecificUserInputs
+{
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class QuickDrawPhotoScreenBottomPanelView : MonoBehaviour
+{
+    [SerializeField] private GuiSimpleButtonView captureButton;
+    [SerializeField] private ButtonInteractionToggleView effectsButton;
+
+    [SerializeField] private GameObject mainFeed;
+
+    [SerializeField] private PhotoFlashEffect flash;
+
+    public void BeforeFirstRefresh()
+    {
+        effectsButton.BeforeFirstRefresh();
+        
+        mainFeed.EnsureActive(false);
+    }
+
+    public void RefreshView(bool zImageCapturedSinceLastRefresh)
+    {
+        bool effectsIsOpen =
+            StateManager.Instance.AppState.GuiState.OverlayStateContainer.IsOverlayOpen(
+                eGuiOverlayType.CAMERA_EFFECTS_PANEL);
+        effectsButton.RefreshView(effectsIsOpen);
+
+        RefreshPreviewArea(zImageCapturedSinceLastRefresh);
+
+        bool visible = CameraHelper.CheckIfCaptureIsAllowed();
+        
+        captureButton.EnsureInteractivitySet(visible);
+    }
+
+    private void RefreshPreviewArea(bool zImageCapturedSinceLastRefresh)
+    {
+        if (zImageCapturedSinceLastRefresh == true)
+        {
+            mainFeed.EnsureActive(true);
+        }
+    }
+}

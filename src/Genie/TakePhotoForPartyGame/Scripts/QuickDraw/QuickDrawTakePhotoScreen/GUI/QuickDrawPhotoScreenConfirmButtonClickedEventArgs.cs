@@ -1,0 +1,7 @@
+public class QuickDrawPhotoScreenConfirmButtonClickedEventArgs : QuickDrawPhotoScreenUserInputEventArgs
+{
+    public override void PerformInputHandlerHandshake(QuickDrawPhotoScreenInputHandler zHandler)
+    {
+        zHandler.HandleEvent(this);
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class QuickDrawPhotoScreenSharedUserInputs
+{
+    [SerializeField] public GuiFlickQuickDrawTakePhotoPolaroidScreenView flickConfirmView;
+}

@@ -1,0 +1,8 @@
+using Newtonsoft.Json;
+
+[JsonObject(MemberSerialization.OptIn)]
+public abstract class GuiOverlayInitialConfiguration
+{
+    public GuiOverlayInitialConfiguration()
+    { }
+}

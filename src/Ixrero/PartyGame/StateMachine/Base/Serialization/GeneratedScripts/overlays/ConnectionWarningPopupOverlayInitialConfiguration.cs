@@ -1,0 +1,28 @@
+using Newtonsoft.Json;
+using UnityEngine;
+
+[JsonObject(MemberSerialization.OptIn)]
+public class ConnectionWarningPopupOverlayInitialConfiguration : GuiOverlayInitialConfiguration
+{
+    public static ConnectionWarningPopupOverlayInitialConfiguration Clone(eConnectionWarningPopupType zPopupType)
+    {
+        ConnectionWarningPopupOverlayInitialConfiguration retval = new ConnectionWarningPopupOverlayInitialConfiguration(zPopupType);
+        return retval;
+    }
+    
+    [JsonProperty]
+    private eConnectionWarningPopupType popupType;
+
+    public ConnectionWarningPopupOverlayInitialConfiguration(eConnectionWarningPopupType zType)
+    {
+        popupType = zType;
+    }
+
+    public eConnectionWarningPopupType PopupType
+    {
+        get
+        {
+            return popupType;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+public class DisconnectedPopupOverlayState : TransitioningGuiOverlayState
+{
+    public DisconnectedPopupOverlayState()
+        : base(eGuiOverlayType.DISCONNECTED_POPUP)
+    {
+        
+    }
+}

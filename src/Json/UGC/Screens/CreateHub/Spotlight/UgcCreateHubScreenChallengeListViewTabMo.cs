@@ -1,0 +1,4 @@
+[System.Serializable]
+public class UgcCreateHubScreenChallengeListViewTabMo : GuiViewTabletMobileReference<UgcCreateHubScreenChallengeListView>
+{
+}

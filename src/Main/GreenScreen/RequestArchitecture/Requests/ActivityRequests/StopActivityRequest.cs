@@ -1,0 +1,11 @@
+public class StopActivityRequest : ActivityRequest
+{
+    public StopActivityRequest()
+        : base()
+    {}
+
+    public override void PerformProcessorHandshake(ActivityRequestProcessor zProcessor)
+    {
+        zProcessor.ProcessRequest(this);
+    }
+}

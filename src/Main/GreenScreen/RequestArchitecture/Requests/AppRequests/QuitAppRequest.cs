@@ -1,0 +1,11 @@
+public class QuitAppRequest : AppRequest
+{
+    public QuitAppRequest()
+        : base()
+    {}
+
+    public override void PerformProcessorHandshake(AppRequestProcessor zProcessor)
+    {
+        zProcessor.ProcessRequest(this);
+    }
+}

@@ -1,0 +1,11 @@
+public class ResumeAppRequest : AppRequest
+{
+    public ResumeAppRequest()
+        : base()
+    {}
+
+    public override void PerformProcessorHandshake(AppRequestProcessor zProcessor)
+    {
+        zProcessor.ProcessRequest(this);
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class TimerDisplayOverlaySharedUserInputs
+{
+	[SerializeField]
+	public TimerDisplayOverlayView overlayView;
+}

@@ -1,0 +1,11 @@
+public class EndTutorialOverlayEvent : TutorialOverlayUserInputEventArgs
+{
+	#region implemented abstract members of TutorialOverlayUserInputEventArgs
+
+	public override void PerformInputHandlerHandshake (TutorialOverlayInputHandler zHandler)
+	{
+		zHandler.HandleEvent (this);
+	}
+
+	#endregion
+}

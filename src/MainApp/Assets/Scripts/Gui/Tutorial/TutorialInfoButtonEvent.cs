@@ -1,0 +1,9 @@
+public class TutorialInfoButtonEvent : TutorialOverlayUserInputEventArgs
+{
+	#region implemented abstract members of TutorialOverlayUserInputEventArgs
+	public override void PerformInputHandlerHandshake(TutorialOverlayInputHandler zHandler)
+	{
+		zHandler.HandleEvent(this);
+	}
+	#endregion
+}

@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ConnectionHelpScreenDeviceSpecificUserInputs
+{
+    [SerializeField]
+    public GuiSimpleButtonView enterIPAddressButton;
+    [SerializeField]
+    public GuiSimpleButtonView wifiDirectButton;
+}

@@ -1,0 +1,7 @@
+public class ConnectionHelpScreenIpAddressEventArgs : ConnectionHelpScreenUserInputEventArgs
+{
+    public override void PerformInputHandlerHandshake(ConnectionHelpScreenInputHandler zHandler)
+    {
+        zHandler.HandleEvent(this);
+    }
+}

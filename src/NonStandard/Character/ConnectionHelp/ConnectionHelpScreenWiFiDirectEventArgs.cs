@@ -1,0 +1,7 @@
+public class ConnectionHelpScreenWiFiDirectEventArgs : ConnectionHelpScreenUserInputEventArgs
+{
+    public override void PerformInputHandlerHandshake(ConnectionHelpScreenInputHandler zHandler)
+    {
+        zHandler.HandleEvent(this);
+    }
+}

@@ -1,0 +1,13 @@
+public class DebugServerSetupAddQuestionButton : DebugServerSetupButton
+{
+	protected override void Awake()
+	{
+		base.Awake();
+		ButtonClickedEvent.RegisterListener(HandleAddQuestionClicked);
+	}
+
+	private void HandleAddQuestionClicked()
+	{
+		setupView.AddQuestion();
+	}
+}

@@ -1,0 +1,7 @@
+public class DebugServerSetupQuestionToggleButton : DebugServerSetupToggleButton
+{
+	public void SetToggle(bool zToggle)
+	{
+		toggled = zToggle;
+	}
+}

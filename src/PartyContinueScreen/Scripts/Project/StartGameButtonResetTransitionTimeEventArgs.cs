@@ -1,0 +1,7 @@
+public class StartGameButtonResetTransitionTimeEventArgs : PartyContinueScreenUserInputEventArgs
+{
+	public sealed override void PerformInputHandlerHandshake(PartyContinueScreenInputHandler zHandler)
+	{
+		zHandler.HandleEvent(this);
+	}
+}

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class ChoosePS4ScreenButtonContainerViewTabMo : GuiViewTabletMobileReference<ChoosePS4ScreenButtonContainerView>
+{
+
+}

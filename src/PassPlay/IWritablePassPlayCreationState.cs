@@ -1,0 +1,14 @@
+public interface IWritablePassPlayCreationState
+{
+    string ChallengeId
+    {
+        get;
+        set;
+    }
+
+    string DrawingId
+    {
+        get;
+        set;
+    }
+}

@@ -1,0 +1,8 @@
+public interface IWritablePassPlayPassScreenState : IWritableGuiScreenState
+{
+    ePassPlayPassScreenState State
+    {
+        get;
+        set;
+    }
+}

@@ -1,0 +1,14 @@
+public interface IWritableAppPermissionState
+{
+    eAppPermissionType Type
+    {
+        get;
+        set;
+    }
+
+    eAppPermissionState State
+    {
+        get;
+        set;
+    }
+}

@@ -1,0 +1,7 @@
+public class IntroSlidesOverlayEndSlideShowEventArgs : IntroSlidesOverlayUserInputEventArgs
+{
+	public override void PerformInputHandlerHandshake(IntroSlidesOverlayInputHandler zHandler)
+	{
+		zHandler.HandleEvent(this);
+	}
+}

@@ -1,0 +1,6 @@
+using System;
+
+[Serializable]
+public class SmallCameraOverlayPreviewViewTabMo : GuiViewTabletMobileReference<SmallCameraOverlayPreviewView> {
+	
+}

@@ -1,0 +1,19 @@
+public class PartyGameUpdatePlayerPortraitRequest : PartyGameUpdatePlayerDetailsRequest
+{
+  public PartyGameUpdatePlayerPortraitRequest(int zPlayerId, string zPortraitId, TextureHolder zTexture)
+  {
+    PlayerId = zPlayerId;
+    PortraitId = zPortraitId;
+    Texture = zTexture;
+  }
+
+  public int PlayerId { get; private set; }
+  public string PortraitId { get; private set; }
+  public TextureHolder Texture { get; private set; }
+
+  //----------------------------------------------------
+  public override void PerformProcessorHandshake(PartyGamePlayerDetailsRequestProcessor zProcessor)
+  {
+    zProcessor.ProcessRequest(this);
+  }
+}

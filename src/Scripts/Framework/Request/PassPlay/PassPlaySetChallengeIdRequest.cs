@@ -1,0 +1,15 @@
+public class PassPlaySetChallengeIdRequest : PassPlayRequest
+{
+  public PassPlaySetChallengeIdRequest(string zChallengeId)
+  {
+    ChallengeId = zChallengeId;
+  }
+
+  public string ChallengeId { get; private set; }
+
+  //----------------------------------------------------
+  public override void PerformProcessorHandshake(PassPlayRequestProcessor zProcessor)
+  {
+    zProcessor.ProcessRequest(this);
+  }
+}

@@ -1,0 +1,15 @@
+public class UgcClearShelvedCreationRequest : UGCRequest
+{
+  public UgcClearShelvedCreationRequest(eUgcChallengeType zChallengeType)
+  {
+    ChallengeType = zChallengeType;
+  }
+
+  public eUgcChallengeType ChallengeType { get; private set; }
+
+  //----------------------------------------------------
+  public sealed override void PerformProcessorHandshake(UGCRequestProcessor zProcessor)
+  {
+    zProcessor.ProcessRequest(this);
+  }
+}

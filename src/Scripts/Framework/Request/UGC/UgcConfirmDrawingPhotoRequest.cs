@@ -1,0 +1,12 @@
+public class UgcConfirmDrawingPhotoRequest : UGCRequest
+{
+  public UgcConfirmDrawingPhotoRequest()
+  {
+  }
+
+  //----------------------------------------------------
+  public sealed override void PerformProcessorHandshake(UGCRequestProcessor zProcessor)
+  {
+    zProcessor.ProcessRequest(this);
+  }
+}

@@ -1,0 +1,12 @@
+public class UgcShelveActiveCreationRequest : UGCRequest
+{
+  public UgcShelveActiveCreationRequest()
+  {
+  }
+
+  //----------------------------------------------------
+  public sealed override void PerformProcessorHandshake(UGCRequestProcessor zProcessor)
+  {
+    zProcessor.ProcessRequest(this);
+  }
+}

@@ -1,0 +1,6 @@
+public interface IGuiInteractiveElement
+{
+    void EnableInteractivity();
+    void DisableInteractivity();
+    bool IsInteractivityEnabled { get;}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class CheatReconnect : MonoBehaviour 
+{
+	void Start () 
+	{
+		StaticCheatObject.RegisterForCheat( "Teldarel/Reconnect", Reconnect );
+	}
+
+	private void Reconnect()
+	{
+		EventProcessorSystem meatWadConnection = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		string zServerIP = SingletonMonoBehaviour<DebugGameDataSaveAndLoad>.Instance.LoadOldServerIP();
+		string zServerName = SingletonMonoBehaviour<DebugGameDataSaveAndLoad>.Instance.LoadOldServerName();
+		meatWadConnection.ProcessRequest( new ConsoleConnectivitySendInformationStringRequest( ConsoleConnectivitySendInformationStringRequest.eType.IP_ADDRESS, zServerIP ) );
+		meatWadConnection.ProcessRequest( new ConsoleConnectivitySendInformationStringRequest( ConsoleConnectivitySendInformationStringRequest.eType.SERVER_NAME, zServerName ) );
+		meatWadConnection.ProcessRequest( new ConsoleConnectivityActionRequest( ConsoleConnectivityActionRequest.eType.CONNECT, DebugConsoleConnectionState.eStartedConnection.NONE ) );
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public abstract class TransitionActorCondition : MonoBehaviour
+{
+	public abstract bool CanPlay ();
+}

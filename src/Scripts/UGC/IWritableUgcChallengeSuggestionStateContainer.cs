@@ -1,0 +1,5 @@
+public interface IWritableUgcChallengeSuggestionStateContainer
+{
+    UgcDrawingChallengeSuggestionState UgcDrawingChallengeSuggestionState { get; set; }
+    UgcWritingChallengeSuggestionState UgcWritingChallengeSuggestionState { get; set; }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class GuiOverlayFinishedOutroEventArgs : GuiOverlayAnimationEventArgs
+{
+    public GuiOverlayFinishedOutroEventArgs(eGuiOverlayType zOverlayType) : base(zOverlayType)
+    {
+    }
+
+
+    public sealed override void PerformInputHandlerHandshake(GuiOverlayInputHandler zHandler)
+    {
+        zHandler.HandleEvent(this);
+    }
+}

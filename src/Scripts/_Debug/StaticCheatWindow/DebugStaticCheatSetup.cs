@@ -1,0 +1,8 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UE = UnityEngine;
+
+
+public class DebugStaticCheatSetup
+{
+}

@@ -1,0 +1,7 @@
+public class PartyGameConnectionStatusOverlayState : GuiOverlayState
+{
+	public PartyGameConnectionStatusOverlayState() : base(eGuiOverlayType.PARTY_GAME_CONNECTION_STATUS)
+	{
+		
+	}
+}

@@ -1,0 +1,7 @@
+public class PauseOverlayState : TransitioningGuiOverlayState
+{
+	public PauseOverlayState() : base(eGuiOverlayType.PAUSE)
+	{
+		
+	}
+}

@@ -1,0 +1,123 @@
+using Newtonsoft.Json;
+
+
+[JsonObject(MemberSerialization.OptOut)]
+public class TutorialOverlayState : TransitioningGuiOverlayState, IWritableTutorialOverlayState
+{
+	private int instructionIndex;
+
+	private eTutorialType tutorialType;
+	private eTutorialVisualMode tutorialMode;
+
+	private bool autoOpened;
+	
+	public TutorialOverlayState(TutorialOverlayInitialConfiguration zConfig) : base(eGuiOverlayType.TUTORIAL)
+	{
+		instructionIndex = 0;
+
+		tutorialType = zConfig.TutorialType;
+		tutorialMode = zConfig.AutoOpen ? eTutorialVisualMode.CLOSED : eTutorialVisualMode.NONE;
+
+		autoOpened = zConfig.AutoOpen;
+		
+		inOverlayTransitionType = zConfig.InTransitionType;
+		outOverlayTransitionType = eGuiOverlayTransitionType.STANDARD_VANILLA;
+	}
+
+	public TutorialOverlayState() : base(eGuiOverlayType.TUTORIAL)
+	{
+		
+	}
+
+	public int InstructionIndex
+	{
+		get
+		{
+			return instructionIndex;
+		}
+	}
+
+	public eTutorialType TutorialType
+	{
+		get
+		{
+			return tutorialType;
+		}
+	}
+
+	public eTutorialVisualMode TutorialMode
+	{
+		get
+		{
+			return tutorialMode;
+		}
+	}
+
+	public bool AutoOpened
+	{
+		get
+		{
+			return autoOpened;
+		}
+	}
+
+	public bool IsPanelOpen
+	{
+		get
+		{
+			return tutorialMode == eTutorialVisualMode.OPEN;
+		}
+	}
+
+	int IWritableTutorialOverlayState.InstructionIndex
+	{
+		get
+		{
+			return instructionIndex;
+		}
+
+		set
+		{
+			instructionIndex = value;
+		}
+	}
+
+	eTutorialVisualMode IWritableTutorialOverlayState.TutorialMode
+	{
+		get
+		{
+			return tutorialMode;
+		}
+
+		set
+		{
+			tutorialMode = value;
+		}
+	}
+
+	eTutorialType IWritableTutorialOverlayState.TutorialType
+	{
+		get
+		{
+			return tutorialType;
+		}
+
+		set
+		{
+			tutorialType = value;
+		}
+	}
+
+	bool IWritableTutorialOverlayState.AutoOpened
+	{
+		get
+		{
+			return autoOpened;
+		}
+
+		set
+		{
+			autoOpened = value;
+		}
+	}
+}

@@ -1,0 +1,27 @@
+public class WifiConnectivityOverlayState : TransitioningGuiOverlayState
+{
+	private eWifiConnectivityOverlayStatus status;
+	private string ssid;
+
+	public WifiConnectivityOverlayState(WifiConnectivityOverlayStateInitialConfiguration zConfig) : base(eGuiOverlayType.WIFI_CONNECTIVITY)
+	{
+		status = zConfig.Status;
+		ssid = zConfig.ssid;
+	}
+
+	public eWifiConnectivityOverlayStatus Status
+	{
+		get
+		{
+			return status;
+		}
+	}
+
+	public string SSID
+	{
+		get
+		{
+			return ssid;
+		}
+	}
+}

@@ -1,0 +1,5 @@
+public interface IJSONHandler
+{
+    void Update();
+    bool HandleJSON(System.Type messageType, string json, double timestamp);
+}

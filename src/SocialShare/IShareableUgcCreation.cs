@@ -1,0 +1,6 @@
+public interface IShareableUgcCreation
+{
+    string ChallengeId{ get; }
+
+    eUgcChallengeType ChallengeType{ get; }
+}

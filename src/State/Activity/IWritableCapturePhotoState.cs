@@ -1,0 +1,4 @@
+public interface IWritableCapturePhotoActivityState : IWritableActivityState
+{
+    IWritableImageState WritableCapturedPhoto { get; set; }
+}

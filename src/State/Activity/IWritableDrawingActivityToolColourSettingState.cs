@@ -1,0 +1,4 @@
+public interface IWritableDrawingActivityToolColourSettingState
+{
+    eDrawingColour Colour { get; set; }
+}

@@ -1,0 +1,4 @@
+public interface IWritableDrawingActivityToolSizeSettingState
+{
+    eDrawingToolSize ToolSize { get; set; }
+}

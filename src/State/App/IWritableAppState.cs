@@ -1,0 +1,14 @@
+public interface IWritableAppState
+{
+    GuiState GuiState
+    {
+        get;
+        set;
+    }
+
+    PassPlayState PassPlayState
+    {
+        get;
+        set;
+    }
+}

@@ -1,0 +1,8 @@
+public interface IWritableDebugAppState
+{
+    float BatteryQueryTimer
+    {
+        get;
+        set;
+    }
+}

@@ -1,0 +1,5 @@
+public interface IWritableCardEntryScreenState : IWritableGuiScreenState
+{
+    string ChosenCardId { get; set; }
+    bool ShowDisconnectDialog { get; set; }
+}

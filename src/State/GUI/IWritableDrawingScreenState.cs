@@ -1,0 +1,6 @@
+public interface IWritableDrawingScreenState : IWritableGuiScreenState
+{
+    bool IsSizeSelectionShowing { get; set; }
+    void SetCompletedTextureId(string zTextureId);
+    eDrawingScreenConfirmationAreaMode ConfirmationAreaMode { get; set; }
+}

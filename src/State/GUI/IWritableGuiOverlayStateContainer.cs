@@ -1,0 +1,5 @@
+public interface IWritableGuiOverlayStateContainer
+{
+    void AddOverlayState( GuiOverlayState zGuiOverlayState );
+    void RemoveOverlayStatesOfType( eGuiOverlayType zOverlayType );
+}

@@ -1,0 +1,8 @@
+public interface IWritableIntroSlidesOverlayState
+{
+    int CurrentSlideIndex
+    {
+        get;
+        set;
+    }
+}

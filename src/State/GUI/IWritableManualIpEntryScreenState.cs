@@ -1,0 +1,4 @@
+public interface IWritableManualIpEntryScreenState : IWritableGuiScreenState
+{
+    string Ip { get; set; }
+}

@@ -1,0 +1,5 @@
+public interface IWritableNameEntryScreenState : IWritableGuiScreenState
+{
+    string Name { get; set; }
+    bool ShowDisconnectDialog { get; set; }
+}

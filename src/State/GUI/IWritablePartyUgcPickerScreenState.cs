@@ -1,0 +1,4 @@
+public interface IWritablePartyUgcPickerScreenState : IWritableGuiScreenState
+{
+    string ChosenUgcCreationId { get; set; }
+}

@@ -1,0 +1,4 @@
+public interface IWritableProfilePortraitPhotoScreenState
+{
+    ProfilePortraitPhotoScreenState.eMode Mode { get; set; }
+}

@@ -1,0 +1,5 @@
+public interface IWritableTextEntryScreenState : IWritableGuiScreenState
+{
+    eTextEntryScreenIntent Intent { get; set; }
+    eTextEntryScreenMode CurrentMode { get; set; }
+}

@@ -1,0 +1,4 @@
+public interface IWritableWaitScreenState : IWritableGuiScreenState
+{
+    eWaitScreenType WaitType { get; set; }
+}

@@ -1,0 +1,5 @@
+public interface IWritableBatteryDisplayOverlayState
+{
+    string BatteryLevelToShow { get; set; }
+    DebugBatteryLevel.eBatteryChargeState ChargingState { set; get; }
+}

@@ -1,0 +1,15 @@
+public interface IWritableChatLogOverlayState
+{
+    ChatLogOverlayState.eViewState ViewState
+    {
+        get;
+        set;
+    }
+
+
+    bool ShowReturnToGameWarning
+    {
+        get;
+        set;
+    }
+}

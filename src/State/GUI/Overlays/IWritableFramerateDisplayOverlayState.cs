@@ -1,0 +1,4 @@
+public interface IWritableFramerateDisplayOverlayState
+{
+    string FramerateToShow { get; set; }
+}

@@ -1,0 +1,4 @@
+public interface IWritableOptionsOverlayState
+{
+    OptionsOverlayState.eMode Mode { get; set; }
+}

@@ -1,0 +1,5 @@
+public interface IWritableDebugConsoleConnectionState
+{
+    DebugConsoleConnectionState.eConnectionStatus Status { get; set; }
+    string Ip { get; set; }
+}

@@ -1,0 +1,4 @@
+public interface IWritableImageState
+{
+    string TextureId { get; set; }
+}

@@ -1,0 +1,4 @@
+public interface IWritableGeneralHoldingScreenState : IWritableGuiScreenState
+{
+    string Message { get; set; }
+}

@@ -1,0 +1,4 @@
+public interface IWritableOtherPhotoHoldingScreenState : IWritableGuiScreenState
+{
+    string PlayerName { get; set; }
+}

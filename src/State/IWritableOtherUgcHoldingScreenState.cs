@@ -1,0 +1,4 @@
+public interface IWritableOtherUgcHoldingScreenState : IWritableGuiScreenState
+{
+    string Message { get; set; }
+}

@@ -1,0 +1,8 @@
+public interface IWritablePartyGameConnectionState
+{
+    ePartyGameConnectionStatus Status
+    {
+        get;
+        set;
+    }
+}

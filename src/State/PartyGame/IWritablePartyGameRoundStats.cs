@@ -1,0 +1,5 @@
+public interface IWritablePartyGameRoundStats
+{
+    int QuestionId { get; set; }
+    RoundTypeEnumUtil.eRoundType RoundType { get; set; }
+}

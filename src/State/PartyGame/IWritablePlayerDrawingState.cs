@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public interface IWritablePlayerDrawingState
+{
+    int PlayerId
+    {
+        get;
+        set;
+    }
+
+    Texture2D PlayerDrawing
+    {
+        get;
+        set;
+    }
+}

@@ -1,0 +1,8 @@
+public interface IWritablePlayerImageState : IWritableImageState
+{
+    int PlayerId
+    {
+        get;
+        set;
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public interface IWritablePlayerPortraitState
+{
+    int PlayerId
+    {
+        get;
+        set;
+    }
+
+    Texture2D TexturePortrait
+    {
+        get;
+        set;
+    }
+}

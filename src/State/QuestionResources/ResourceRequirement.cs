@@ -1,0 +1,6 @@
+[System.Serializable]
+public struct ResourceRequirement
+{
+    public string GUID;
+    public ResourceRequirements.Requirement Rqrmnt;
+}

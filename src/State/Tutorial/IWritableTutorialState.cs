@@ -1,0 +1,5 @@
+public interface IWritableTutorialState
+{
+    eTutorialType ActiveTutorialType { get; set; }
+    eTutorialType PreviousTutorialType { get; set; }
+}

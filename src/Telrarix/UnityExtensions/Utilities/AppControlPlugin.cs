@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class AppControlPlugin : MonoBehaviour 
+{
+   public static void MoveAppToBackground()
+   {
+      AppControlPluginAndroid.MoveAppToBackground();
+   }
+}

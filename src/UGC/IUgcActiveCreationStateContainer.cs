@@ -1,0 +1,6 @@
+public interface IWritableUgcActiveCreationStateContainer
+{
+    UgcActiveCreationState UgcActiveCreationState { get; set; }
+
+    IWritableUgcActiveCreationState WritableUgcActiveCreationState { get; }
+}

@@ -1,0 +1,4 @@
+public interface IWritableUgcActiveDrawingCreationState : IWritableUgcActiveCreationState
+{
+    string DrawingId { get; set; }
+}

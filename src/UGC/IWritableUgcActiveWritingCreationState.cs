@@ -1,0 +1,4 @@
+public interface IWritableUgcActiveWritingCreationState : IWritableUgcActiveCreationState
+{
+    string QuestionText { get; set; }
+}

@@ -1,0 +1,4 @@
+public interface IWritableUgcChallengeSuggestionState
+{
+    string ChallengeId { get; set; }
+}

@@ -1,0 +1,4 @@
+public interface IWritableUgcCompleteDrawingCreationState : IWritableUgcCompleteCreationState
+{
+    string DrawingId { get; set; }
+}

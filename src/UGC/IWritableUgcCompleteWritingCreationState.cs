@@ -1,0 +1,4 @@
+public interface IWritableUgcCompleteWritingCreationState : IWritableUgcCompleteCreationState
+{
+    string QuestionText { get; set; }
+}

@@ -1,0 +1,4 @@
+public interface IWritableUgcCreateHubScreenState : IWritableGuiScreenState
+{
+    string ChosenIndividualViewChallengeId { get; set; }
+}

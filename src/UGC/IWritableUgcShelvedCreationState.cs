@@ -1,0 +1,5 @@
+public interface IWritableUgcShelvedCreationState
+{
+    string ChallengeId { get; set; }
+    string UGCId { get; set; }
+}

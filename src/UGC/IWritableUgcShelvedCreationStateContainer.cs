@@ -1,0 +1,5 @@
+public interface IWritableUgcShelvedCreationStateContainer
+{
+    UgcShelvedDrawingCreationState ShelvedDrawingCreation { get; set; }
+    UgcShelvedWritingCreationState ShelvedWritingCreation { get; set; }
+}

@@ -1,0 +1,5 @@
+public interface IWritableUgcShelvedDrawingCreationState : IWritableUgcShelvedCreationState
+{
+    ImageState BackgroundImageState { get; set; }
+    ImageState ForegroundImageState { get; set; }
+}

@@ -1,0 +1,4 @@
+public interface IWritableUgcShelvedWritingCreationState : IWritableUgcShelvedCreationState
+{
+    string QuestionText { get; set; }
+}

@@ -1,0 +1,12 @@
+public class TextEntryScreenBacktoWritingEventArgs : TextEntryScreenUserInputEventArgs
+{
+    public TextEntryScreenBacktoWritingEventArgs()
+    {
+
+    }
+
+    public override void PerformInputHandlerHandshake(TextEntryScreenInputHandler zHandler)
+    {
+        zHandler.HandleEvent(this);
+    }
+}

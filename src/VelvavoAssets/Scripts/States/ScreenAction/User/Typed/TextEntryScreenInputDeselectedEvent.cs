@@ -1,0 +1,12 @@
+public class TextEntryScreenInputDeselectedEvent : TextEntryScreenUserInputEventArgs
+{
+    public TextEntryScreenInputDeselectedEvent()
+    {
+
+    }
+
+    public override void PerformInputHandlerHandshake(TextEntryScreenInputHandler zHandler)
+    {
+        zHandler.HandleEvent(this);
+    }
+}

@@ -1,0 +1,11 @@
+public class ShowStartGameButtonDirectCommandEventArgs : DirectCommandEventArgs
+{
+    public ShowStartGameButtonDirectCommandEventArgs()
+    {
+    }
+
+    public override void PerformInputHandlerHandshake(ConsoleConnectivityInputHandler zEventProcessor)
+    {
+        zEventProcessor.HandleEvent(this);
+    }
+}

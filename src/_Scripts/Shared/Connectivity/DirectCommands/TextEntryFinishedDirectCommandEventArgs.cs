@@ -1,0 +1,11 @@
+public class TextEntryFinishedDirectCommandEventArgs : DirectCommandEventArgs
+{
+    public TextEntryFinishedDirectCommandEventArgs()
+    {
+    }
+
+    public override void PerformInputHandlerHandshake(ConsoleConnectivityInputHandler zEventProcessor)
+    {
+        zEventProcessor.HandleEvent(this);
+    }
+}

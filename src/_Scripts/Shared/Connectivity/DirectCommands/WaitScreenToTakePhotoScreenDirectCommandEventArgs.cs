@@ -1,0 +1,11 @@
+public class WaitScreenToTakePhotoScreenDirectCommandEventArgs : DirectCommandEventArgs 
+{
+    public WaitScreenToTakePhotoScreenDirectCommandEventArgs()
+    {
+    }
+
+    public override void PerformInputHandlerHandshake(ConsoleConnectivityInputHandler zHandler)
+    {
+        zHandler.HandleEvent(this);
+    }
+}

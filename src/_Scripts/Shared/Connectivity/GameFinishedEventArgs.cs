@@ -1,0 +1,10 @@
+public class GameFinishedEventArgs : ConsoleConnectivityEventArgs
+{
+    public GameFinishedEventArgs()
+    {
+    }
+    public override void PerformInputHandlerHandshake(ConsoleConnectivityInputHandler zHandler)
+    {
+        zHandler.HandleEvent(this);
+    }
+}

@@ -1,0 +1,11 @@
+public class GameStartedEventArgs : ConsoleConnectivityEventArgs
+{
+    public GameStartedEventArgs()
+    {
+    }
+
+    public override void PerformInputHandlerHandshake(ConsoleConnectivityInputHandler zHandler)
+    {
+        zHandler.HandleEvent(this);
+    }
+}

@@ -1,0 +1,5 @@
+public class ManualIpEntryScreenConnectButtonClickedEventArgs : ManualIpEntryScreenUserInputEventArgs
+{ 
+    public override void PerformInputHandlerHandshake(ManualIpEntryScreenInputHandler zHandler)
+    { zHandler.HandleEvent(this); }
+}

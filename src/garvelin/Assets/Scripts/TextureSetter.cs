@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class TextureSetter : MonoBehaviour
+{
+	void Start ()
+    {
+	
+	}
+	
+	void Update ()
+    {
+	
+	}
+}

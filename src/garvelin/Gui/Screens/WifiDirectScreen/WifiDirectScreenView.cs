@@ -1,0 +1,10 @@
+public class WifiDirectScreenView : GuiTransitioningScreenView<WifiDirectScreenState>
+{
+	public override eGuiScreenType ScreenType
+	{
+		get
+		{
+			return eGuiScreenType.WIFI_DIRECT;
+		}
+	}
+}

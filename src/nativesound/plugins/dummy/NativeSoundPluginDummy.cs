@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public static class NativeSoundPluginDummy
+{
+	public static void PlayCameraShutter()
+	{
+	}
+}

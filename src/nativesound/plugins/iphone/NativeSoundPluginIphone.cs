@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public static class NativeSoundPluginIphone
+{
+	public static void PlayCameraShutter()
+	{
+	}
+}
