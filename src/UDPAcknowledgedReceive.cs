@@ -141,13 +141,13 @@ public class UDPAcknowledgedReceive
     public void OnDataReceived(byte[] data, int dataSize)
     {
         int resultCode = 0;
-        if (UDPPart.GetIsPartData(data, dataSize, out resultCode))
+        if (UDPPart.GetIsPartData(data, dataSize, ref resultCode))
         {
             PartsReceived++;
             int transferID = -1;
             int partID = -1;
             int partsInTransfer = -1;
-            UDPPart.ReadPartInfo(data, out transferID, out partID, out partsInTransfer);
+            UDPPart.ReadPartInfo(data, ref transferID, ref partID, ref partsInTransfer);
             if (m_verboseLogging)
             {
                 m_logDelegate("UDPAcknowledgedReceive.OnDataReceived - got data: transfer " + transferID
@@ -203,7 +203,7 @@ public class UDPAcknowledgedReceive
                     }
                     int dataOffset = -1;
                     int dataOutSize = -1;
-                    UDPPart.ReadPartData(data, buffer.DataBuffer, out dataOffset, out dataOutSize);
+                    UDPPart.ReadPartData(data, buffer.DataBuffer, ref dataOffset, ref dataOutSize);
 
                     if (partID == partsInTransfer - 1)
                     {

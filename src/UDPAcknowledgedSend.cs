@@ -366,7 +366,7 @@ public class UDPAcknowledgedSend
         m_partBuffer.MakePart(m_sendBuffer, sendPart.DataOffset, sendPart.DataSize, m_transferID, sendPart.PartIdx, m_currentParts.Count);
 
         int readCode = -1;
-        if (!UDPPart.GetIsPartData(m_partBuffer.Buffer, m_partBuffer.DataSize, out readCode))
+        if (!UDPPart.GetIsPartData(m_partBuffer.Buffer, m_partBuffer.DataSize, ref readCode))
         {
             m_logDelegate("***SANITY CHECK FAIL - reported as not part data - code " + readCode);
         }

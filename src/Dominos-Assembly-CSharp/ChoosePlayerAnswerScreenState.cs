@@ -85,6 +85,9 @@ public class ChoosePlayerAnswerScreenState : TransitioningGuiScreenState, IWrita
 		IN,
 		ANSWERS_LEAVING,
 		ENABLING_JOKER,
-		NO_JOKER_NO_ANSWERS
+		NO_JOKER_NO_ANSWERS,
+		NOT_STARTED = IN,
+		EDITING = IN,
+		WAITING_FOR_ANSWERS = IN
 	}
 }

@@ -5,4 +5,5 @@ public enum eAppPermissionType
     MIC = 2,
     PHONE = 3,
     STORAGE = 4,
+    INVALID = NONE,
 }

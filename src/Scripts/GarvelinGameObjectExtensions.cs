@@ -4,7 +4,7 @@ using UnityEngine;
 
 public static class GarvelinGameObjectExtensions
 {
-		public static void EnsureActive (this GameObject thisGameObject, bool shouldBeActive)
+		public static void EnsureActive (this GameObject thisGameObject, bool shouldBeActive = true)
 		{
 				if (thisGameObject.activeSelf != shouldBeActive) {
 						thisGameObject.SetActive (shouldBeActive);

@@ -3,7 +3,7 @@ public static class BinaryPopupOverlayVisibilityHelper
 	public static eGuiScreenOverlaySupportType IsBinaryPopupSupportedByScreen(eGuiScreenType zScreenType, GuiScreenInitialConfiguration zInitialConfiguration, out BinaryPopupOverlayInitialConfiguration zOverlayInitialConfig)
 	{
 		zOverlayInitialConfig = null;
-		if (zScreenType == eGuiScreenType.CONFIRM_PROFILE && SingletonMonoBehaviour<StateManager>.Instance.AppState.PartyGameState.UgcEnabled == PartyGameState.eUgcEnabledMode.DEFAULT)
+		if (zScreenType == eGuiScreenType.CONFIRM_PROFILE && SingletonMonoBehaviour<StateManager>.Instance.AppState.PartyGameState.UgcEnabled == eUgcEnabledState.ENABLED)
 		{
 			bool zNewDrawingFound;
 			bool zNewWritingFound;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Collections.ObjectModel;
 
-public class ListUtil
+public static class ListUtil
 {
 	public static T Mode<T>(List<T> list)
 	{
@@ -113,7 +113,7 @@ public class ListUtil
 	}
 	
 	
-	public static int CountOccurrences<T>(List<T> list, Func<T, bool> compare)
+	public static int CountOccurrences<T>(this List<T> list, Func<T, bool> compare)
 	{
 		int total = 0;
 		
@@ -130,7 +130,7 @@ public class ListUtil
 	
 	
 		
-	public static int CountOccurrences<T>(ReadOnlyCollection<T> list, Func<T, bool> compare)
+	public static int CountOccurrences<T>(this ReadOnlyCollection<T> list, Func<T, bool> compare)
 	{
 		int total = 0;
 		
@@ -288,7 +288,7 @@ public class ListUtil
 		return list[modulusIndex];
 	}
 
-	public static void AddToListIfUnique<T>(List<T> list, T element)
+	public static void AddToListIfUnique<T>(this List<T> list, T element)
 	{
 		bool unique = !list.Exists(p => { return p.Equals(element); });
 
@@ -305,7 +305,7 @@ public class ListUtil
 	/// Shuffle the argument list.
 	/// </summary>
 	/// <param name="list">The list to be shuffled.</param>
-	public static void Shuffle<T>(List<T> list)
+	public static void Shuffle<T>(this List<T> list)
 	{
 		var n = list.Count; //number of items in the list
         for (int i = 0; i < n; i++)

@@ -205,7 +205,7 @@ public class ClientGameSessionHandler : IJSONHandler
 
     private void ReceiveInterfaceVersion(InterfaceVersionMessage zMessage)
     {
-        string clientVersion = NetworkLibrary.Version;
+        string clientVersion = NetworkLibrary.Version.Interface;
         string serverVersion = zMessage.InterfaceVersion;
 
         if (clientVersion != serverVersion)

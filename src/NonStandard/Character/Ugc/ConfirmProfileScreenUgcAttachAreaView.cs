@@ -114,7 +114,7 @@ public class ConfirmProfileScreenUgcAttachAreaView : MonoBehaviour
 		PartyGameState partyGameState = StateManager.Instance.AppState.PartyGameState; 
 		if (partyGameState.IsInPartyGame())
 		{
-			return partyGameState.SelectedUGCId.IsUgcGuidValid();
+			return UgcHelper.IsUgcGuidValid(partyGameState.SelectedUGCId);
 		}
 		else
 		{

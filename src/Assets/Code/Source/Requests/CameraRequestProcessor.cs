@@ -160,7 +160,7 @@ public class CameraRequestProcessor : RequestProcessor {
 
 	public void ProcessRequest( CameraProcessImageRequest zR ) {
 		switch ( zR.Type ) {
-		case CameraProcessImageRequest.eType.NEW_DRAWING: {
+		case CameraProcessImageRequest.eType.PARTY_GAME_DRAWING_PHOTO: {
 			ProcessNewPartyGameDrawingPhoto( zR.ImageId );
 			break;
 		}

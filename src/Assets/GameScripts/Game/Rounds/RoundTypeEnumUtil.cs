@@ -9,6 +9,7 @@ public static class RoundTypeEnumUtil
 		PICTURE_ANSWER_IMAGE,
 		TEXT_ENTRY,
 		CANVAS_OPINION,
+		CHOOSE_PLAYER,
 		PICTURE_UGC = 6,
 		MIMIC_THIS,
 		QUICK_DRAW,

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GUIStartIntroTransitionRequest : GuiScreenRequest
 {
-    public GUIStartIntroTransitionRequest( TransitioningGuiScreenState zScreenState, eGuiScreenTransitionType zTransitionType, GuiScreenInitialConfiguration zConfig )
+    public GUIStartIntroTransitionRequest( TransitioningGuiScreenState zScreenState, eGuiScreenTransitionType zTransitionType, GuiScreenInitialConfiguration zConfig = null )
     {
         ScreenState = zScreenState;
         TransitionType =zTransitionType;

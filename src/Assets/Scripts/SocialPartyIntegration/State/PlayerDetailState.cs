@@ -15,6 +15,8 @@ public class PlayerDetailState : SaveableState, IWritablePlayerDetailState
     {
         EXISTING,
         GUEST,
+        PARTY_USER = EXISTING,
+        None = EXISTING,
     }
 
     [JsonProperty]

@@ -22,8 +22,8 @@ public class UDPAcknowledgementNotifier {
             ulong parts64_127 = 0;
             ulong parts128_191 = 0;
             ulong parts192_255 = 0;
-            UDPAcknowledgement.ReadAck(data, ref transferID,
-                ref parts0_63, ref parts64_127, ref parts128_191, ref parts192_255);
+            UDPAcknowledgement.ReadAck(data, out transferID,
+                out parts0_63, out parts64_127, out parts128_191, out parts192_255);
             if (m_verboseLogging) {
                 m_logDelegate("UDPAcknowledgementNotifier.ReadAcknowledgement - transfer " + transferID);
             }

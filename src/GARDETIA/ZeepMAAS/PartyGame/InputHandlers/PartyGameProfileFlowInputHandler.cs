@@ -36,7 +36,7 @@ public class PartyGameProfileFlowInputHandler : InputHandler
 		case PartyGameProfileFlowControlEventArgs.eProfileFlowEventType.CONFIRM:
 			SystemInterface.ProcessRequest(new GuiChangeScreenRequest(eGuiScreenType.GENERAL_HOLDING, eGuiScreenTransitionType.CONFIRM_PROFILE_OUTRO_PROFILE_FLOW, eGuiScreenTransitionType.STANDARD_VANILLA, HoldingScreenInitialConfiguration.WithSmallCamera));
 			SystemInterface.ProcessRequest(new CameraChangeIntentRequest(eCameraIntent.PARTY_HOLDING));
-			SystemInterface.ProcessRequest(new CameraShutdownTurnOnRequest(zShowSmallTextOnScreenClick: true));
+			SystemInterface.ProcessRequest(new CameraShutdownTurnOnRequest(true));
 			break;
 		case PartyGameProfileFlowControlEventArgs.eProfileFlowEventType.EDIT_CARD:
 		{
@@ -63,7 +63,7 @@ public class PartyGameProfileFlowInputHandler : InputHandler
 			SystemInterface.ProcessRequest(new ChangeActiveTutorialTypeRequest(eTutorialType.FLICK_CONFIRM_SEND));
 			break;
 		case PartyGameProfileFlowControlEventArgs.eProfileFlowEventType.DISCONNECT:
-			SystemInterface.ProcessRequest(new ConsoleConnectivityDisconnectRequest(zVerboseDisconnect: true));
+			SystemInterface.ProcessRequest(new ConsoleConnectivityDisconnectRequest(true));
 			if (SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.OverlayStateContainer.DoesOverlayStateExist(eGuiOverlayType.PAUSE))
 			{
 				SystemInterface.ProcessRequest(new GuiCloseOverlayRequest(eGuiOverlayType.PAUSE));

@@ -52,11 +52,11 @@ public class ProfilePortraitPhotoPanelView : MonoBehaviour
         {
             case ProfilePortraitPhotoScreenState.eMode.FEED_NO_PHOTO:
                 currentTransition = showCaptureTransition;
-                currentTransition.Initialise(animated: false);
+                currentTransition.Initialise(zShouldBeActive: false);
                 break;
             case ProfilePortraitPhotoScreenState.eMode.PHOTO_CONFIRM:
                 currentTransition = showConfirmTransition;
-                currentTransition.Initialise(animated: false);
+                currentTransition.Initialise(zShouldBeActive: false);
                 break;
         }
     }
@@ -65,7 +65,7 @@ public class ProfilePortraitPhotoPanelView : MonoBehaviour
     {
         if (currentTransition != null)
         {
-            currentTransition.UpdateTransition(animated: true);
+            currentTransition.UpdateTransition(zShouldBeActive: true);
             if (currentTransition.Timeline.HasFinished)
             {
                 EndTransition();

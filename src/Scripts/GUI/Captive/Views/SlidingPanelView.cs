@@ -85,9 +85,9 @@ public class SlidingPanelView : GuiInteractiveElementViewContainer
 	/// Refreshes the view.
 	/// </summary>
 	/// <param name="zShouldBeVisible">If set to <c>true</c> should be visible.</param>
-	public void RefreshView(bool zShouldBeVisible, bool zForceInitialize = false)
+	public void RefreshView(bool zShouldBeVisible, bool zForceTransitionInitialise = false)
 	{
-		if (zForceInitialize)
+		if (zForceTransitionInitialise)
 		{
 			this.transitionController.Initialise(zShouldBeVisible);
 		}

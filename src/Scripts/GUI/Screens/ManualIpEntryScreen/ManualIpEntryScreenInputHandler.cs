@@ -9,7 +9,7 @@ public class ManualIpEntryScreenInputHandler : InputHandler
 	{
 		SystemInterface.ProcessRequest(new SoundPlayRequest(SoundEvent.eSoundEvent.CONFIRM_BUTTON_CLICKED, 0f, 0f));
 		SetConsoleIpAddress();
-		ConsoleConnectivityState consoleConnectivityState = SingletonMonoBehaviour<StateManager>.Instance.ConsoleConnectivityState;
+		DebugConsoleConnectivityState consoleConnectivityState = SingletonMonoBehaviour<StateManager>.Instance.ConsoleConnectivityState;
 		if (consoleConnectivityState.IpIsValid)
 		{
 			SystemInterface.ProcessRequest(new GuiChangeScreenRequest(eGuiScreenType.INITIAL, eGuiScreenTransitionType.STANDARD_VANILLA, eGuiScreenTransitionType.STANDARD_VANILLA, null, GuiChangeScreenRequest.eChangePriority.NORMAL));

@@ -106,6 +106,8 @@ public class UGCDateTime
       }
    }
 
+   public DateTime AsDateTime() { return AsDateTime(this); }
+
    public static DateTime AsDateTime( UGCDateTime zDateTime )
    {
       if (zDateTime == null)

@@ -57,7 +57,7 @@ public class Sequence : MonoBehaviour, ISequenceStep
     protected virtual void Awake()
     {
         HarvestSteps();
-        isPartOfSequence = this.GetComponentOnParent<Sequence>(canDisable: false) != null;
+        isPartOfSequence = this.GetComponentOnParent<Sequence>() != null;
         if (beginOnAwake && !isPartOfSequence)
         {
             Begin();

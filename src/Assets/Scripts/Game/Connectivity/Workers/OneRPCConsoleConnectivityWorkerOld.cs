@@ -141,7 +141,7 @@ public class OneRPCConsoleConnectivityWorker : ConsoleConnectivityWorker
 	{
 		eGuiScreenType screenType = SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.CurrentScreen.ScreenType;
 		bool isMidTransition = (SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.CurrentScreen as TransitioningGuiScreenState).IsMidTransition;
-		if (!isMidTransition && screenType == eGuiScreenType.PARTY_UGC_PICKER && SingletonMonoBehaviour<StateManager>.Instance.AppState.PartyGameState.UgcEnabled != PartyGameState.eUgcEnabled.NONE)
+		if (!isMidTransition && screenType == eGuiScreenType.PARTY_UGC_PICKER && SingletonMonoBehaviour<StateManager>.Instance.AppState.PartyGameState.UgcEnabled != eUgcEnabledState.ENABLED)
 		{
 			inputEvent.Trigger(new GuiBackEventArgs());
 		}

@@ -46,6 +46,7 @@ public class ProfilePortraitPhotoScreenState : TransitioningGuiScreenState, IWri
     public enum eMode
     {
         FEED_NO_PHOTO,
-        PHOTO_CONFIRM
+        PHOTO_CONFIRM,
+        ENTER = FEED_NO_PHOTO
     }
 }

@@ -36,7 +36,7 @@ public abstract class AbstractPhotoScreenMainFeedView : MonoBehaviour
 		capturedImageContainer.EnsureActive(false);
 
 		//Common slider
-		viewfinderVisual.RefreshView(zShouldBeVisible: false, zForceInitialize: true);
+		viewfinderVisual.RefreshView(zShouldBeVisible: false, zForceTransitionInitialise: true);
 	}
 
 	public virtual void RefreshView(bool zImageCapturedSinceLastRefresh, string zPolaroidTextureId, TransitioningGuiScreenState zState)

@@ -262,7 +262,7 @@ public class ClientQuizCommandSchedulerHandler : IJSONHandler
 
 	void	ExecuteAnswerQuestion(ClientAnswerCommandMessage command)
     {
-        RoundType rt = RoundTypeEnumUtil.ConvertRoundType(command.roundID);
+        RoundTypeEnumUtil.eRoundType rt = RoundTypeEnumUtil.ConvertRoundType(command.roundID);
 
 		//Tell people the machine is about to start
 		AnswerQuestionDirectCommandEventArgs args = new AnswerQuestionDirectCommandEventArgs(rt, command.questionBarText, command.jokersEnabled, command.ImageGUIDs);

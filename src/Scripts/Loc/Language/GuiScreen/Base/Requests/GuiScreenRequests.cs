@@ -6,7 +6,7 @@ public class GuiChangeScreenRequest : GuiScreenRequest
         IMMEDIATE
     }
 
-    public GuiChangeScreenRequest(eGuiScreenType zScreenType, eGuiScreenTransitionType zOutroTransitionType, eGuiScreenTransitionType zSubsequentIntroTransitionType, GuiScreenInitialConfiguration zInitialConfiguration = null, eChangePriority zChangePriority = eChangePriority.NORMAL)
+    public GuiChangeScreenRequest(eGuiScreenType zScreenType, eGuiScreenTransitionType zOutroTransitionType = eGuiScreenTransitionType.STANDARD_VANILLA, eGuiScreenTransitionType zSubsequentIntroTransitionType = eGuiScreenTransitionType.STANDARD_VANILLA, GuiScreenInitialConfiguration zInitialConfiguration = null, eChangePriority zChangePriority = eChangePriority.NORMAL)
     {
         ScreenType = zScreenType;
         OutroTransitionType = zOutroTransitionType;

@@ -190,7 +190,7 @@ public class DebugPartyGameServerHelper
         {
             ChoosePlayerAnswerScreenState lScreenState = lCurrentScreenState as ChoosePlayerAnswerScreenState;
 
-            if (lScreenState.State == ChoosePlayerAnswerScreenState.eState.PLAYER_CHOICE)
+            if (lScreenState.State == ChoosePlayerAnswerScreenState.eScreenFlowState.IN)
             {
                 SendAnswerDirectCommandEventArgs zEvent = new SendAnswerDirectCommandEventArgs();
 

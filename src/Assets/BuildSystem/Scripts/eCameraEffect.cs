@@ -1,0 +1,4 @@
+public enum eCameraEffect
+{
+    NONE = 0,
+}

@@ -1,0 +1,7 @@
+public enum eCameraFacingDirection
+{
+    FRONT_FACING = 0,
+    REAR_FACING = 1,
+    FRONT = FRONT_FACING,
+    BACK = REAR_FACING,
+}

@@ -1,0 +1,5 @@
+public enum eBackgroundSequenceType
+{
+    CUT = 0,
+    SMOOTH = 1,
+}

@@ -1,0 +1,5 @@
+public enum eTextEntryScreenMode
+{
+    WRITING = 0,
+    CONFIRMING = 1,
+}

@@ -1,0 +1,4 @@
+public enum eWaitScreenType
+{
+    BLANK = 0,
+}

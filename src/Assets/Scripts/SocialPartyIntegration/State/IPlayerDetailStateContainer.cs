@@ -1,0 +1,4 @@
+public interface IPlayerDetailStateContainer
+{
+    PlayerDetailState GetLocalPlayer();
+}

@@ -1,0 +1,8 @@
+public enum eUgcEnabledState
+{
+    ENABLED = 0,
+    DISABLED_FIRST_RUN = 1,
+    DISABLED_INSTALLING = 2,
+    DISABLED_ONLINE = 3,
+    DISABLED_UNSPECIFIED_REASON = 4,
+}

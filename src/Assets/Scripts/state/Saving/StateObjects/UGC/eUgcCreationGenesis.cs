@@ -1,0 +1,4 @@
+public enum eUgcCreationGenesis
+{
+    CHALLENGE = 0,
+}

@@ -1,0 +1,5 @@
+public enum eUnaryPopupOverlayButtonType
+{
+    NONE = 0,
+    DISMISS_BUTTON = 1,
+}

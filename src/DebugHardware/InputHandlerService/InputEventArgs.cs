@@ -1,0 +1,4 @@
+public abstract class InputEventArgs : System.EventArgs
+{
+    public abstract void PerformInputHandlerHandshake(InputHandlerSystem zHandlerSystem);
+}

@@ -1,0 +1,5 @@
+public enum eDrawingScreenTextureMode
+{
+    ONGOING_DRAWING = 0,
+    COMPLETED_DRAWING = 1,
+}

@@ -1,0 +1,6 @@
+public enum eColourPaletteType
+{
+    NONE = 0,
+    BRUSH = 1,
+    PENCIL = 2,
+}

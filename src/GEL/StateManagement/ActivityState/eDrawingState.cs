@@ -1,0 +1,5 @@
+public enum eDrawingState
+{
+    NOT_DRAWING = 0,
+    DRAWING = 1,
+}

@@ -1,0 +1,5 @@
+public enum eBinaryPopupOverlayType
+{
+    NONE = 0,
+    UGC = 1,
+}

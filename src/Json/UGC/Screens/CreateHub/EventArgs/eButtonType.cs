@@ -1,0 +1,6 @@
+public enum eButtonType
+{
+    GUI = 0,
+    TICKET = 1,
+    CARD = 2,
+}

@@ -1,0 +1,4 @@
+public static class DisplayTextConstants
+{
+	public const string DEBUG_PREFIX = "[DEBUG] ";
+}

@@ -1,0 +1,5 @@
+[System.Flags]
+public enum eLocalisationAuditExclusionClassification
+{
+    NOT_CLASSIFIED = 1,
+}

@@ -1,0 +1,4 @@
+public static class ePassPlayPauseState
+{
+	public const PassPlayState.ePauseState PAUSED = PassPlayState.ePauseState.PAUSED;
+}

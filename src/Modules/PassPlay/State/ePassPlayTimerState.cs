@@ -1,0 +1,4 @@
+public static class ePassPlayTimerState
+{
+	public const PassPlayState.eDrawingTimerState FINISHED = PassPlayState.eDrawingTimerState.FINISHED;
+}

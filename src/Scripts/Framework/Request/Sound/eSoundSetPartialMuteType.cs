@@ -1,0 +1,5 @@
+public enum eSoundSetPartialMuteType
+{
+    MUTE = 0,
+    UN_MUTE = 1,
+}

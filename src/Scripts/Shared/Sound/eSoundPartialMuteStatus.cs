@@ -1,0 +1,6 @@
+public enum eSoundPartialMuteStatus
+{
+    NOT_MUTED = 0,
+    MUTED = 1,
+    EXCEPTION = 2,
+}

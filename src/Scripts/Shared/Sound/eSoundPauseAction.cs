@@ -1,0 +1,5 @@
+public enum eSoundPauseAction
+{
+    PAUSE = 0,
+    UNPAUSE = 1,
+}

@@ -1,0 +1,4 @@
+public enum eSoundType
+{
+    LOOPING = 1,
+}

@@ -1,0 +1,6 @@
+public enum eTransitionType
+{
+    NONE = 0,
+    IN = 1,
+    OUT = 2,
+}

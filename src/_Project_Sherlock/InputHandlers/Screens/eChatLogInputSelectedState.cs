@@ -1,0 +1,5 @@
+public enum eChatLogInputSelectedState
+{
+    DESELECTED = 0,
+    SELECTED = 1,
+}

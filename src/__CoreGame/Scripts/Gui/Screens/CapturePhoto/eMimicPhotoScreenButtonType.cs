@@ -1,0 +1,5 @@
+public enum eMimicPhotoScreenButtonType
+{
+    CAPTURE = 0,
+    EFFECTS_PANEL = 1,
+}

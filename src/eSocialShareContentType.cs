@@ -1,0 +1,4 @@
+public enum eSocialShareContentType
+{
+    UGC_CREATION = 0,
+}

@@ -1,0 +1,5 @@
+public enum eTextEntryIntent
+{
+    UGC = 0,
+    PARTY_GAME = 1,
+}
