@@ -60,7 +60,7 @@ public class ConfirmProfileScreenView : GuiTransitioningScreenView<ConfirmProfil
 
 	private void PopulatePlayerData()
 	{
-		IPlayerDetailStateContainer playerDetails = StateManager.Instance.AppState.PartyGameState.CurrentPlayerDetailsState; 
+		PlayerDetailsState playerDetails = StateManager.Instance.AppState.PartyGameState.CurrentPlayerDetailsState; 
 		PlayerDetailState localPlayer = playerDetails.GetLocalPlayer();
 		
 		string playerName = localPlayer.Name;

@@ -30,7 +30,7 @@ public class PassPlayWorker : MonoBehaviour
 		PassPlayState.ePauseState pausestate = PassPlayState.ePauseState.PAUSED;
 
 		OptionsOverlayState optionsState = StateManager.Instance.AppState.GuiState.OverlayStateContainer.GetOverlayState(eGuiOverlayType.OPTIONS) as OptionsOverlayState;
-		bool isConnectivityOverlayOpen = (optionsState.Mode == OptionsState.eMode.CONNECTIVITY) ? true : false;
+		bool isConnectivityOverlayOpen = (optionsState.Mode == OptionsOverlayState.eMode.FULL_SCREEN) ? true : false;
 		bool isPauseOverlayOpen = StateManager.Instance.AppState.GuiState.OverlayStateContainer.IsOverlayOpen(eGuiOverlayType.PAUSE);
 		TutorialOverlayState tutorialState = StateManager.Instance.AppState.GuiState.OverlayStateContainer.GetOverlayState(eGuiOverlayType.TUTORIAL) as TutorialOverlayState;
 		bool isTutorialPanelOpen = (tutorialState != null) ? tutorialState.IsPanelOpen : false;

@@ -90,7 +90,7 @@ public class TimerDisplayOverlayView : GuiTransitioningOverlayView<TimerDisplayO
 		{
 			this.timerLabel.color = this.warningColour;
 		}
-		else if(StateManager.Instance.AppState.PassPlayState.DrawingTimerState == ePassPlayTimerState.FINISHED)
+		else if(StateManager.Instance.AppState.PassPlayState.DrawingTimerState == PassPlayState.eDrawingTimerState.FINISHED)
 		{
 			this.timerLabel.color = this.inactiveColour;
 		}

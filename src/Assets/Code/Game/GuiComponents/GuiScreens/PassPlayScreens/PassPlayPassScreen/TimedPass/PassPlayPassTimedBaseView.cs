@@ -101,7 +101,7 @@ public class PassPlayPassTimedBaseView : MonoBehaviour
   private bool ShouldFreeze(bool zFinishButtonPressed)
   {
     if(StateManager.Instance.AppState.PassPlayState.PauseState ==
-      ePassPlayPauseState.PAUSED)
+      PassPlayState.ePauseState.PAUSED)
     {
       return true;
     }

@@ -1,4 +1,0 @@
-public interface IPlayerDetailStateContainer
-{
-    PlayerDetailState GetLocalPlayer();
-}

@@ -1,4 +1,0 @@
-public static class ePassPlayPauseState
-{
-	public const PassPlayState.ePauseState PAUSED = PassPlayState.ePauseState.PAUSED;
-}

@@ -1,4 +1,0 @@
-public static class ePassPlayTimerState
-{
-	public const PassPlayState.eDrawingTimerState FINISHED = PassPlayState.eDrawingTimerState.FINISHED;
-}
