@@ -53,6 +53,16 @@ public static class CommandLineArgumentsHelper
     public static List<Request> ParseCommandLineArguments()
     {
         List<Request> list = new List<Request>();
+        List<string> args = new List<string>(System.Environment.GetCommandLineArgs());
+        int currentIndex = 0;
+        while (currentIndex < args.Count)
+        {
+            Request request = GetRequest(args, ref currentIndex);
+            if (request != null)
+            {
+                list.Add(request);
+            }
+        }
         return list;
     }
 

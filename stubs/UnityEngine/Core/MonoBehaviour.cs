@@ -148,6 +148,13 @@ namespace UnityEngine
             PlayerPrefs.Save();
         }
 
+        // Loading a scene: activates its root object; objects lower in the hierarchy wake before those above them.
+        public static void LoadScene(GameObject zRoot)
+        {
+            zRoot.m_activeSelf = true;
+            Scene.RefreshActive(zRoot, true);
+        }
+
         // Switching scenes: destroys every root object not kept by DontDestroyOnLoad.
         public static void UnloadScene()
         {

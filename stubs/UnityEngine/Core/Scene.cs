@@ -26,10 +26,11 @@ namespace UnityEngine
             }
         }
 
-        internal static void RefreshActive(GameObject zRoot)
+        internal static void RefreshActive(GameObject zRoot, bool zChildrenFirst = false)
         {
             List<GameObject> changed = new List<GameObject>();
             CollectChanges(zRoot, changed);
+            if (zChildrenFirst) changed.Reverse();
             foreach (GameObject go in changed)
                 foreach (Component c in go.m_components.ToArray())
                     if (c is MonoBehaviour mb && !mb.m_destroyed && mb.m_go == go)

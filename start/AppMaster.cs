@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// The app's two scenes as the host loads them: the boot scene (localisation set-up and the loading screen, which asks
+/// for "App-Master") and App-Master, with every object that a SingletonMonoBehaviour&lt;T&gt;.Instance or
+/// FindObjectOfType lookup of the code names, GuiView with its containers and one view of each screen and overlay.
+/// </summary>
+public static class AppMaster
+{
+    public const float BOOT_DISPLAY_SECONDS = 1.5f;
+
+    private static readonly Type[] sceneObjectTypes =
+    {
+        typeof(StateManager), typeof(UGCChallengeDataList), typeof(DebugTextureProvider), typeof(ScenarioDataManager),
+        typeof(CardTextureProvider), typeof(ConsoleConnectivityDataSingleton), typeof(VersionUtil),
+        typeof(AppWorker), typeof(TickWorker), typeof(OneRPCConsoleConnectivityWorker), typeof(SoundWorker),
+        typeof(PassPlayWorker), typeof(PermissionsWorker), typeof(SocialShareWorker), typeof(TutorialWorker),
+        typeof(WifiConnectivityWorker), typeof(ChatLogWorker), typeof(CameraRollWorker), typeof(PartyGameConnectionWorker),
+        typeof(AndroidBackButtonWorker), typeof(TelemetryWorker),
+        typeof(UnityWebCamManager), typeof(WebCamImageCapturer), typeof(CameraFeedMaterialManager), typeof(SoundRecorder),
+        typeof(DrawingUtil), typeof(PanningUtil), typeof(DrawQuadColourSetter), typeof(WebCamDrawingImage),
+        typeof(DrawingSpeedUtil), typeof(BrushSettingUtil), typeof(FlickVariableStorage), typeof(UgcShareImageGenerator),
+        typeof(FontInformationProvider), typeof(LocalisationFontProvider), typeof(SoundDataUtil), typeof(SoundCallback),
+        typeof(DebugBatteryLevel), typeof(DebugGameDataSaveAndLoad), typeof(DebugUGCStateJSONTool), typeof(DebugTextureTracking),
+        typeof(SkipProfileSelfiesHolder), typeof(TouchInputSingleton), typeof(DebugNetworkDiagnostics),
+        typeof(EventProcessorSystem), typeof(DebugAppStateSerialiser),
+    };
+
+    public static void BuildBootScene()
+    {
+        GameObject root = new GameObject("Boot");
+        root.SetActive(false);
+        SceneBuilder.Add<LocalisationSetUp>(root);
+        LoadingScreenWorker loading = SceneBuilder.Add<LoadingScreenWorker>(root);
+        SceneBuilder.WireAll(root);
+        LoadingScreenDisplayData display = new LoadingScreenDisplayData();
+        SceneBuilder.Wire(display, loading.gameObject, 0);
+        typeof(LoadingScreenDisplayData).GetField("shownDuration", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(display, BOOT_DISPLAY_SECONDS);
+        ((List<LoadingScreenDisplayData>)typeof(LoadingScreenWorker).GetField("displays", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loading)).Add(display);
+        UnityHost.LoadScene(root);
+    }
+
+    public static void BuildAppMaster()
+    {
+        SceneBuilder.Clear();
+        GameObject root = new GameObject("App-Master");
+        root.SetActive(false);
+
+        GameObject cameraObject = new GameObject("UICamera");
+        cameraObject.transform.SetParent(root.transform, false);
+        cameraObject.AddComponent<Camera>();
+        cameraObject.AddComponent<UICamera>();
+
+        foreach (Type type in sceneObjectTypes)
+        {
+            SceneBuilder.Add(type, root);
+        }
+        SceneBuilder.Add<OneRPCConsoleConnectivityController>(SceneBuilder.Get<OneRPCConsoleConnectivityWorker>().gameObject);
+        SceneBuilder.Add<SoundDataManager>(SceneBuilder.Get<SoundWorker>().gameObject);
+        SceneBuilder.Add<SoundWorkerPlaybackHelper>(SceneBuilder.Get<SoundWorker>().gameObject);
+
+        GameObject gui = SceneBuilder.Add<GuiView>(root).gameObject;
+        SceneBuilder.Add<GuiBackgroundView>(gui);
+        GameObject screens = SceneBuilder.Add<GuiScreenViewContainer>(gui).gameObject;
+        GameObject overlays = SceneBuilder.Add<GuiOverlayViewContainer>(gui).gameObject;
+        foreach (Type type in OneViewEach<GuiScreenView, eGuiScreenType>(v => v.ScreenType))
+        {
+            SceneBuilder.Add(type, screens);
+        }
+        foreach (Type type in OneViewEach<GuiOverlayView, eGuiOverlayType>(v => v.OverlayType))
+        {
+            SceneBuilder.Add(type, overlays);
+        }
+
+        SceneBuilder.WireAll(root);
+        UnityHost.LoadScene(root);
+    }
+
+    /// <summary> The view classes for each screen (or overlay) type: where several exist, the one with the most serialized fields. </summary>
+    private static IEnumerable<Type> OneViewEach<TView, TKind>(Func<TView, TKind> zKind) where TView : Component
+    {
+        GameObject probe = new GameObject("probe");
+        probe.SetActive(false);
+        Dictionary<TKind, Type> chosen = new Dictionary<TKind, Type>();
+        foreach (Type type in typeof(TView).Assembly.GetTypes().Where(t => typeof(TView).IsAssignableFrom(t) && !t.IsAbstract).OrderBy(t => t.Name, StringComparer.Ordinal))
+        {
+            TKind kind = zKind((TView)probe.AddComponent(type));
+            if (!chosen.TryGetValue(kind, out Type previous) || SerializedFieldCount(type) > SerializedFieldCount(previous))
+            {
+                chosen[kind] = type;
+            }
+        }
+        UnityEngine.Object.DestroyImmediate(probe);
+        return chosen.Values;
+    }
+
+    private static int SerializedFieldCount(Type zType)
+    {
+        return zType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            .Count(f => f.IsPublic || f.GetCustomAttribute<SerializeField>() != null);
+    }
+}

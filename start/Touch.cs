@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// A user's touches, handed to NGUI's input path as UICamera does. Objects are named as the scene names them (a
+/// view's child widgets after the view's fields); among the objects showing, an open overlay's come before the screen's.
+/// </summary>
+public static class Touch
+{
+    private const int DRAG_STEPS = 10;
+
+    private static readonly Vector2 screenCentre = new Vector2(Screen.width / 2f, Screen.height / 2f);
+
+    public static void Click(string zName)
+    {
+        GameObject target = Find(zName);
+        if (target != null)
+        {
+            UICamera.Press(target, screenCentre);
+            UICamera.Release(screenCentre);
+        }
+    }
+
+    public static void Type(string zName, string zText)
+    {
+        GameObject target = Find(zName);
+        UIInput input = target != null ? target.GetComponentInChildren<UIInput>() : null;
+        if (input == null)
+        {
+            Console.WriteLine("no text field " + zName);
+            return;
+        }
+        UICamera.Select(input.gameObject);
+        UIInput.selection = input;
+        input.value = "";
+        UIInput.selection.Insert(zText + "\n");
+    }
+
+    public static void Drag(string zName, float zDeltaX, float zDeltaY)
+    {
+        GameObject target = Find(zName);
+        if (target == null)
+        {
+            return;
+        }
+        UICamera.Press(target, screenCentre);
+        for (int i = 1; i <= DRAG_STEPS; i++)
+        {
+            UICamera.Drag(screenCentre + new Vector2(zDeltaX, zDeltaY) * ((float)i / DRAG_STEPS));
+        }
+        UICamera.Release(screenCentre + new Vector2(zDeltaX, zDeltaY));
+    }
+
+    public static void Show()
+    {
+        foreach (GameObject go in Showing())
+        {
+            UILabel label = go.GetComponent<UILabel>();
+            UIInput input = go.GetComponent<UIInput>();
+            if (input != null)
+            {
+                Console.WriteLine("  input " + go.name + ": " + input.value);
+            }
+            else if (IsButton(go))
+            {
+                Console.WriteLine("  button " + go.name);
+            }
+            else if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
+            {
+                Console.WriteLine("  label " + go.name + ": " + label.text);
+            }
+        }
+    }
+
+    private static bool IsButton(GameObject zObject)
+    {
+        return zObject.GetComponents<MonoBehaviour>().Any(b => b.enabled && b.GetType().Assembly != typeof(UIWidget).Assembly
+            && (HasMethod(b, "OnClick") || HasMethod(b, "OnPress")));
+    }
+
+    private static bool HasMethod(MonoBehaviour zBehaviour, string zName)
+    {
+        return zBehaviour.GetType().GetMethod(zName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null;
+    }
+
+    /// <summary> The objects showing: the current screen's, then each open overlay's, in scene order. </summary>
+    private static IEnumerable<GameObject> Showing()
+    {
+        GuiView gui = UnityEngine.Object.FindObjectOfType<GuiView>();
+        if (gui == null)
+        {
+            return Enumerable.Empty<GameObject>();
+        }
+        return gui.GetComponentsInChildren<Transform>(false).Select(t => t.gameObject);
+    }
+
+    private static GameObject Find(string zName)
+    {
+        GameObject found = Showing().LastOrDefault(go => go.name == zName);
+        if (found == null)
+        {
+            Console.WriteLine("no " + zName);
+        }
+        return found;
+    }
+}
