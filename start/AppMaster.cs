@@ -76,8 +76,48 @@ public static class AppMaster
             SceneBuilder.Add(type, overlays);
         }
 
+        BuildIntroSlides(SceneBuilder.Get<IntroSlidesOverlayView>());
         SceneBuilder.WireAll(root);
         UnityHost.LoadScene(root);
+    }
+
+    /// <summary>
+    /// The intro slides (IntroSlidesOverlayView): IntroSlidesOverlayScrollView sits with the helper it looks up
+    /// (GetComponent) above the GuiScrollView it looks up (GetComponentInChildren), which holds the slides, barriers and the
+    /// drag surface "slidesDragArea" (GuiDragScrollView with its required GuiDragScrollRemoteInteractiveElement); the
+    /// container and breadcrumb views and the input relayer point at the same helper and scroll views. Slides and barriers: the 3 shown
+    /// (IntroSlidesOverlayInputHandler.NUM_INTRO_SLIDES) and one more whose arrival ends the show (helper.ReachedLastSlide,
+    /// ReachedLastVisibleSlide); one text and breadcrumb per shown slide. The scroll view lerps at lerpSpeed per second.
+    /// </summary>
+    private static void BuildIntroSlides(IntroSlidesOverlayView zView)
+    {
+        const int SHOWN = 3;
+        SceneBuilder.ListCounts["IntroSlidesOverlayViewHelper.texts"] = SHOWN;
+        SceneBuilder.ListCounts["IntroSlidesOverlayBreadCrumbContainerView.crumbs"] = SHOWN;
+        GameObject scrollObject = SceneBuilder.NewChild(zView.gameObject, "scrollView");
+        IntroSlidesOverlayViewHelper helper = scrollObject.AddComponent<IntroSlidesOverlayViewHelper>();
+        IntroSlidesOverlayScrollView scroll = scrollObject.AddComponent<IntroSlidesOverlayScrollView>();
+        SceneBuilder.Set(scroll, "lerpSpeed", 10f);
+        GameObject panel = SceneBuilder.NewChild(scrollObject, "slidesPanel");
+        panel.AddComponent<UIPanel>();
+        GuiScrollView guiScroll = panel.AddComponent<GuiScrollView>();
+        SceneBuilder.Set(helper, "slides", Enumerable.Range(0, SHOWN + 1).Select(i => SceneBuilder.NewChild(panel, "slide" + i).AddComponent<IntroSlidesOverlayViewSlide>()).ToList());
+        SceneBuilder.Set(helper, "barriers", Enumerable.Range(0, SHOWN + 1).Select(i => SceneBuilder.NewChild(panel, "barrier" + i).AddComponent<IntroSlidesOverlayViewBarrier>()).ToList());
+        GameObject drag = SceneBuilder.NewChild(panel, "slidesDragArea");
+        drag.AddComponent<GuiDragScrollRemoteInteractiveElement>();
+        drag.AddComponent<GuiDragScrollView>();
+        Component container = SceneBuilder.NewChild(zView.gameObject, "containerView").AddComponent<IntroSlidesContainerView>();
+        Component crumbs = SceneBuilder.NewChild(zView.gameObject, "breadCrumbTransitioningContainer").AddComponent<IntroSlidesOverlayTransitioningBreadcrumbContainerView>();
+        foreach (Component user in new[] { container, crumbs })
+        {
+            SceneBuilder.Set(user, "helper", helper);
+            SceneBuilder.Set(user, "scrollView", guiScroll);
+        }
+        IntroSlidesOverlayUserInputRelayer relayer = SceneBuilder.NewChild(zView.gameObject, "userInputRelayer").AddComponent<IntroSlidesOverlayUserInputRelayer>();
+        SceneBuilder.Set(relayer, "sharedInputs", new IntroSlidesOverlaySharedUserInputs { scrollView = scroll });
+        SceneBuilder.Set(zView, "containerView", container);
+        SceneBuilder.Set(zView, "scrollView", scroll);
+        SceneBuilder.Set(zView, "breadCrumbTransitioningContainer", crumbs);
     }
 
     /// <summary> The view classes for each screen (or overlay) type: where several exist, the one with the most serialized fields. </summary>

@@ -39,6 +39,7 @@ public static class Touch
         UIInput.selection.Insert(zText + "\n");
     }
 
+    /// <summary> A finger moving over frames, as a swipe does. </summary>
     public static void Drag(string zName, float zDeltaX, float zDeltaY)
     {
         GameObject target = Find(zName);
@@ -50,6 +51,8 @@ public static class Touch
         for (int i = 1; i <= DRAG_STEPS; i++)
         {
             UICamera.Drag(screenCentre + new Vector2(zDeltaX, zDeltaY) * ((float)i / DRAG_STEPS));
+            UnityHost.Step(Program.FRAME_SECONDS);
+            GuiScrollView dbg = UnityEngine.Object.FindObjectOfType<GuiScrollView>(); Console.Error.WriteLine("DBG " + string.Join(",", dbg.GetComponentsInChildren<IntroSlidesOverlayViewSlide>(true).Select(x => x.transform.localPosition.x + "/" + x.Width)) + " " + dbg.transform.localPosition.x + " idx=" + (StateManager.Instance.AppState.GuiState.OverlayStateContainer.GetOverlayState(eGuiOverlayType.INTRO_SLIDES) as IntroSlidesOverlayState)?.CurrentSlideIndex + " drag=" + dbg.isDragging + " allowed=" + target.GetComponent<GuiDragScrollRemoteInteractiveElement>()?.IsInteractionAllowed);
         }
         UICamera.Release(screenCentre + new Vector2(zDeltaX, zDeltaY));
     }

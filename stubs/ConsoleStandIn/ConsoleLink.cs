@@ -1,6 +1,5 @@
 // Stand-in for the TV console game's end of the phone's UDP link (used by ConsoleStandIn.cs): the join handshake, whole
 // messages split into the project's UDPPart datagrams and acknowledged with its UDPAcknowledgement, heartbeats.
-#if CONSOLE_STANDIN
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -270,4 +269,3 @@ public sealed class ConsoleLink
         return true;
     }
 }
-#endif

@@ -1,7 +1,6 @@
 // Stand-in for the TV console game (the party game the phone is the controller of), as a program on this machine:
 // answers PS4 discovery and the phone's join, assigns the player, sends typed messages and pictures, prints every
 // message the phone sends and saves the pictures and sounds it sends. Usage: see s_usage below.
-#if CONSOLE_STANDIN
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -21,7 +20,7 @@ public static class ConsoleStandIn
     private const string s_usage =
         "usage: ConsoleStandIn [--address IP] [--discovery-port N] [--name NAME] [--app-name NAME]\n" +
         "                      [--refuse full|one|notallowed] [--version X] [--out DIR]\n" +
-        "  settings also from CONSOLE_ADDRESS (127.0.0.1), PS4DISCOVERY_PORT (987), CONSOLE_APP_NAME (GARVELIN)\n" +
+        "  settings also from CONSOLE_ADDRESS (127.0.0.1), PS4DISCOVERY_PORT (987), CONSOLE_APP_NAME (PartyGame)\n" +
         "commands: send {JSON with TypeString} | image PATH [GUID] | drop [silent] | quit";
 
     private static readonly ConcurrentQueue<string> s_commands = new ConcurrentQueue<string>();
@@ -37,9 +36,10 @@ public static class ConsoleStandIn
     public static int Main(string[] zArgs)
     {
         s_address = Environment.GetEnvironmentVariable("CONSOLE_ADDRESS") ?? "127.0.0.1";
-        s_appName = Environment.GetEnvironmentVariable("CONSOLE_APP_NAME") ?? "GARVELIN";
+        s_appName = Environment.GetEnvironmentVariable("CONSOLE_APP_NAME") ?? "PartyGame";
         if (!int.TryParse(Environment.GetEnvironmentVariable("PS4DISCOVERY_PORT"), out int discoveryPort)) discoveryPort = 987;
         int refuse = -1;
+        if (Array.IndexOf(zArgs, "--help") >= 0) { Console.WriteLine(s_usage); return 0; }
         for (int i = 0; i < zArgs.Length; i++)
         {
             string value = i + 1 < zArgs.Length ? zArgs[i + 1] : null;
@@ -299,4 +299,3 @@ public static class ConsoleStandIn
         catch (SocketException) { }
     }
 }
-#endif
