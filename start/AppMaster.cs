@@ -99,7 +99,6 @@ public static class AppMaster
         IntroSlidesOverlayScrollView scroll = scrollObject.AddComponent<IntroSlidesOverlayScrollView>();
         SceneBuilder.Set(scroll, "lerpSpeed", 10f);
         GameObject panel = SceneBuilder.NewChild(scrollObject, "slidesPanel");
-        panel.AddComponent<UIPanel>();
         GuiScrollView guiScroll = panel.AddComponent<GuiScrollView>();
         SceneBuilder.Set(helper, "slides", Enumerable.Range(0, SHOWN + 1).Select(i => SceneBuilder.NewChild(panel, "slide" + i).AddComponent<IntroSlidesOverlayViewSlide>()).ToList());
         SceneBuilder.Set(helper, "barriers", Enumerable.Range(0, SHOWN + 1).Select(i => SceneBuilder.NewChild(panel, "barrier" + i).AddComponent<IntroSlidesOverlayViewBarrier>()).ToList());

@@ -87,12 +87,19 @@ public static class Program
             shownScreen = screen;
             Console.WriteLine("SCREEN " + screen);
         }
-        string overlays = string.Join(" ", gui.OverlayStateContainer.Overlays.Select(o => o.OverlayType.ToString()));
+        string overlays = string.Join(" ", gui.OverlayStateContainer.Overlays.Select(OverlayText));
         if (overlays != shownOverlays)
         {
             shownOverlays = overlays;
             Console.WriteLine("OVERLAYS " + (overlays.Length == 0 ? "-" : overlays));
         }
+    }
+
+    /// <summary> An overlay, with the mode its state shows it in where it has one (e.g. OPTIONS(FULL_SCREEN)). </summary>
+    private static string OverlayText(GuiOverlayState zOverlay)
+    {
+        object mode = zOverlay.GetType().GetProperty("Mode")?.GetValue(zOverlay);
+        return zOverlay.OverlayType + (mode is Enum ? "(" + mode + ")" : "");
     }
 
     private static void Command(string zLine)

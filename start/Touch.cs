@@ -21,6 +21,7 @@ public static class Touch
         {
             UICamera.Press(target, screenCentre);
             UICamera.Release(screenCentre);
+
         }
     }
 
@@ -52,7 +53,6 @@ public static class Touch
         {
             UICamera.Drag(screenCentre + new Vector2(zDeltaX, zDeltaY) * ((float)i / DRAG_STEPS));
             UnityHost.Step(Program.FRAME_SECONDS);
-            GuiScrollView dbg = UnityEngine.Object.FindObjectOfType<GuiScrollView>(); Console.Error.WriteLine("DBG " + string.Join(",", dbg.GetComponentsInChildren<IntroSlidesOverlayViewSlide>(true).Select(x => x.transform.localPosition.x + "/" + x.Width)) + " " + dbg.transform.localPosition.x + " idx=" + (StateManager.Instance.AppState.GuiState.OverlayStateContainer.GetOverlayState(eGuiOverlayType.INTRO_SLIDES) as IntroSlidesOverlayState)?.CurrentSlideIndex + " drag=" + dbg.isDragging + " allowed=" + target.GetComponent<GuiDragScrollRemoteInteractiveElement>()?.IsInteractionAllowed);
         }
         UICamera.Release(screenCentre + new Vector2(zDeltaX, zDeltaY));
     }
