@@ -9,7 +9,7 @@ using UnityEngine;
 /// for "App-Master") and App-Master, with every object that a SingletonMonoBehaviour&lt;T&gt;.Instance or
 /// FindObjectOfType lookup of the code names, GuiView with its containers and one view of each screen and overlay.
 /// </summary>
-public static class AppMaster
+public static partial class AppMaster
 {
     public const float BOOT_DISPLAY_SECONDS = 1.5f;
 
@@ -77,9 +77,29 @@ public static class AppMaster
         }
 
         BuildIntroSlides(SceneBuilder.Get<IntroSlidesOverlayView>());
+        BuildConnectionScenes(root);
+        BuildProfileAndPhotoScenes(root);
+        BuildPartyRoundScenes(root);
+        BuildDrawingScenes(root);
+        BuildUgcScenes(root);
+        BuildAppScenes(root);
+        BuildChatScenes(root);
+        BuildPermissionsScenes(root);
+        BuildDebugScenes(root);
         SceneBuilder.WireAll(root);
         UnityHost.LoadScene(root);
     }
+
+    // The scene data of each area's views (start/Scenes/AREA.cs), set before the scene's fields are filled.
+    static partial void BuildConnectionScenes(GameObject zRoot);
+    static partial void BuildProfileAndPhotoScenes(GameObject zRoot);
+    static partial void BuildPartyRoundScenes(GameObject zRoot);
+    static partial void BuildDrawingScenes(GameObject zRoot);
+    static partial void BuildUgcScenes(GameObject zRoot);
+    static partial void BuildAppScenes(GameObject zRoot);
+    static partial void BuildChatScenes(GameObject zRoot);
+    static partial void BuildPermissionsScenes(GameObject zRoot);
+    static partial void BuildDebugScenes(GameObject zRoot);
 
     /// <summary>
     /// The intro slides (IntroSlidesOverlayView): IntroSlidesOverlayScrollView sits with the helper it looks up
