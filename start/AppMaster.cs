@@ -52,7 +52,10 @@ public static partial class AppMaster
 
         GameObject cameraObject = new GameObject("UICamera");
         cameraObject.transform.SetParent(root.transform, false);
-        cameraObject.AddComponent<Camera>();
+        // NGUI's UI camera is orthographic; a world unit is a screen pixel from the centre (UIRoot's pixel-perfect scale).
+        Camera uiCamera = cameraObject.AddComponent<Camera>();
+        uiCamera.orthographic = true;
+        uiCamera.orthographicSize = Screen.height / 2f;
         cameraObject.AddComponent<UICamera>();
 
         foreach (Type type in sceneObjectTypes)

@@ -49,12 +49,24 @@ public static class Touch
             return;
         }
         UICamera.Press(target, screenCentre);
+        SetFinger(TouchPhase.Began, screenCentre);
         for (int i = 1; i <= DRAG_STEPS; i++)
         {
-            UICamera.Drag(screenCentre + new Vector2(zDeltaX, zDeltaY) * ((float)i / DRAG_STEPS));
+            Vector2 position = screenCentre + new Vector2(zDeltaX, zDeltaY) * ((float)i / DRAG_STEPS);
+            UICamera.Drag(position);
             UnityHost.Step(Program.FRAME_SECONDS);
+            SetFinger(TouchPhase.Moved, position);
         }
         UICamera.Release(screenCentre + new Vector2(zDeltaX, zDeltaY));
+        SetFinger(TouchPhase.Ended, screenCentre + new Vector2(zDeltaX, zDeltaY));
+        UnityHost.Step(Program.FRAME_SECONDS);
+        Input.touches = new UnityEngine.Touch[0];
+    }
+
+    /// <summary> The finger on the touch screen, as the scripts that read the device's touches (Input.touches) see it. </summary>
+    private static void SetFinger(TouchPhase zPhase, Vector2 zPosition)
+    {
+        Input.touches = new[] { new UnityEngine.Touch { fingerId = 0, phase = zPhase, position = zPosition, tapCount = 1 } };
     }
 
     public static void Show()

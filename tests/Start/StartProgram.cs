@@ -7,6 +7,12 @@ public sealed class StartProgram : IDisposable
 {
     public readonly string DataFolder = Path.Combine(Path.GetTempPath(), "start-test-" + Guid.NewGuid().ToString("N"));
 
+    /// <summary> Settings (environment variables) of the runs, e.g. APP_TELEMETRY_URL. </summary>
+    public readonly System.Collections.Generic.Dictionary<string, string> Settings = new System.Collections.Generic.Dictionary<string, string>();
+
+    // The last run's standard error (Debug log, exceptions, what the AudioSource stand-in is heard playing).
+    public string Errors { get; private set; } = "";
+
     public string Run(string zInput, params string[] zArgs)
     {
         ProcessStartInfo info = new ProcessStartInfo("dotnet")
@@ -23,8 +29,13 @@ public sealed class StartProgram : IDisposable
             info.ArgumentList.Add(arg);
         }
         info.Environment["UNITY_PERSISTENT_DATA_PATH"] = DataFolder;
+        foreach (var setting in Settings)
+        {
+            info.Environment[setting.Key] = setting.Value;
+        }
         using Process process = Process.Start(info);
-        process.ErrorDataReceived += (sender, e) => { };
+        System.Text.StringBuilder errors = new System.Text.StringBuilder();
+        process.ErrorDataReceived += (sender, e) => { lock (errors) { errors.AppendLine(e.Data); } };
         process.BeginErrorReadLine();
         process.StandardInput.Write(zInput.Replace("\r", ""));
         process.StandardInput.Close();
@@ -33,6 +44,8 @@ public sealed class StartProgram : IDisposable
         {
             process.Kill(true);
         }
+        process.WaitForExit();
+        lock (errors) { Errors = errors.ToString(); }
         return output;
     }
 

@@ -16,7 +16,17 @@ public class EventProcessorSystem : MonoBehaviour, IInputHandlerEventProcessorPr
     public PassPlayController PassPlayController { get; private set; }
     public TutorialController TutorialController { get; private set; }
 
-    public ConsoleConnectivityWorker ConsoleConnectivityWorker { get; private set; }
+    private ConsoleConnectivityWorker consoleWorker;
+    private DebugConsoleConnectivityWorker debugServerWorker;
+
+    public ConsoleConnectivityWorker ConsoleConnectivityWorker
+    {
+        get
+        {
+            bool debugServer = debugServerWorker != null && StateManager.Instance.ConsoleConnectivityState.activeServer == DebugConsoleConnectivityState.GameServer.DEBUG_SERVER;
+            return debugServer ? debugServerWorker : consoleWorker;
+        }
+    }
     public CameraRollWorker CameraRollWorker { get; private set; }
     public SoundWorker SoundWorker { get; private set; }
     public TelemetryWorker TelemetryWorker { get; private set; }
@@ -39,7 +49,8 @@ public class EventProcessorSystem : MonoBehaviour, IInputHandlerEventProcessorPr
         PassPlayController = new PassPlayController();
         TutorialController = new TutorialController();
 
-        ConsoleConnectivityWorker = FindObjectOfType<ConsoleConnectivityWorker>();
+        debugServerWorker = FindObjectOfType<DebugConsoleConnectivityWorker>();
+        consoleWorker = System.Array.Find(FindObjectsOfType<ConsoleConnectivityWorker>(), w => w != debugServerWorker);
         CameraRollWorker = FindObjectOfType<CameraRollWorker>();
         SoundWorker = FindObjectOfType<SoundWorker>();
         TelemetryWorker = FindObjectOfType<TelemetryWorker>();
@@ -68,10 +79,13 @@ public class EventProcessorSystem : MonoBehaviour, IInputHandlerEventProcessorPr
         GuiView guiView = FindObjectOfType<GuiView>();
         if (guiView != null) Listen(guiView.ReceivedGuiInputEvent);
 
-        if (ConsoleConnectivityWorker != null)
+        foreach (ConsoleConnectivityWorker worker in new[] { consoleWorker, debugServerWorker })
         {
-            Listen(ConsoleConnectivityWorker.ConsoleConnectivityEvent);
-            Listen(ConsoleConnectivityWorker.InputEvent);
+            if (worker != null)
+            {
+                Listen(worker.ConsoleConnectivityEvent);
+                Listen(worker.InputEvent);
+            }
         }
 
         if (PassPlayWorker != null) Listen(PassPlayWorker.PassPlayInputEvent);

@@ -58,12 +58,13 @@ namespace UnityEngine
             }
         }
 
-        public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
+        public static RuntimePlatform platform { get; set; } = Enum.TryParse(Environment.GetEnvironmentVariable("UNITY_PLATFORM"), out RuntimePlatform p) ? p : RuntimePlatform.LinuxPlayer;
         public static bool isEditor => false;
         public static bool isPlaying => true;
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static int targetFrameRate { get; set; } = -1;
-        public static SystemLanguage systemLanguage { get; set; } = LanguageOf(CultureInfo.CurrentUICulture);
+        public static SystemLanguage systemLanguage { get; set; } =
+            Enum.TryParse(Environment.GetEnvironmentVariable("UNITY_SYSTEM_LANGUAGE"), out SystemLanguage s) ? s : LanguageOf(CultureInfo.CurrentUICulture);
 
         private static SystemLanguage LanguageOf(CultureInfo zCulture) =>
             Enum.TryParse((zCulture.IsNeutralCulture ? zCulture : zCulture.Parent).EnglishName, out SystemLanguage l) ? l : SystemLanguage.English;

@@ -117,6 +117,7 @@ namespace UnityEngine
         public static void Step(float zDeltaTime)
         {
             Time.Advance(zDeltaTime);
+            AndroidJavaPlugins.DeliverMessages();
             foreach (MonoBehaviour b in Scene.s_behaviours.ToArray())
             {
                 if (!b.m_onEnabled || b.m_started || b.m_destroyed) continue;

@@ -11,8 +11,8 @@ namespace UnityEngine
     {
         public string className { get; }
         public AndroidJavaObject(string zClassName, params object[] zArgs) { className = zClassName; }
-        public void CallStatic(string zMethod, params object[] zArgs) { }
-        public T CallStatic<T>(string zMethod, params object[] zArgs) => default(T);
+        public void CallStatic(string zMethod, params object[] zArgs) => AndroidJavaPlugins.Call(className, zMethod, zArgs);
+        public T CallStatic<T>(string zMethod, params object[] zArgs) => AndroidJavaPlugins.Call(className, zMethod, zArgs) is T value ? value : default(T);
         public T GetStatic<T>(string zField) => default(T);
     }
 

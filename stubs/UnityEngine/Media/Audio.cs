@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.AudioClip, AudioSource, AudioListener, Microphone): clips hold real float samples;
-// a source keeps its play position against Time.time and logs what it plays (AudioSource.PlayedLog); the microphone is fed
+// a source keeps its play position against Time.time and logs what it plays (AudioSource.PlayedLog) and prints
+// what is heard (`[Sound] CLIP` on stderr unless muted or AudioListener.volume is 0); the microphone is fed
 // from the 16-bit PCM WAV file named by UNITY_MICROPHONE_WAV (else silence) and fills its clip as Time.time advances.
 using System;
 using System.Collections.Generic;
@@ -76,6 +77,7 @@ namespace UnityEngine
             if (playing && !positionSet) offset = 0f;
             positionSet = false;
             PlayedLog.Add(clip != null ? clip.name : null);
+            if (AudioListener.volume > 0f && !mute) Console.Error.WriteLine("[Sound] " + clip?.name);
             playing = true;
             paused = false;
             startAt = Time.time + zDelay;

@@ -532,6 +532,8 @@ public class OneRPCConsoleConnectivityWorker : ConsoleConnectivityWorker
 			case DebugConsoleConnectionState.eConnectionStatus.REJECT_CONNECTION:
 				EnsureNoHeartBeats();
 				return;
+			case DebugConsoleConnectionState.eConnectionStatus.CONNECTED:
+				return;
 			}
 		}
 		DebugConsoleConnectivityState.eServerObservanceState serverObservanceState = consoleConnectivityState.ServerObservanceState;

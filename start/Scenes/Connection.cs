@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+// Scene data of the connection views (J4-J6).
+public static partial class AppMaster
+{
+    static partial void BuildConnectionScenes(GameObject zRoot)
+    {
+        BuildChoosePS4(SceneBuilder.Get<ChoosePS4ScreenView>());
+        BuildConnectSpinner(SceneBuilder.Get<MainMenuScreenView>());
+    }
+
+    /// <summary>
+    /// The main menu's connection spinner (ConsoleButtonContainerView.spinner) lights its dots in turn with one colour
+    /// per dot (ConnectButtonSpinnerView indexes colours by dot) and fades them over fadeDuration.
+    /// </summary>
+    private static void BuildConnectSpinner(MainMenuScreenView zMenu)
+    {
+        const int DOTS = 4;
+        SceneBuilder.ListCounts["ConnectButtonSpinnerView.dots"] = DOTS;
+        ConsoleButtonContainerView container = SceneBuilder.NewChild(zMenu.gameObject, "containerView").AddComponent<ConsoleButtonContainerView>();
+        ConnectButtonSpinnerView spinner = SceneBuilder.NewChild(container.gameObject, "spinner").AddComponent<ConnectButtonSpinnerView>();
+        SceneBuilder.Set(spinner, "colours", new List<Color> { Color.white, Color.grey, Color.white, Color.grey });
+        SceneBuilder.Set(spinner, "fadeDuration", 0.25f);
+        SceneBuilder.Set(container, "spinner", spinner);
+        SceneBuilder.Set(zMenu, "containerView", container);
+    }
+
+    /// <summary>
+    /// CHOOSE_PS4: the view fills its button container (ChoosePS4ScreenView.buttonContainer) with a button per console
+    /// found, and the input relayer listens to the clicks of that same container (ChoosePS4ScreenUserInputRelayer).
+    /// </summary>
+    private static void BuildChoosePS4(ChoosePS4ScreenView zView)
+    {
+        ChoosePS4ScreenButtonContainerViewTabMo containers = new ChoosePS4ScreenButtonContainerViewTabMo();
+        ChoosePS4ScreenUserInputRelayer relayer = SceneBuilder.NewChild(zView.gameObject, "userInputRelayer").AddComponent<ChoosePS4ScreenUserInputRelayer>();
+        foreach (string device in new[] { "mobile", "tablet" })
+        {
+            ChoosePS4ScreenButtonContainerView container = SceneBuilder.NewChild(zView.gameObject, device).AddComponent<ChoosePS4ScreenButtonContainerView>();
+            SceneBuilder.Set(containers, device, container);
+            SceneBuilder.Set(relayer, device + "Inputs", new ChoosePS4ScreenDeviecSpecificUserInputs { buttonContainer = container });
+        }
+        SceneBuilder.Set(zView, "buttonContainer", containers);
+    }
+}

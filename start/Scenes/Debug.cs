@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static partial class AppMaster
+{
+    static partial void BuildDebugScenes(GameObject zRoot)
+    {
+        // DebugServerInputHandler sets activeServer = DEBUG_SERVER and the requests then reach the in-app fake console
+        // (EventProcessorSystem.ConsoleConnectivityWorker): the scene holds it beside the console's worker.
+        SceneBuilder.Add<DebugConsoleConnectivityWorker>(zRoot);
+        BuildDebugServerSetup(SceneBuilder.Get<DebugServerSetupScreenView>());
+        BuildCameraFXFeed(zRoot);
+    }
+
+    /// <summary>
+    /// CameraFXPrototypeScreenView finds the CameraFXTestFeedView (FindObjectOfType), whose effect list the next/previous
+    /// buttons step through and whose current effect name the screen shows: one effect per feed usage, named after it.
+    /// </summary>
+    private static void BuildCameraFXFeed(GameObject zRoot)
+    {
+        CameraFXTestFeedView feed = SceneBuilder.Add<CameraFXTestFeedView>(zRoot);
+        List<CameraFXTestFeedView.EffectTextureReference> effects = new List<CameraFXTestFeedView.EffectTextureReference>();
+        foreach (eCameraFXFeedUsage usage in Enum.GetValues(typeof(eCameraFXFeedUsage)))
+        {
+            effects.Add(new CameraFXTestFeedView.EffectTextureReference { name = usage.ToString(), material = new Material(Shader.Find("Unlit/Texture")), feedUsage = usage });
+        }
+        SceneBuilder.Set(feed, "effectTextures", effects);
+    }
+
+    /// <summary>
+    /// DebugServerSetupScreenView refreshes its setupView (BeforeFirstRefresh fills the questions) and its relayer listens
+    /// to the start button of that same area view (sharedInputs.setupView). The option toggles
+    /// (DebugServerSetupOptionsToggleButton, one per toggleType) and the round choices (DebugServerSetupChoicesRoundButton,
+    /// one per roundType, in roundChoicesArea, which OpenRounds shows) point at the area view; each is named after its value.
+    /// </summary>
+    private static void BuildDebugServerSetup(DebugServerSetupScreenView zView)
+    {
+        DebugServerSetupAreaView area = SceneBuilder.NewChild(zView.gameObject, "setupView").AddComponent<DebugServerSetupAreaView>();
+        SceneBuilder.Set(zView, "setupView", area);
+        DebugServerSetupScreenUserInputRelayer relayer = SceneBuilder.NewChild(zView.gameObject, "userInputRelayer").AddComponent<DebugServerSetupScreenUserInputRelayer>();
+        SceneBuilder.Set(relayer, "sharedInputs", new DebugServerSetupScreenSharedUserInputs { setupView = area });
+        foreach (DebugServerSetupOptionsToggleButton.eToggleButtonType type in Enum.GetValues(typeof(DebugServerSetupOptionsToggleButton.eToggleButtonType)))
+        {
+            DebugServerSetupOptionsToggleButton toggle = SceneBuilder.NewChild(area.gameObject, type.ToString()).AddComponent<DebugServerSetupOptionsToggleButton>();
+            SceneBuilder.Set(toggle, "toggleType", type);
+            SceneBuilder.Set(toggle, "setupView", area);
+        }
+        DebugServerSetupChoicesArea rounds = SceneBuilder.NewChild(area.gameObject, "roundChoicesArea").AddComponent<DebugServerSetupChoicesArea>();
+        SceneBuilder.Set(area, "roundChoicesArea", rounds);
+        foreach (RoundTypeEnumUtil.eRoundType type in Enum.GetValues(typeof(RoundTypeEnumUtil.eRoundType)))
+        {
+            DebugServerSetupChoicesRoundButton choice = SceneBuilder.NewChild(rounds.gameObject, type.ToString()).AddComponent<DebugServerSetupChoicesRoundButton>();
+            SceneBuilder.Set(choice, "roundType", type);
+            SceneBuilder.Set(choice, "setupView", area);
+        }
+    }
+}
