@@ -56,6 +56,8 @@ public static partial class AppMaster
         Camera uiCamera = cameraObject.AddComponent<Camera>();
         uiCamera.orthographic = true;
         uiCamera.orthographicSize = Screen.height / 2f;
+        // As NGUI sets up its 2D UI camera: it sees what lies a little in front of its plane (flick cards sit at z -5).
+        uiCamera.nearClipPlane = -10f;
         cameraObject.AddComponent<UICamera>();
 
         foreach (Type type in sceneObjectTypes)

@@ -1,13 +1,38 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// Scene data of the connection views (J4-J6).
+// Scene data of the connection views (J4-J6). Views with a mobile and a tablet layout (TabMo fields) show the mobile
+// one (DeviceInformation.DeviceType is MOBILE here); the tablet one is built inactive.
 public static partial class AppMaster
 {
     static partial void BuildConnectionScenes(GameObject zRoot)
     {
         BuildChoosePS4(SceneBuilder.Get<ChoosePS4ScreenView>());
         BuildConnectSpinner(SceneBuilder.Get<MainMenuScreenView>());
+        BuildManualIpEntry(SceneBuilder.Get<ManualIpEntryScreenView>());
+    }
+
+    /// <summary>
+    /// MANUAL_IP_ENTRY: the input relayer listens to the text field that the view's container shows the address in
+    /// (ManualIpEntryScreenContainerView.ipInputField) and to the connect button in its confirmation area.
+    /// </summary>
+    private static void BuildManualIpEntry(ManualIpEntryScreenView zView)
+    {
+        ManualIpEntryScreenContainerViewTabMo containers = new ManualIpEntryScreenContainerViewTabMo();
+        ManualIpEntryScreenUserInputRelayer relayer = SceneBuilder.NewChild(zView.gameObject, "userInputRelayer").AddComponent<ManualIpEntryScreenUserInputRelayer>();
+        foreach (string device in new[] { "mobile", "tablet" })
+        {
+            ManualIpEntryScreenContainerView container = SceneBuilder.NewChild(zView.gameObject, device).AddComponent<ManualIpEntryScreenContainerView>();
+            container.gameObject.SetActive(device == "mobile");
+            GuiInputFieldView field = SceneBuilder.NewChild(container.gameObject, "ipInputField").AddComponent<GuiInputFieldView>();
+            SlidingPanelView confirmation = SceneBuilder.NewChild(container.gameObject, "confirmationArea").AddComponent<SlidingPanelView>();
+            GuiSimpleButtonView connect = SceneBuilder.NewChild(confirmation.gameObject, "connectButton").AddComponent<GuiSimpleButtonView>();
+            SceneBuilder.Set(container, "ipInputField", field);
+            SceneBuilder.Set(container, "confirmationArea", confirmation);
+            SceneBuilder.Set(containers, device, container);
+            SceneBuilder.Set(relayer, device + "Inputs", new ManualIpEntryScreenDeviceSpecificUserInputs { ipInputField = field, connectButton = connect });
+        }
+        SceneBuilder.Set(zView, "containerView", containers);
     }
 
     /// <summary>
@@ -37,6 +62,7 @@ public static partial class AppMaster
         foreach (string device in new[] { "mobile", "tablet" })
         {
             ChoosePS4ScreenButtonContainerView container = SceneBuilder.NewChild(zView.gameObject, device).AddComponent<ChoosePS4ScreenButtonContainerView>();
+            container.gameObject.SetActive(device == "mobile");
             SceneBuilder.Set(containers, device, container);
             SceneBuilder.Set(relayer, device + "Inputs", new ChoosePS4ScreenDeviecSpecificUserInputs { buttonContainer = container });
         }

@@ -8,12 +8,43 @@ public static partial class AppMaster
 {
     static partial void BuildDrawingScenes(GameObject zRoot)
     {
-        BuildDrawingScreen(zRoot, SceneBuilder.Get<DrawingScreenView>()); zRoot.AddComponent<H14Debug>();
+        BuildDrawingScreen(zRoot, SceneBuilder.Get<DrawingScreenView>());
         BuildPassPlayPass(SceneBuilder.Get<PassPlayPassScreenView>());
+        BuildPassPlayTakePhoto(SceneBuilder.Get<PassPlayTakePhotoScreenView>());
+        // A pass-play turn's drawing time (PassPlayWorker.drawingDuration; its cheat slider allows 10 to 60 s).
+        SceneBuilder.Set(SceneBuilder.Get<PassPlayWorker>(), "drawingDuration", PASS_PLAY_DRAWING_SECONDS);
+        // The share plug-in answers the object of this name (UnitySendMessage).
+        SceneBuilder.Add<SocialSharePluginReceiver>(zRoot);
+        BuildShareImageView(SceneBuilder.Add<SocialShareUgcImageView>(zRoot));
+    }
+
+    /// <summary>
+    /// SocialShareUgcImageView (UgcShareImageGenerator finds it): its camera takes the picture to share
+    /// (CaptureImageFromCamera, IMAGE_WIDTH x IMAGE_HEIGHT) of the drawing displays beside it, on white: orthographic,
+    /// a pixel a unit; the drawing (3:4) fills the picture's height.
+    /// </summary>
+    private static void BuildShareImageView(SocialShareUgcImageView zView)
+    {
+        Camera capture = SceneBuilder.NewChild(zView.gameObject, "cameraForCapture").AddComponent<Camera>();
+        capture.orthographic = true;
+        capture.orthographicSize = UgcShareImageGenerator.IMAGE_HEIGHT / 2f;
+        capture.clearFlags = CameraClearFlags.SolidColor;
+        capture.backgroundColor = Color.white;
+        SceneBuilder.Set(zView, "cameraForCapture", capture);
+        GameObject drawing = SceneBuilder.NewChild(zView.gameObject, "drawingCreationOwner");
+        SceneBuilder.Set(zView, "drawingCreationOwner", drawing);
+        foreach (string display in new[] { "drawingCreationBaseTextureDisplay", "drawingCreationForegroundTextureDisplay" })
+        {
+            UITexture texture = SceneBuilder.NewChild(drawing, display).AddComponent<UITexture>();
+            texture.SetDimensions(UgcShareImageGenerator.IMAGE_HEIGHT * LAYER_WIDTH / LAYER_HEIGHT, UgcShareImageGenerator.IMAGE_HEIGHT);
+            SceneBuilder.Set(zView, display, texture);
+        }
     }
 
     private const int CANVAS_SIZE = 640;
     private const float TOOL_AREA_HEIGHT = 300f;
+    private const float PASS_COUNTDOWN_SECONDS = 3f;
+    private const float PASS_PLAY_DRAWING_SECONDS = 10f;
     private const int LAYER_WIDTH = 480, LAYER_HEIGHT = 640, UNDO_LEVELS = 3;
 
     /// <summary>
@@ -159,6 +190,29 @@ public static partial class AppMaster
         SceneBuilder.Set(relayer, "sharedInputs", timers);
         SceneBuilder.Set(zView, "timedPassView", timers.timedPassView);
         SceneBuilder.Set(zView, "timedDrawingView", timers.timedDrawingPassView);
+        // Each timer fills over its countdown (PassPlayPassTimedBaseView.timerFillSequence), then hands on by itself.
+        foreach (PassPlayPassTimedBaseView timer in new PassPlayPassTimedBaseView[] { timers.timedPassView, timers.timedDrawingPassView })
+        {
+            GameObject sequence = SceneBuilder.NewChild(timer.gameObject, "timerFillSequence");
+            SceneBuilder.Set(SceneBuilder.NewChild(sequence, "countdown").AddComponent<WaitSequenceStep>(), "duration", PASS_COUNTDOWN_SECONDS);
+            SceneBuilder.Set(timer, "timerFillSequence", TabMo(new SequenceTabMo(), sequence.AddComponent<Sequence>()));
+        }
+    }
+
+    /// <summary> PassPlayTakePhotoScreenView: the capture area's capture button (allowed while the camera runs) is the relayer's. </summary>
+    private static void BuildPassPlayTakePhoto(PassPlayTakePhotoScreenView zView)
+    {
+        PassPlayTakePhotoScreenCaptureAreaView area = SceneBuilder.NewChild(zView.gameObject, "captureAreaView").AddComponent<PassPlayTakePhotoScreenCaptureAreaView>();
+        GuiSimpleButtonView capture = SceneBuilder.NewChild(area.gameObject, "captureButton").AddComponent<GuiSimpleButtonView>();
+        SceneBuilder.Set(area, "captureButton", capture);
+        SceneBuilder.Set(zView, "captureAreaView", area);
+        PassPlayTakePhotoScreenUserInputRelayer relayer = SceneBuilder.NewChild(zView.gameObject, "userInputRelayer").AddComponent<PassPlayTakePhotoScreenUserInputRelayer>();
+        foreach (string inputs in new[] { "tabletInputs", "mobileInputs" })
+        {
+            PassPlayTakePhotoScreenDeviceSpecificUserInputs buttons = new PassPlayTakePhotoScreenDeviceSpecificUserInputs { captureButton = capture };
+            SceneBuilder.Wire(buttons, relayer.gameObject, 1);
+            SceneBuilder.Set(relayer, inputs, buttons);
+        }
     }
 
     /// <summary> A view reference that is the same object on phones and tablets. </summary>
@@ -167,17 +221,5 @@ public static partial class AppMaster
         SceneBuilder.Set(zTabMo, "mobile", zValue);
         SceneBuilder.Set(zTabMo, "tablet", zValue);
         return zTabMo;
-    }
-}
-public class H14Debug : MonoBehaviour
-{
-    string last;
-    private void Update()
-    {
-        AppState a = StateManager.Instance.AppState;
-        if (a.PassPlayState == null) return;
-        string t = a.PassPlayState.State + " " + a.PassPlayState.DrawingTimerState + " " + a.PassPlayState.PauseState + " " + a.PassPlayState.DrawingState + " mid=" + (a.GuiState.CurrentScreen as TransitioningGuiScreenState)?.TransitionPhase + " tut=" + (a.GuiState.OverlayStateContainer.GetOverlayState(eGuiOverlayType.TUTORIAL) as TutorialOverlayState)?.TutorialMode + " act=" + a.ActivityStateContainer.ActivityState;
-        if (t != last) Console.Error.WriteLine("DBG " + Time.time + " " + t);
-        last = t;
     }
 }

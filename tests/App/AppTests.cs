@@ -36,7 +36,7 @@ public class AppTests
         string heard = program.Errors;
         string output = program.Run("wait 2\nclick cogButton\nwait 1\nclick soundMuteButton\nwait 1\nclick cogButton\nwait 1\nback\nwait 1\nquit\n", "-skipIntro");
         string backOnMenu = program.Errors;
-        string muted = program.Run("wait 2\nclick cogButton\nwait 1\nclick choosePS4Button\nwait 2\nback\nwait 2\nquit\n", "-skipIntro");
+        string muted = program.Run("wait 2\nclick cogButton\nwait 1\nclick cogButton\nwait 1\nclick choosePS4Button\nwait 2\nback\nwait 2\nquit\n", "-skipIntro");
 
         Assert.Contains("[Sound] ", heard);
         Assert.Contains("OVERLAYS OPTIONS(FULL_SCREEN)\nOVERLAYS OPTIONS(TOP_BAR_ONLY)\n", output);

@@ -13,6 +13,7 @@ namespace UnityEngine
             { "com.weltetra.iwyksigparty.androidpermissions.UnityInterface", AndroidPermissionsPlugin.Call },
             { "com.weltetra.iwyksigparty.deviceinfoplugin.UnityInterface", AndroidDeviceInfoPlugin.Call },
             { "com.weltetra.iwyksigparty.camerarollplugin.UnityInterface", AndroidCameraRollPlugin.Call },
+            { "com.weltetra.iwyksigparty.socialshareplugin.UnityInterface", AndroidSocialSharePlugin.Call },
         };
 
         private static readonly List<string[]> s_messages = new List<string[]>();

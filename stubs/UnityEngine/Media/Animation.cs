@@ -16,7 +16,7 @@ namespace UnityEngine
     [Serializable]
     public class AnimationCurve
     {
-        private Keyframe[] curveKeys;
+        [SerializeField] private Keyframe[] curveKeys;
 
         public AnimationCurve(params Keyframe[] zKeys)
         {

@@ -58,11 +58,32 @@ namespace UnityEngine
         public int pixelHeight => targetTexture != null ? targetTexture.height : Screen.height;
         public float aspect => pixelHeight > 0 ? (float)pixelWidth / pixelHeight : 1f;
 
-        // Nothing is drawn here; rendering into a target texture clears it as the camera's clear flags say.
+        // Rendering into a target texture clears it as the camera's clear flags say, then draws the showing textured
+        // widgets (NGUI's UITexture) of the UI root the camera sits in (its parent's hierarchy), in hierarchy order.
         public void Render()
         {
             if (targetTexture != null && (clearFlags == CameraClearFlags.SolidColor || clearFlags == CameraClearFlags.Skybox))
                 targetTexture.Fill(backgroundColor);
+            if (targetTexture == null || transform.parent == null) return;
+            foreach (UITexture widget in transform.parent.GetComponentsInChildren<UITexture>(false))
+                if (widget.enabled && widget.mainTexture != null && widget.mainTexture.texels.Length > 0) Draw(widget);
+        }
+
+        private void Draw(UITexture zWidget)
+        {
+            Texture source = zWidget.mainTexture;
+            Vector3 lo = WorldToScreenPoint(zWidget.transform.TransformPoint(new Vector3(-zWidget.width / 2f, -zWidget.height / 2f, 0f)));
+            Vector3 hi = WorldToScreenPoint(zWidget.transform.TransformPoint(new Vector3(zWidget.width / 2f, zWidget.height / 2f, 0f)));
+            RenderTexture target = targetTexture;
+            for (int y = Math.Max(0, (int)lo.y); y < Math.Min(target.height, (int)Math.Ceiling(hi.y)); y++)
+                for (int x = Math.Max(0, (int)lo.x); x < Math.Min(target.width, (int)Math.Ceiling(hi.x)); x++)
+                {
+                    int u = Math.Clamp((int)((x + 0.5f - lo.x) / (hi.x - lo.x) * source.width), 0, source.width - 1);
+                    int v = Math.Clamp((int)((y + 0.5f - lo.y) / (hi.y - lo.y) * source.height), 0, source.height - 1);
+                    Color above = source.texels[v * source.width + u];
+                    int i = y * target.width + x;
+                    target.texels[i] = Color.Lerp(target.texels[i], above, above.a);
+                }
         }
 
         private float HalfHeightAt(float zDepth) => orthographic ? orthographicSize : zDepth * MathF.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);

@@ -1,0 +1,110 @@
+using System.IO;
+using System.Text.RegularExpressions;
+using Xunit;
+
+// J17: the create hubs' challenges made, shelved, continued, deleted and completed, within the limits, kept between runs.
+public class UgcTests
+{
+    private const string WRITING_HUB = "wait 2\nclick writingCreateHubButton\nwait 1\n";
+    private const string DRAWING_HUB = "wait 2\nclick drawingCreateHubButton\nwait 1\n";
+
+    // The suggested challenge, written and confirmed (the first click closes the keyboard), up to its challenge screen.
+    private static string Write(string zText)
+    {
+        return "click spotlightTicketViewButton\nwait 1\ntype answerField " + zText + "\nwait 0.5\nclick confirmationButton\nwait 0.3\nclick confirmationButton\nwait 1\n";
+    }
+
+    private static string StateFile(StartProgram zProgram)
+    {
+        return File.ReadAllText(Path.Combine(zProgram.DataFolder, "UGCStateSerialisation.txt"));
+    }
+
+    [Fact]
+    public void AWritingChallengeIsCompletedAndStillThereAfterARestart()
+    {
+        using StartProgram program = new StartProgram();
+
+        string first = program.Run(WRITING_HUB + Write("Where would you fly?") + "show\nclick confirmButton\nwait 1\nshow\nquit\n", "-skipIntro");
+        string second = program.Run(WRITING_HUB + "show\nquit\n", "-skipIntro");
+
+        Assert.Contains("SCREEN TEXT_ENTRY\n", first);
+        Assert.Contains("SCREEN UGC_CHALLENGE\n", first);
+        Assert.Contains("label questionTextLabel: Where would you fly?", first);
+        Assert.Matches("SCREEN UGC_CHALLENGE\n(.*\n)*SCREEN UGC_CREATE_HUB\n", first);
+        Assert.Contains("label questionLabel: Where would you fly?", second);
+    }
+
+    [Fact]
+    public void ADrawingChallengeIsCompletedAndItsDrawingKeptAfterARestart()
+    {
+        using StartProgram program = new StartProgram();
+
+        string first = program.Run(DRAWING_HUB + "click spotlightTicketViewButton\nwait 2\nclick captureButton\nwait 1\nclick confirmPicButton\nwait 2\n"
+            + "drag drawingView 60 40\nwait 1\nclick confirmButton\nwait 1\nclick confirmButton\nwait 1\nquit\n", "-skipIntro");
+        program.Run(DRAWING_HUB + "quit\n", "-skipIntro");
+
+        Assert.Contains("SCREEN TAKE_PHOTO\nOVERLAYS OPTIONS(TOP_BAR_ONLY) NAVIGATION_BAR\nSCREEN DRAWING\n", first);
+        Assert.Contains("SCREEN UGC_CHALLENGE\nOVERLAYS OPTIONS(TOP_BAR_ONLY) NAVIGATION_BAR\nSCREEN UGC_CREATE_HUB\n", first);
+        string drawingId = Regex.Match(StateFile(program), "UgcCompleteDrawingCreationState, App\",\\s*\"drawingId\": \"([^\"]+)\"").Groups[1].Value;
+        Assert.NotEmpty(drawingId);
+        Assert.True(File.Exists(Path.Combine(program.DataFolder, drawingId + ".jpg")));
+    }
+
+    // The data file allows 3 written questions: starting a fourth shows the limit popup instead of the text entry.
+    [Fact]
+    public void StartingAChallengeAtTheLimitShowsTheLimitPopup()
+    {
+        using StartProgram program = new StartProgram();
+        string three = "";
+        for (int i = 0; i < 3; i++)
+        {
+            three += Write("Question " + i) + "click confirmButton\nwait 1\n";
+        }
+
+        string output = program.Run(WRITING_HUB + three + "click spotlightTicketViewButton\nwait 1\nquit\n", "-skipIntro");
+
+        Assert.Equal(3, Regex.Matches(output, "SCREEN TEXT_ENTRY\n").Count);
+        Assert.EndsWith("SCREEN UGC_CREATE_HUB\nOVERLAYS OPTIONS(TOP_BAR_ONLY) NAVIGATION_BAR TUTORIAL\nOVERLAYS OPTIONS(TOP_BAR_ONLY) NAVIGATION_BAR TUTORIAL UNARY_POPUP\n", output);
+    }
+
+    // Quitting mid-creation shelves it; the next start continues it with its text, the one after deletes it.
+    [Fact]
+    public void ShelvedWorkIsKeptAcrossARestartContinuedAndDeleted()
+    {
+        using StartProgram program = new StartProgram();
+
+        program.Run(WRITING_HUB + Write("Half a question") + "quit\n", "-skipIntro");
+        string continued = program.Run(WRITING_HUB + "show\nclick writingShelvedCreationButton\nwait 1\nshow\nquit\n", "-skipIntro");
+        string deleted = program.Run(WRITING_HUB + "click deleteShelvedChallengeButton\nwait 1\nclick confirmButton\nwait 1\nshow\nquit\n", "-skipIntro");
+
+        Assert.Contains("button writingShelvedCreationButton", continued);
+        Assert.Contains("SCREEN TEXT_ENTRY\n", continued);
+        Assert.Contains("input answerField: Half a question", continued);
+        Assert.Contains("OVERLAYS OPTIONS(TOP_BAR_ONLY) NAVIGATION_BAR TUTORIAL BINARY_OBJECT_POPUP\n", deleted);
+        Assert.DoesNotContain("writingShelvedCreationButton", deleted.Substring(deleted.LastIndexOf("OVERLAYS")));
+        Assert.Contains("\"shelvedWritingCreation\": null", StateFile(program));
+    }
+
+    // J23: sharing a finished piece hands the generated share image to the phone's share sheet (the stand-in's folder).
+    [Fact]
+    public void SharingACreationWritesTheGeneratedShareImage()
+    {
+        using StartProgram program = new StartProgram();
+        string folder = Path.Combine(program.DataFolder, "shared");
+        System.Environment.SetEnvironmentVariable("UNITY_PLATFORM", "Android");
+        System.Environment.SetEnvironmentVariable("SOCIAL_SHARE_FOLDER", folder);
+        try
+        {
+            string output = program.Run(WRITING_HUB + Write("Where would you fly?") + "click shareButton\nwait 2\nquit\n", "-skipIntro");
+
+            Assert.Contains("[Share] " + Path.Combine(folder, "share_1.jpg"), output);
+            byte[] jpeg = File.ReadAllBytes(Path.Combine(folder, "share_1.jpg"));
+            Assert.True(jpeg.Length > 1000 && jpeg[0] == 0xFF && jpeg[1] == 0xD8);
+        }
+        finally
+        {
+            System.Environment.SetEnvironmentVariable("UNITY_PLATFORM", null);
+            System.Environment.SetEnvironmentVariable("SOCIAL_SHARE_FOLDER", null);
+        }
+    }
+}
