@@ -71,21 +71,30 @@ public static class Touch
 
     public static void Show()
     {
+        // Objects of the same name (e.g. clones) are told apart as NAME#2, NAME#3 ... in showing order.
+        Dictionary<string, int> seen = new Dictionary<string, int>();
         foreach (GameObject go in Showing())
         {
+            seen[go.name] = seen.TryGetValue(go.name, out int n) ? n + 1 : 1;
+            string name = go.name + (seen[go.name] > 1 ? "#" + seen[go.name] : "");
             UILabel label = go.GetComponent<UILabel>();
             UIInput input = go.GetComponent<UIInput>();
+            UITexture picture = go.GetComponent<UITexture>();
             if (input != null)
             {
-                Console.WriteLine("  input " + go.name + ": " + input.value);
+                Console.WriteLine("  input " + name + ": " + input.value);
             }
             else if (IsButton(go))
             {
-                Console.WriteLine("  button " + go.name);
+                Console.WriteLine("  button " + name);
             }
             else if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
             {
-                Console.WriteLine("  label " + go.name + ": " + label.text);
+                Console.WriteLine("  label " + name + ": " + label.text);
+            }
+            else if (picture != null && picture.enabled && picture.mainTexture != null && !string.IsNullOrEmpty(picture.mainTexture.name))
+            {
+                Console.WriteLine("  picture " + name + ": " + picture.mainTexture.name);
             }
         }
     }
@@ -114,7 +123,10 @@ public static class Touch
 
     private static GameObject Find(string zName)
     {
-        GameObject found = Showing().LastOrDefault(go => go.name == zName);
+        int hash = zName.LastIndexOf('#');
+        GameObject found = hash > 0 && int.TryParse(zName.Substring(hash + 1), out int nth)
+            ? Showing().Where(go => go.name == zName.Substring(0, hash)).Skip(nth - 1).FirstOrDefault()
+            : Showing().LastOrDefault(go => go.name == zName);
         if (found == null)
         {
             Console.WriteLine("no " + zName);

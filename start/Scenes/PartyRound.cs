@@ -6,7 +6,7 @@ using UnityEngine;
 public static partial class AppMaster
 {
     private const int CARD_WIDTH = 300, CARD_HEIGHT = 400, CARD_GAP = 20, MAX_ANSWERS = 6;
-    private const float CARD_SLIDE = 2000f, CARD_SLIDE_SECONDS = 0.3f, CAMERA_Z = -1000f;
+    private const float CARD_SLIDE = 2000f, CARD_SLIDE_SECONDS = 0.3f, CAMERA_Z = -1000f, CARD_SIT_Z = 10f, CARD_FLOAT_Z = 1f;
 
     static partial void BuildPartyRoundScenes(GameObject zRoot)
     {
@@ -93,6 +93,10 @@ public static partial class AppMaster
         T view = card.AddComponent<T>();
         SceneBuilder.Set(view, "floatingObject", floating.transform);
         SceneBuilder.Set(view, "cameraTransform", zCamera);
+        // Sitting and floating depths in front of the UI camera's near plane (its touch rays start there).
+        SceneBuilder.Set(view, "floatingObjectSitZ", CARD_SIT_Z);
+        SceneBuilder.Set(view, "floatingObjectFloatZ", CARD_FLOAT_Z);
+        SceneBuilder.Set(view, "floatingObjectFloatZFivePlusAnswers", CARD_FLOAT_Z);
         SceneBuilder.Set(view, "button", SceneBuilder.NewChild(flickObject, "button").AddComponent<GuiSimpleButtonView>());
         UIWidget guide = SceneBuilder.NewChild(card, "cardWidgetGuide").AddComponent<UIWidget>();
         guide.SetDimensions(CARD_WIDTH, CARD_HEIGHT);
@@ -141,6 +145,7 @@ public class H19Debug : MonoBehaviour
             + " touches=" + TouchInputSingleton.touches.Length + " " + string.Join(",", views.Select(v => v.gameObject.activeInHierarchy + ":" + v.FlickState + "@" + v.Target.transform.localPosition.y + " allow=" + typeof(GuiInteractiveElementView).GetProperty("IsInteractionAllowed", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)?.GetValue(v)));
         var bf = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
         if (TouchInputSingleton.touches.Length > 0) s += " T " + TouchInputSingleton.touches[0].phase + TouchInputSingleton.touches[0].position + string.Join(";", views.Select(v => typeof(GuiFlickConfirmImageView).GetField("currentTouch", bf).GetValue(v) + "/" + typeof(GuiFlickConfirmImageView).GetField("canMove", bf).GetValue(v) + "/" + typeof(GuiFlickConfirmChoosePlayerAnswerScreenView).GetField("answerId", bf).GetValue(v)));
+        if (TouchInputSingleton.touches.Length > 0) foreach (var v in views) { var c = typeof(GuiAbstractTouchableElementView).GetField("colliderToRestrictTo", bf).GetValue(v) as Collider; s += " | " + v.transform.position + " col=" + (c == null ? "null" : c.GetType().Name + c.bounds.center + c.bounds.size) + " meets=" + typeof(GuiAbstractTouchableElementView).GetMethod("CheckIfMeetsColliderRequirements", bf).Invoke(v, new object[] { (Vector3)TouchInputSingleton.touches[0].position }); }
         if (s != last) { Debug.Log("H19 " + s); last = s; }
     }
 }

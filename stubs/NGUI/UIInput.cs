@@ -68,7 +68,7 @@ public class UIInput : MonoBehaviour
         string text = mValue;
         foreach (char ch in zText ?? string.Empty)
         {
-            if (ch == '\n' || ch == '\r') { value = text; Submit(); text = mValue; continue; }
+            if (ch == '\n' || ch == '\r') { value = text; Submit(); RemoveFocus(); text = mValue; continue; }
             if (characterLimit > 0 && text.Length >= characterLimit) continue;
             char c = onValidate != null ? onValidate(text, text.Length, ch) : ch;
             if (c != 0) text += c;

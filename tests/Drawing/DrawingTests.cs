@@ -41,7 +41,7 @@ public class DrawingTests
         string output = game.Run(PassPlayRun.TO_DRAWING + "click RED\ndrag drawingView 150 0\nclick YELLOW\ndrag drawingView 0 150\nshow\n"
             + "click undoButton\nclick undoButton\nclick undoFailButton\nshow\nclick confirmButton\n" + PassPlayRun.FINISH_AND_SHARE);
 
-        Assert.Matches("label undoAvailableLabel: 2\n(.*\n)*label undoAvailableLabel: 0\n", output);
+        Assert.Matches("label undoAvailableLabel: 2\n(.*\n)*  label undoAvailableLabel: 0\n", output);
         Texture2D picture = game.SharedPicture();
         Color photo = picture.GetPixel(150, 100);
         Assert.True(PassPlayRun.Looks(picture.GetPixel(440, 315), photo));

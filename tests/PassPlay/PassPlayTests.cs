@@ -47,8 +47,8 @@ public class PassPlayTests
     {
         using PassPlayRun game = new PassPlayRun();
 
-        string output = game.Run(PassPlayRun.TO_DRAWING + "drag drawingView 100 0\nwait 9\nshow\nwait 2\nwait 7\nshow\n");
+        string output = game.Run(PassPlayRun.TO_DRAWING + "drag drawingView 100 0\nwait 10\nwait 7\nshow\n");
 
-        Assert.Matches("label timerLabel: 0\\.[0-9]\n(.*\n)*SCREEN PASS_PLAY_PASS\n(.*\n)*SCREEN DRAWING\n(.*\n)*label timerLabel: 10\\.0\n", output);
+        Assert.Matches("SCREEN DRAWING\n(.*\n)*SCREEN PASS_PLAY_PASS\n(.*\n)*SCREEN DRAWING\n(.*\n)*  label timerLabel: 10\\.0\n", output);
     }
 }

@@ -11,7 +11,7 @@ public class UgcTests
     // The suggested challenge, written and confirmed (the first click closes the keyboard), up to its challenge screen.
     private static string Write(string zText)
     {
-        return "click spotlightTicketViewButton\nwait 1\ntype answerField " + zText + "\nwait 0.5\nclick confirmationButton\nwait 0.3\nclick confirmationButton\nwait 1\n";
+        return "click spotlightTicketViewButton\nwait 1\ntype answerField " + zText + "\nwait 0.5\nclick confirmationButton\nwait 1\n";
     }
 
     private static string StateFile(StartProgram zProgram)
