@@ -55,9 +55,10 @@ public static partial class AppMaster
     /// GetComponent&lt;Collider&gt;; LocalTouchPositionWithinCollider), which is the flickable view's canvasCollider
     /// (switched off while the drawing is flicked, when the card's flickCollider is on: the card, a widget, is the
     /// GuiFlickSoundConfirmView's target); the relayer listens to the same DrawingViews and flick views.
-    /// The tool area (at the screen's foot, where DrawingView takes no strokes: toolAreaCollider) holds the tool, colour and size buttons (GetComponentsInChildren), one per value, named after it,
-    /// the same buttons the relayer listens to; the undo buttons likewise. DrawQuadColourSetter keeps 3 undo textures of its
-    /// layers' size; DebugDrawingTextureUtility (its static instance saves the layer after each stroke) stands in the scene.
+    /// The tool area (at the screen's foot, where DrawingView takes no strokes: toolAreaCollider) holds the tool,
+    /// colour and size buttons (GetComponentsInChildren), one per value, named after it, the same buttons the relayer
+    /// listens to; the undo buttons likewise. DrawQuadColourSetter keeps 3 undo textures of its layers' size;
+    /// DebugDrawingTextureUtility (its static instance saves the layer after each stroke) stands in the scene.
     /// </summary>
     private static void BuildDrawingScreen(GameObject zRoot, DrawingScreenView zView)
     {

@@ -14,6 +14,7 @@ public static partial class AppMaster
         // FlickableFramedPictureAnswerView.SetPictureFrame takes a newspaper clipping by answer id (1 up).
         SceneBuilder.ListCounts["FrameObjects.newspaperClippingMaterials"] = MAX_ANSWERS + 1;
         BuildChooseAnswer(zRoot, SceneBuilder.Get<ChoosePlayerAnswerScreenView>());
+        BuildPartyContinue(SceneBuilder.Get<PartyContinueScreenView>());
     }
 
     /// <summary>
@@ -111,6 +112,31 @@ public static partial class AppMaster
             SceneBuilder.Set(view, label, SceneBuilder.NewChild(flickObject, label).AddComponent<UILabel>());
         }
         return view;
+    }
+
+    /// <summary>
+    /// PARTY_CONTINUE's hold-to-start button: one button that the relayer hears pressed (startGameButton), the start view
+    /// holds (StartGameButtonView.startButton) and the fill below it watches while held (NguiSpriteFillButtonView.button,
+    /// found by StartGameFillView: GetComponentsInChildren); the fill completes after START_HOLD_SECONDS of holding.
+    /// </summary>
+    private static void BuildPartyContinue(PartyContinueScreenView zView)
+    {
+        const float START_HOLD_SECONDS = 0.2f;
+        GameObject owner = SceneBuilder.NewChild(zView.gameObject, "startButtonOwner");
+        StartGameButtonView start = SceneBuilder.NewChild(owner, "startGameButtonView").AddComponent<StartGameButtonView>();
+        GuiSimpleButtonView button = SceneBuilder.NewChild(start.gameObject, "startGameButton").AddComponent<GuiSimpleButtonView>();
+        StartGameFillView fill = SceneBuilder.NewChild(start.gameObject, "fillController").AddComponent<StartGameFillView>();
+        NguiSpriteFillButtonView filling = SceneBuilder.NewChild(fill.gameObject, "fill").AddComponent<NguiSpriteFillButtonView>();
+        SceneBuilder.Set(filling, "button", button);
+        SceneBuilder.Set(filling, "fillDuration", START_HOLD_SECONDS);
+        SceneBuilder.Set(start, "fillController", fill);
+        SceneBuilder.Set(start, "startButton", button);
+        SceneBuilder.Set(zView, "startButtonOwner", owner);
+        SceneBuilder.Set(zView, "startGameButtonView", start);
+        PartyContinueScreenUserInputRelayer relayer = SceneBuilder.NewChild(zView.gameObject, "userInputRelayer").AddComponent<PartyContinueScreenUserInputRelayer>();
+        PartyContinueScreenSharedUserInputs shared = new PartyContinueScreenSharedUserInputs { startGameButtonView = start, startGameButton = button };
+        SceneBuilder.Wire(shared, zView.gameObject, 1);
+        SceneBuilder.Set(relayer, "sharedInputs", shared);
     }
 
     /// <summary> The card places for zCount answers: in a row below the middle, each card-sized (ResizeAnswerButton); the chosen card comes to the middle. </summary>

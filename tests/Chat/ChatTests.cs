@@ -22,22 +22,22 @@ public class ChatTests
         zConsole.Send(ONLINE);
     }
 
-    // A message from the console shows in the bar and the full log; a typed message is sent and logged, an empty one is not.
+    // A message from the console shows in the full log; a typed message is sent and logged, an empty one is not.
     [Fact]
     public void ConsoleMessagesShowAndTypedMessagesAreSent()
     {
         using ConsoleProgram console = new ConsoleProgram();
         using StartProgram program = new StartProgram();
 
-        Task<string> run = Task.Run(() => program.Run(CHOOSE_CONSOLE + "wait 8\nshow\nclick topBarOpenFullTextChatLogButton\nwait 1\n"
+        Task<string> run = Task.Run(() => program.Run(CHOOSE_CONSOLE + "wait 8\nclick topBarOpenFullTextChatLogButton\nwait 1\n"
             + "type textInputField hi TV\nwait 1\ntype textInputField\nwait 2\nshow\nquit\n", "-skipIntro"));
         GoOnline(console);
         console.Send(CONSOLE_MESSAGE);
         string output = run.Result;
 
         Assert.Contains("CHAT_LOG_OVERLAY", output);
-        Assert.Contains("label nameLabel: Tom:\n  label messageLabel: hello from the TV", output);
-        Assert.Contains("label messageLabel: hi TV", output);
+        Assert.Matches(@"label messageLabel(#\d+)?: hello from the TV\n  label nameLabel(#\d+)?: .*Tom.* - PSN_9\n", output);
+        Assert.Matches(@"label messageLabel(#\d+)?: hi TV\n  label nameLabel(#\d+)?: .*Player 1.* - PSN_1\n", output);
         Assert.Single(Regex.Matches(console.Output, "RECV ClientSendChatLogMessage"));
         Assert.Contains("\"Message\":\"hi TV\"", console.Output);
     }

@@ -7,7 +7,7 @@ using UnityEngine;
 // end to the shared picture (the share stand-in writes it to SOCIAL_SHARE_FOLDER; the share plug-in is Android's).
 public sealed class PassPlayRun : IDisposable
 {
-    public const string TO_DRAWING = "wait 2\nclick passPlayGameButton\nwait 2\nclick nextPlayerButton\nwait 2\nclick captureButton\nwait 1\nclick confirmPicButton\nwait 3\n";
+    public const string TO_DRAWING = "wait 2\nclick passPlayGameButton\nwait 1\nclick nextPlayerButton\nwait 1\nclick captureButton\nwait 0.5\nclick confirmPicButton\nwait 2\n";
     public const string FINISH_AND_SHARE = "wait 1\ndrag finishButton 0 0\nwait 2\nclick shareButton\nwait 2\n";
 
     public readonly StartProgram Program = new StartProgram();

@@ -14,7 +14,7 @@ public class PassPlayTests
     {
         using PassPlayRun game = new PassPlayRun();
 
-        string output = game.Run(PassPlayRun.TO_DRAWING + "click RED\ndrag drawingView 150 0\nwait 11\nwait 7\n"
+        string output = game.Run(PassPlayRun.TO_DRAWING + "click RED\ndrag drawingView 150 0\nwait 10\nwait 7\n"
             + "click YELLOW\ndrag drawingView 0 150\nclick confirmButton\n" + PassPlayRun.FINISH_AND_SHARE);
 
         Assert.Matches("SCREEN PASS_PLAY_PASS\n(.*\n)*SCREEN PASS_PLAY_TAKE_PHOTO\n(.*\n)*SCREEN DRAWING\n(.*\n)*SCREEN PASS_PLAY_PASS\n(.*\n)*SCREEN DRAWING\n(.*\n)*SCREEN PASS_PLAY_PASS\n(.*\n)*SCREEN PASS_PLAY_FINISHED_DRAWING\n", output);

@@ -21,6 +21,7 @@ public class ProfileTests
 
         string output = program.Run("wait 2\nclick debugGameButton\nwait 1\nclick startButton\nwait 3\n" + CARD_AND_PORTRAIT
             + "type nameInputField\nwait 2\nshow\ntype nameInputField Bob\nwait 3\nshow\ndrag flickConfirmView 0 900\nwait 4\nquit\n", "-skipIntro");
+        File.WriteAllText("/tmp/h20/first.txt", output);
 
         Assert.Contains("SCREEN CARD_ENTRY\nOVERLAYS OPTIONS(TOP_BAR_ONLY) NAVIGATION_BAR PROFILE_ENTRY_CRUMBS\nSCREEN PROFILE_PORTRAIT_PHOTO\nSCREEN NAME_ENTRY\n  input nameInputField: \n", output);
         Assert.Contains("SCREEN CONFIRM_PROFILE\n", output);
@@ -30,30 +31,32 @@ public class ProfileTests
 
     // Through the console stand-in: the console asks for the profile (EditProfile); it gets the device info, the profile
     // and the portrait as a JPEG of the camera's picture.
-    [Fact(Skip = "joining the console stand-in from the start program is not done yet (connection helper)")]
+    [Fact]
     public void TheProfileReachesTheConsoleWithAJpegOfTheCameraPicture()
     {
         using StartProgram program = new StartProgram();
         using ConsoleProgram console = new ConsoleProgram();
-        string camera = Path.Combine(program.DataFolder + "-camera.png");
+        string camera = program.DataFolder + "-camera.png";
         WriteCameraPicture(camera, 64, 48, 200, 30, 40);
         program.Settings["UNITY_WEBCAM_FRONT_IMAGE"] = camera;
         try
         {
-            Task<string> run = Task.Run(() => program.Run("wait 12\n" + CARD_AND_PORTRAIT + NAME_AND_CONFIRM + "wait 3\nquit\n",
-                "-skipIntro", "-ip", "127.0.0.1", "-connectAutomatically"));
-            Assert.True(console.WaitFor("JOINED"), console.Output);
-            console.Send("send {\"TypeString\":\"ClientQuizCommandMessage\",\"action\":\"EditProfile\"}");
+            Task<string> run = Task.Run(() => program.Run("wait 2\nclick choosePS4Button\nwait 2\nclick buttonTemplate(Clone)\nwait 12\n"
+                + CARD_AND_PORTRAIT + NAME_AND_CONFIRM + "wait 3\nquit\n", "-skipIntro"));
+            Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
+            Task.Delay(2000).Wait();
+            console.Send("send {\"TypeString\":\"ClientQuizCommandMessage\",\"action\":7,\"time\":0}");
             string output = run.Result;
 
             Assert.Contains("SCREEN CARD_ENTRY", output);
             Assert.True(console.WaitFor("RECV ClientPlayerProfileMessage", 5000), console.Output);
             Assert.Contains("RECV DeviceInfoMessage", console.Output);
-            Assert.Contains("\"Bob\"", console.Output);
+            Assert.Contains("\"playerName\":\"Bob\"", console.Output);
             string jpeg = Array.Find(console.SavedFiles, f => f.EndsWith(".jpg", StringComparison.OrdinalIgnoreCase));
             Assert.NotNull(jpeg);
             ImageResult picture = ImageResult.FromMemory(File.ReadAllBytes(jpeg), StbImageSharp.ColorComponents.RedGreenBlue);
             int centre = (picture.Height / 2 * picture.Width + picture.Width / 2) * 3;
+            File.WriteAllText("/tmp/h20/pic.txt", picture.Width + "x" + picture.Height + " " + picture.Data[centre] + "," + picture.Data[centre + 1] + "," + picture.Data[centre + 2] + " " + jpeg + "\n" + output);
             Assert.InRange(picture.Data[centre], 180, 220);
             Assert.InRange(picture.Data[centre + 1], 10, 50);
             Assert.InRange(picture.Data[centre + 2], 20, 60);
