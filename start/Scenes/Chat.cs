@@ -47,6 +47,10 @@ public static partial class AppMaster
         GuiSimpleButtonView returnToGame = Button<GuiSimpleButtonView>(full.gameObject, "returnToGameTextAsButton");
         SceneBuilder.Set(full, "warningButtons", new List<GameObject> { returnToGame.gameObject });
         SceneBuilder.Set(zView, "fullView", full);
+        // The log's entries are cloned into the scroll view's own panel, inside the full view.
+        GuiScrollView scroll = SceneBuilder.NewChild(full.gameObject, "scrollView").AddComponent<GuiScrollView>();
+        SceneBuilder.Set(full, "scrollView", scroll);
+        SceneBuilder.Set(full, "entryContainer", scroll.gameObject.AddComponent<UIPanel>());
 
         ChatLogOverlayMinimalView minimal = SceneBuilder.NewChild(zView.gameObject, "minimalView").AddComponent<ChatLogOverlayMinimalView>();
         ChatLogOverlayTextChatButtonView chatButton = SceneBuilder.NewChild(minimal.gameObject, "chatButton").AddComponent<ChatLogOverlayTextChatButtonView>();

@@ -10,7 +10,7 @@ public static partial class AppMaster
 
     static partial void BuildPartyRoundScenes(GameObject zRoot)
     {
-        BuildFlickVariables(SceneBuilder.Get<FlickVariableStorage>()); zRoot.AddComponent<H19Debug>();
+        BuildFlickVariables(SceneBuilder.Get<FlickVariableStorage>());
         // FlickableFramedPictureAnswerView.SetPictureFrame takes a newspaper clipping by answer id (1 up).
         SceneBuilder.ListCounts["FrameObjects.newspaperClippingMaterials"] = MAX_ANSWERS + 1;
         BuildChooseAnswer(zRoot, SceneBuilder.Get<ChoosePlayerAnswerScreenView>());
@@ -157,21 +157,5 @@ public static partial class AppMaster
             layout.answerSelectedMarkers.Add(selected.transform);
         }
         return layout;
-    }
-}
-public class H19Debug : MonoBehaviour
-{
-    private string last;
-    void Update()
-    {
-        var views = FindObjectsOfType<GuiFlickConfirmChoosePlayerAnswerScreenView>();
-        var st = StateManager.Instance?.AppState;
-        if (st == null) return;
-        string s = "chosen=" + st.PartyGameState.ChosenAnswerId + " scr=" + (st.GuiState.CurrentScreen as ChoosePlayerAnswerScreenState)?.State + " mid=" + (st.GuiState.CurrentScreen as TransitioningGuiScreenState)?.TransitionPhase
-            + " touches=" + TouchInputSingleton.touches.Length + " " + string.Join(",", views.Select(v => v.gameObject.activeInHierarchy + ":" + v.FlickState + "@" + v.Target.transform.localPosition.y + " allow=" + typeof(GuiInteractiveElementView).GetProperty("IsInteractionAllowed", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)?.GetValue(v)));
-        var bf = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-        if (TouchInputSingleton.touches.Length > 0) s += " T " + TouchInputSingleton.touches[0].phase + TouchInputSingleton.touches[0].position + string.Join(";", views.Select(v => typeof(GuiFlickConfirmImageView).GetField("currentTouch", bf).GetValue(v) + "/" + typeof(GuiFlickConfirmImageView).GetField("canMove", bf).GetValue(v) + "/" + typeof(GuiFlickConfirmChoosePlayerAnswerScreenView).GetField("answerId", bf).GetValue(v)));
-        if (TouchInputSingleton.touches.Length > 0) foreach (var v in views) { var c = typeof(GuiAbstractTouchableElementView).GetField("colliderToRestrictTo", bf).GetValue(v) as Collider; s += " | " + v.transform.position + " col=" + (c == null ? "null" : c.GetType().Name + c.bounds.center + c.bounds.size) + " meets=" + typeof(GuiAbstractTouchableElementView).GetMethod("CheckIfMeetsColliderRequirements", bf).Invoke(v, new object[] { (Vector3)TouchInputSingleton.touches[0].position }); }
-        if (s != last) { Debug.Log("H19 " + s); last = s; }
     }
 }

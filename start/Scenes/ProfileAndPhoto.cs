@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary> The profile screens (card, portrait, name, confirm) and the photo screens. </summary>

@@ -1,0 +1,141 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Xunit;
+
+// J11-J16: a party round driven by the console stand-in's messages and the player's touches in the start program.
+public class PartyRoundTests
+{
+    private const string JOIN = "wait 2\nclick choosePS4Button\nwait 2\nclick buttonTemplate(Clone)\n";
+    private const string REQUIRE_ABC = "send {\"TypeString\":\"ResourceRequirementsMessage\",\"Requirements\":[{\"GUID\":\"a\",\"Rqrmnt\":1},{\"GUID\":\"b\",\"Rqrmnt\":1},{\"GUID\":\"c\",\"Rqrmnt\":1}]}";
+    private const string ASK_ABC = "send {\"TypeString\":\"ClientAnswerCommandMessage\",\"action\":9,\"time\":0,\"jokersEnabled\":JOKERS,\"roundID\":4,\"questionBarText\":\"Which is best?\",\"ImageGUIDs\":[\"a\",\"b\",\"c\"]}";
+    private const string FLICK = "drag flickConfirmView 0 600\n";
+
+    private static string Command(int zAction, string zMore = "") =>
+        "send {\"TypeString\":\"ClientQuizCommandMessage\",\"action\":" + zAction + ",\"time\":0" + zMore + "}";
+
+    private static string Holding(int zType, string zMore = "") =>
+        "send {\"TypeString\":\"ClientHoldingScreenCommandMessage\",\"action\":2,\"time\":0,\"HoldingScreenText\":\"Bob\",\"HoldingScreenType\":" + zType + zMore + "}";
+
+    // Runs the start program beside the stand-in; zConsole sends the console's side once the phone has joined.
+    private static string Play(ConsoleProgram zConsole, string zLines, Action zConsoleSide)
+    {
+        using StartProgram program = new StartProgram();
+        Task<string> run = Task.Run(() => program.Run(JOIN + zLines + "quit\n", "-skipIntro"));
+        Assert.True(zConsole.WaitFor("SEND SessionStateMessage"), zConsole.Output);
+        zConsoleSide();
+        return run.Result;
+    }
+
+    private static void SendPictures(ConsoleProgram zConsole, params string[] zGuids)
+    {
+        foreach (string guid in zGuids)
+        {
+            string path = Path.Combine(zConsole.OutFolder + "-in", guid + ".jpg");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, new UnityEngine.Texture2D(8, 8).EncodeToJPG());
+            zConsole.Send("image " + path + " " + guid);
+        }
+    }
+
+    private static int Count(string zText, string zPart) => Regex.Matches(zText, Regex.Escape(zPart)).Count;
+
+    // J11, J13: the question's three pictures reach CHOOSE_PLAYER_ANSWER; the second card tapped and flicked comes back
+    // as its index; with a joker in hand the joker is played and comes back consumed; a joker command shows JOKER_EARNED.
+    [Fact]
+    public void PicturesReachTheAnswersAndAFlickedAnswerAndAJokerComeBack()
+    {
+        using ConsoleProgram console = new ConsoleProgram();
+        string output = Play(console, "wait 12\nshow\nclick button#2\nwait 1\n" + FLICK + "wait 3\nclick useJokerToggleButton\nwait 6\n", () =>
+        {
+            Task.Delay(1000).Wait();
+            console.Send("send {\"TypeString\":\"SyncJokersQuizStateMessage\",\"NumJokers\":1}");
+            console.Send(REQUIRE_ABC);
+            Assert.True(console.WaitFor("\"ResourceGUID\":\"c\""), console.Output);
+            SendPictures(console, "a", "b", "c");
+            Assert.True(console.WaitFor("RECV AllResourcesReceivedMessage"), console.Output);
+            console.Send(ASK_ABC.Replace("JOKERS", "true"));
+            Assert.True(console.WaitFor("RECV AnswerIndexResponseMessage", 40000), console.Output);
+            Task.Delay(3000).Wait();
+            console.Send(Command(22));
+            Assert.True(console.WaitFor("RECV JokerConsumedResponseMessage"), console.Output);
+            console.Send("send {\"TypeString\":\"ClientJokerCommandMessage\",\"action\":21,\"time\":0,\"PreNumJokers\":0,\"CurNumJokers\":1}");
+        });
+
+        Assert.Contains("SCREEN CHOOSE_PLAYER_ANSWER", output);
+        Assert.Contains("picture pictureUITexture: a", output);
+        Assert.Contains("picture pictureUITexture#2: b", output);
+        Assert.Contains("picture pictureUITexture#3: c", output);
+        Assert.Contains("\"AnswerIndex\":2", console.Output);
+        Assert.Contains("\"jokerConsumed\":true", console.Output);
+        Assert.Contains("SCREEN JOKER_EARNED", output);
+    }
+
+    // J12: an empty answer flicked is not sent; a typed one comes back as TextAnswerReponseMessage.
+    [Fact]
+    public void ATypedAnswerIsSentAndAnEmptyOneIsNot()
+    {
+        using ConsoleProgram console = new ConsoleProgram();
+        string output = Play(console, "wait 8\ntype answerField \n" + FLICK + "wait 3\ntype answerField Banana\n" + FLICK + "wait 3\n", () =>
+        {
+            Task.Delay(1000).Wait();
+            console.Send("send {\"TypeString\":\"ClientTextEntryCommandMessage\",\"action\":11,\"time\":0,\"TitleText\":\"Name a fruit\"}");
+            Assert.True(console.WaitFor("RECV TextAnswerReponseMessage", 40000), console.Output);
+        });
+
+        Assert.Contains("SCREEN TEXT_ENTRY", output);
+        Assert.Contains("\"Text\":\"Banana\"", console.Output);
+        Assert.Equal(1, Count(console.Output, "RECV TextAnswerReponseMessage"));
+    }
+
+    // J15, J16: each holding command shows its screen, pause and unpause show and hide PAUSE, the start prompt shows
+    // PARTY_CONTINUE where holding the start button comes back as StartGameButtonPressed; the end of game returns to JOINED_GAME.
+    [Fact]
+    public void HoldingScreensPauseHoldToStartAndTheEndOfGame()
+    {
+        using ConsoleProgram console = new ConsoleProgram();
+        string output = Play(console, "wait 21\ndrag startGameButton 0 0\nwait 5\n", () =>
+        {
+            foreach (string command in new[] { Holding(2), Holding(8, ",\"OtherPlayerIndex\":2"), Holding(9, ",\"OtherPlayerIndex\":2"), Holding(1), Holding(4),
+                "send {\"TypeString\":\"PauseMessage\",\"type\":1}", "send {\"TypeString\":\"PauseMessage\",\"type\":2}", Command(5) })
+            {
+                Task.Delay(1500).Wait();
+                console.Send(command);
+            }
+            Assert.True(console.WaitFor("RECV StartGameButtonPressedResponseMessage", 40000), console.Output);
+            console.Send("send {\"TypeString\":\"ClientEndOfGameMessage\",\"action\":26,\"time\":0}");
+        });
+
+        Assert.Matches("SCREEN LOOK_AT_TV_HOLDING\n(.*\n)*SCREEN OTHER_PHOTO_HOLDING\n(.*\n)*SCREEN OTHER_UGC_HOLDING\n(.*\n)*SCREEN WAIT\n(.*\n)*SCREEN GENERAL_HOLDING\n", output);
+        Assert.Matches("OVERLAYS [^\n]*PAUSE\nOVERLAYS (?![^\n]*PAUSE)", output);
+        Assert.Matches("SCREEN PARTY_CONTINUE\n(.*\n)*SCREEN JOINED_GAME\n", output);
+    }
+
+    // J11: a picture still missing is asked for again at the next requirements; an answer asked before the last picture
+    // arrived is still given; the late picture completes the set.
+    [Fact]
+    public void AMissingPictureIsAskedAgainAndAnAnswerCanComeBeforeIt()
+    {
+        using ConsoleProgram console = new ConsoleProgram();
+        string output = Play(console, "wait 12\nshow\nclick button#3\nwait 1\n" + FLICK + "wait 5\n", () =>
+        {
+            Task.Delay(1000).Wait();
+            console.Send(REQUIRE_ABC);
+            Assert.True(console.WaitFor("\"ResourceGUID\":\"c\""), console.Output);
+            SendPictures(console, "a", "b");
+            Task.Delay(1000).Wait();
+            console.Send(REQUIRE_ABC);
+            Task.Delay(1000).Wait();
+            console.Send(ASK_ABC.Replace("JOKERS", "false"));
+            Assert.True(console.WaitFor("RECV AnswerIndexResponseMessage", 40000), console.Output);
+            SendPictures(console, "c");
+            Assert.True(console.WaitFor("RECV AllResourcesReceivedMessage"), console.Output);
+        });
+
+        Assert.Equal(2, Count(console.Output, "\"ResourceGUID\":\"c\""));
+        Assert.Equal(1, Count(console.Output, "\"ResourceGUID\":\"a\""));
+        Assert.Contains("picture pictureUITexture#2: b", output);
+        Assert.Contains("\"AnswerIndex\":3", console.Output);
+    }
+}
