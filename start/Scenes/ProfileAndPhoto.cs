@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary> The profile screens (card, portrait, name, confirm) and the photo screens. </summary>
@@ -9,6 +10,88 @@ public static partial class AppMaster
         BuildNameEntry(SceneBuilder.Get<NameEntryScreenView>());
         BuildProfileCrumbs(SceneBuilder.Get<ProfileEntryCrumbsOverlayView>());
         BuildConfirmProfile(SceneBuilder.Get<ConfirmProfileScreenView>());
+        BuildCameraFeed(zRoot);
+        QuickDrawPhotoScreenView quickDraw = SceneBuilder.Get<QuickDrawPhotoScreenView>();
+        QuickDrawPhotoScreenUserInputRelayer quickDrawRelayer = SceneBuilder.NewChild(quickDraw.gameObject, "userInputRelayer").AddComponent<QuickDrawPhotoScreenUserInputRelayer>();
+        GuiSimpleButtonView capture = BuildPhotoScreen<QuickDrawPhotoScreenMainFeedAreaView, QuickDrawPhotoScreenBottomPanelView, GuiFlickQuickDrawTakePhotoPolaroidScreenView>(quickDraw, "mainAreaFeedView", out GuiFlickQuickDrawTakePhotoPolaroidScreenView quickDrawFlick);
+        SetRelayerInputs(quickDrawRelayer, new QuickDrawPhotoScreenDeviceSpecificUserInputs { captureButton = capture }, new QuickDrawPhotoScreenSharedUserInputs { flickConfirmView = quickDrawFlick });
+        MimicPhotoScreenView mimic = SceneBuilder.Get<MimicPhotoScreenView>();
+        MimicPhotoScreenUserInputRelayer mimicRelayer = SceneBuilder.NewChild(mimic.gameObject, "userInputRelayer").AddComponent<MimicPhotoScreenUserInputRelayer>();
+        capture = BuildPhotoScreen<MimicPhotoScreenMainFeedAreaView, MimicPhotoScreenBottomPanelView, GuiFlickMimicPhotoScreenView>(mimic, "mainFeedAreaView", out GuiFlickMimicPhotoScreenView mimicFlick);
+        SetRelayerInputs(mimicRelayer, new MimicPhotoScreenDeviceSpecificUserInputs { captureButton = capture }, new MimicPhotoScreenSharedUserInputs { flickConfirmView = mimicFlick });
+    }
+
+    private const int POLAROID_WIDTH = 480, POLAROID_HEIGHT = 640;
+
+    /// <summary>
+    /// QUICK_DRAW_PHOTO and MIMIC_PHOTO (the view finds its main feed area and bottom panel among its children:
+    /// EnsureChildFound). The bottom panel's captureButton is the one the relayer listens to; the main feed area's
+    /// flickablePolaroid floats (floatingObject, seen from cameraTransform) the flick view it finds among its children, a
+    /// polaroid-sized widget with its collider that is its own target and the relayer's flickConfirmView: flicked up, it
+    /// sends the photo once one is taken.
+    /// </summary>
+    private static GuiSimpleButtonView BuildPhotoScreen<TArea, TPanel, TFlick>(GuiScreenView zView, string zAreaField, out TFlick zFlick)
+        where TArea : AbstractPhotoScreenFlickableMainFeedView where TPanel : MonoBehaviour where TFlick : GuiFlickSoundConfirmView
+    {
+        TPanel panel = SceneBuilder.NewChild(zView.gameObject, "bottomPanelView").AddComponent<TPanel>();
+        SceneBuilder.Set(zView, "bottomPanelView", panel);
+        GuiSimpleButtonView capture = SceneBuilder.NewChild(panel.gameObject, "captureButton").AddComponent<GuiSimpleButtonView>();
+        SceneBuilder.Set(panel, "captureButton", capture);
+        TArea area = SceneBuilder.NewChild(zView.gameObject, zAreaField).AddComponent<TArea>();
+        SceneBuilder.Set(zView, zAreaField, area);
+        FlickablePolaroidView polaroid = SceneBuilder.NewChild(area.gameObject, "flickablePolaroid").AddComponent<FlickablePolaroidView>();
+        SceneBuilder.Set(area, "flickablePolaroid", polaroid);
+        GameObject floating = SceneBuilder.NewChild(polaroid.gameObject, "floatingObject");
+        SceneBuilder.Set(polaroid, "floatingObject", floating.transform);
+        GameObject camera = SceneBuilder.NewChild(zView.gameObject, "cameraTransform");
+        camera.transform.localPosition = new Vector3(0f, 0f, PROFILE_CARD_CAMERA_Z);
+        SceneBuilder.Set(polaroid, "cameraTransform", camera.transform);
+        GameObject flickObject = SceneBuilder.NewChild(floating, "flickConfirmView");
+        flickObject.AddComponent<UITexture>().SetDimensions(POLAROID_WIDTH, POLAROID_HEIGHT);
+        flickObject.AddComponent<BoxCollider>().size = new Vector3(POLAROID_WIDTH, POLAROID_HEIGHT, 1f);
+        zFlick = flickObject.AddComponent<TFlick>();
+        SceneBuilder.Set(zFlick, "target", flickObject);
+        return capture;
+    }
+
+    /// <summary> A relayer's inputs, the same on phones and tablets; the rest of them filled as the scene would. </summary>
+    private static void SetRelayerInputs(Component zRelayer, object zDeviceInputs, object zSharedInputs)
+    {
+        SceneBuilder.Wire(zDeviceInputs, zRelayer.gameObject, 1);
+        SceneBuilder.Set(zRelayer, "mobileInputs", zDeviceInputs);
+        SceneBuilder.Set(zRelayer, "tabletInputs", zDeviceInputs);
+        SceneBuilder.Set(zRelayer, "sharedInputs", zSharedInputs);
+    }
+
+    private const int FEED_WIDTH = 480, FEED_HEIGHT = 640;
+
+    /// <summary>
+    /// The camera feed. CameraFeedView (Update) turns the phone camera on and off as CameraState says and puts the
+    /// WebCamTexture on CameraFeedMaterialManager's materials (one, for NONE, the only eCameraEffect), whose feed UVs crop it
+    /// to the 3:4 of the photos (FOUR_THREE_ASPECT); its mainFeedDisplayView shows that material on a FEED_WIDTH x FEED_HEIGHT
+    /// widget, which the feed camera beside it renders every frame into WebCamImageCapturer's cameraFeedRenTex, where
+    /// photos are read (CaptureImage).
+    /// </summary>
+    private static void BuildCameraFeed(GameObject zRoot)
+    {
+        SceneBuilder.Set(SceneBuilder.Get<CameraFeedMaterialManager>(), "materialReferences", new List<CameraFeedMaterialManager.MaterialReference>
+        {
+            new CameraFeedMaterialManager.MaterialReference { effect = eCameraEffect.NONE, material = new Material(Shader.Find("Unlit/Texture")), feedUsage = eCameraFXFeedUsage.FOUR_THREE_ASPECT },
+        });
+        CameraFeedView feed = SceneBuilder.Add<CameraFeedView>(zRoot);
+        CameraFeedDisplayView display = SceneBuilder.NewChild(feed.gameObject, "mainFeedDisplayView").AddComponent<CameraFeedDisplayView>();
+        SceneBuilder.Set(feed, "mainFeedDisplayView", display);
+        UITexture feedWidget = SceneBuilder.NewChild(display.gameObject, "feedTexture").AddComponent<UITexture>();
+        feedWidget.SetDimensions(FEED_WIDTH, FEED_HEIGHT);
+        SceneBuilder.Set(display, "uiTextures", new[] { feedWidget });
+        RenderTexture feedTarget = new RenderTexture(FEED_WIDTH, FEED_HEIGHT, 0, RenderTextureFormat.Default);
+        SceneBuilder.Set(SceneBuilder.Get<WebCamImageCapturer>(), "cameraFeedRenTex", feedTarget);
+        Camera feedCamera = SceneBuilder.NewChild(display.gameObject, "feedCamera").AddComponent<Camera>();
+        feedCamera.orthographic = true;
+        feedCamera.orthographicSize = FEED_HEIGHT / 2f;
+        feedCamera.clearFlags = CameraClearFlags.SolidColor;
+        feedCamera.backgroundColor = Color.black;
+        feedCamera.targetTexture = feedTarget;
     }
 
     private const int PROFILE_CARD_WIDTH = 480, PROFILE_CARD_HEIGHT = 640;

@@ -10,6 +10,39 @@ public static partial class AppMaster
         SceneBuilder.Add<CheatAddUgc>(zRoot);
         BuildUgcCreateHub(SceneBuilder.Get<UgcCreateHubScreenView>());
         BuildUgcTextEntry(SceneBuilder.Get<TextEntryScreenView>());
+        BuildPartyUgcPicker(SceneBuilder.Get<PartyUgcPickerScreenView>());
+    }
+
+    /// <summary>
+    /// PartyUgcPickerScreenView: its scrollView carries the GuiScrollingBackgroundAffectorView it looks up; the two creation
+    /// areas (never used, used) of its creationContainer are the relayer's creationAreas; each area's grid clones its
+    /// creation from a template kept in the view's switched-off templateContainer. One confirm button on phone and tablet.
+    /// </summary>
+    private static void BuildPartyUgcPicker(PartyUgcPickerScreenView zView)
+    {
+        GameObject view = zView.gameObject;
+        GuiScrollView scroll = Child<GuiScrollView>(view, "scrollView");
+        scroll.gameObject.AddComponent<GuiScrollingBackgroundAffectorView>();
+        SceneBuilder.Set(zView, "scrollView", scroll);
+        GameObject templates = SceneBuilder.NewChild(view, "templateContainer");
+        SceneBuilder.Set(zView, "templateContainer", templates);
+        PartyUgcPickerScreenCreationContainerView container = Child<PartyUgcPickerScreenCreationContainerView>(view, "creationContainer");
+        SceneBuilder.Set(zView, "creationContainer", container);
+        PartyUgcPickerScreenCreationAreaView[] areas = new PartyUgcPickerScreenCreationAreaView[2];
+        string[] names = { "neverUsedCreationsList", "usedCreationsList" };
+        for (int i = 0; i < areas.Length; i++)
+        {
+            areas[i] = Child<PartyUgcPickerScreenCreationAreaView>(container.gameObject, names[i]);
+            SceneBuilder.Set(container, names[i], areas[i]);
+            PartyUgcPickerScreenCreationGridView grid = Child<PartyUgcPickerScreenCreationGridView>(areas[i].gameObject, "creationGrid");
+            SceneBuilder.Set(areas[i], "creationGrid", grid);
+            SceneBuilder.Set(grid, "prefabToClone", Child<PartyUgcPickerScreenCreationView>(templates, "creation"));
+        }
+        PartyUgcPickerScreenUserInputRelayer relayer = Child<PartyUgcPickerScreenUserInputRelayer>(view, "userInputRelayer");
+        SceneBuilder.Set(relayer, "sharedInputs", new PartyUgcPickerScreenSharedUserInputs { creationAreas = areas });
+        PartyUgcPickerScreenDeviceSpecificUserInputs inputs = new PartyUgcPickerScreenDeviceSpecificUserInputs { confirmButton = Child<GuiSimpleButtonView>(view, "confirmButton") };
+        SceneBuilder.Set(relayer, "mobileInputs", inputs);
+        SceneBuilder.Set(relayer, "tabletInputs", inputs);
     }
 
     /// <summary>

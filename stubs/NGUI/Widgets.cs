@@ -172,7 +172,7 @@ public class UITexture : UIBasicSprite
     [SerializeField] private Material mMat;
     [SerializeField] private Rect mRect = new Rect(0f, 0f, 1f, 1f);
 
-    public override Texture mainTexture { get => mTexture; set { if (mTexture != value) { mTexture = value; MarkAsChanged(); } } }
+    public override Texture mainTexture { get => mTexture != null ? mTexture : mMat?.mainTexture; set { if (mTexture != value) { mTexture = value; MarkAsChanged(); } } }
     public override Material material { get => mMat; set { if (mMat != value) { mMat = value; MarkAsChanged(); } } }
     public Rect uvRect { get => mRect; set { if (!mRect.Equals(value)) { mRect = value; MarkAsChanged(); } } }
 }

@@ -35,7 +35,7 @@ public class ChatTests
         console.Send(CONSOLE_MESSAGE);
         string output = run.Result;
 
-        Assert.Contains("CHAT_LOG_OVERLAY", output);
+        Assert.True(output.Contains("CHAT_LOG_OVERLAY"), output + console.Output);
         Assert.Matches(@"label messageLabel(#\d+)?: hello from the TV\n  label nameLabel(#\d+)?: .*Tom.* - PSN_9\n", output);
         Assert.Matches(@"label messageLabel(#\d+)?: hi TV\n  label nameLabel(#\d+)?: .*Player 1.* - PSN_1\n", output);
         Assert.Single(Regex.Matches(console.Output, "RECV ClientSendChatLogMessage"));
@@ -61,7 +61,7 @@ public class ChatTests
             GoOnline(console);
             string output = run.Result;
 
-            Assert.Contains("button topBarStopAudioRecordingButton\n  button topBarCancelAudioRecordingButton", output);
+            Assert.True(output.Contains("button topBarStopAudioRecordingButton\n  button topBarCancelAudioRecordingButton"), output + console.Output);
             Assert.Single(Regex.Matches(console.Output, "RECV ClientAudioClipContentTransferMessage"));
             string sound = Assert.Single(console.SavedFiles);
             Assert.EndsWith(".opus", sound);

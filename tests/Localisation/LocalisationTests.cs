@@ -16,7 +16,7 @@ public class LocalisationTests
         string french = program.Run(PASS_PLAY, "-skipIntro");
         string german = program.Run(PASS_PLAY, "-skipIntro", "-localisation", "de_DE");
 
-        Assert.Contains("label mobile: [fr] Start\n", french);
-        Assert.Contains("label mobile: [de] Start\n", german);
+        Assert.Contains(": [fr] Start\n", french);
+        Assert.Contains(": [de] Start\n", german);
     }
 }

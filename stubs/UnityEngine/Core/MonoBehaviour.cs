@@ -128,6 +128,7 @@ namespace UnityEngine
             RunInvokes();
             RunCoroutines(false);
             SendToEnabled("LateUpdate");
+            Camera.RenderTargets();
             RunCoroutines(true);
             Scene.FlushDestroys();
             Input.EndFrame();

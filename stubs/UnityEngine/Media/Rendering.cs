@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.Material/Shader, Camera, Renderer/MeshRenderer, Collider/BoxCollider, Light):
-// materials store their properties; a camera projects between world and screen and, rendering into a target texture, clears it.
+// materials store their properties; a camera projects between world and screen and, rendering into a target texture
+// (each frame, or when asked), clears it and draws the showing textured widgets.
 using System;
 using System.Collections.Generic;
 
@@ -54,6 +55,17 @@ namespace UnityEngine
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
         public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public RenderTexture targetTexture { get; set; }
+
+        private static readonly List<Camera> s_cameras = new List<Camera>();
+        public Camera() { s_cameras.Add(this); }
+
+        // As Unity does each frame after LateUpdate: every enabled camera of an active object that has a target texture renders into it.
+        internal static void RenderTargets()
+        {
+            s_cameras.RemoveAll(zC => zC.m_destroyed);
+            foreach (Camera c in s_cameras.ToArray())
+                if (c.m_enabled && c.targetTexture != null && c.m_go != null && c.m_go.m_active) c.Render();
+        }
         public int pixelWidth => targetTexture != null ? targetTexture.width : Screen.width;
         public int pixelHeight => targetTexture != null ? targetTexture.height : Screen.height;
         public float aspect => pixelHeight > 0 ? (float)pixelWidth / pixelHeight : 1f;
@@ -72,18 +84,30 @@ namespace UnityEngine
         private void Draw(UITexture zWidget)
         {
             Texture source = zWidget.mainTexture;
+            // A camera-feed material (the project's feed shader) samples its texture between the corner UVs it is given.
+            Vector4 bottom = zWidget.material != null ? zWidget.material.GetVector("_FeedUVBottom") : default;
+            Vector4 top = zWidget.material != null ? zWidget.material.GetVector("_FeedUVTop") : default;
+            if (bottom == default(Vector4) && top == default(Vector4)) { bottom = new Vector4(0f, 0f, 1f, 0f); top = new Vector4(0f, 1f, 1f, 1f); }
             Vector3 lo = WorldToScreenPoint(zWidget.transform.TransformPoint(new Vector3(-zWidget.width / 2f, -zWidget.height / 2f, 0f)));
             Vector3 hi = WorldToScreenPoint(zWidget.transform.TransformPoint(new Vector3(zWidget.width / 2f, zWidget.height / 2f, 0f)));
-            RenderTexture target = targetTexture;
-            for (int y = Math.Max(0, (int)lo.y); y < Math.Min(target.height, (int)Math.Ceiling(hi.y)); y++)
-                for (int x = Math.Max(0, (int)lo.x); x < Math.Min(target.width, (int)Math.Ceiling(hi.x)); x++)
+            Color32[] src = source.texels, dst = targetTexture.texels;
+            int sw = source.width, sh = source.height, tw = targetTexture.width;
+            for (int y = Math.Max(0, (int)lo.y); y < Math.Min(targetTexture.height, (int)Math.Ceiling(hi.y)); y++)
+            {
+                float t = (y + 0.5f - lo.y) / (hi.y - lo.y);
+                float u0 = bottom.x + (top.x - bottom.x) * t, u1 = bottom.z + (top.z - bottom.z) * t;
+                float v0 = bottom.y + (top.y - bottom.y) * t, v1 = bottom.w + (top.w - bottom.w) * t;
+                for (int x = Math.Max(0, (int)lo.x); x < Math.Min(tw, (int)Math.Ceiling(hi.x)); x++)
                 {
-                    int u = Math.Clamp((int)((x + 0.5f - lo.x) / (hi.x - lo.x) * source.width), 0, source.width - 1);
-                    int v = Math.Clamp((int)((y + 0.5f - lo.y) / (hi.y - lo.y) * source.height), 0, source.height - 1);
-                    Color above = source.texels[v * source.width + u];
-                    int i = y * target.width + x;
-                    target.texels[i] = Color.Lerp(target.texels[i], above, above.a);
+                    float s = (x + 0.5f - lo.x) / (hi.x - lo.x);
+                    int u = Math.Clamp((int)((u0 + (u1 - u0) * s) * sw), 0, sw - 1);
+                    int v = Math.Clamp((int)((v0 + (v1 - v0) * s) * sh), 0, sh - 1);
+                    Color32 above = src[v * sw + u];
+                    int i = y * tw + x;
+                    if (above.a == 255) dst[i] = above;
+                    else if (above.a > 0) dst[i] = Color.Lerp(dst[i], above, above.a / 255f);
                 }
+            }
         }
 
         private float HalfHeightAt(float zDepth) => orthographic ? orthographicSize : zDepth * MathF.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
