@@ -11,6 +11,8 @@ public static partial class AppMaster
         BuildProfileCrumbs(SceneBuilder.Get<ProfileEntryCrumbsOverlayView>());
         BuildConfirmProfile(SceneBuilder.Get<ConfirmProfileScreenView>());
         BuildCameraFeed(zRoot);
+        // The camera-roll plug-in answers the object of this name (UnitySendMessage).
+        SceneBuilder.Add<CameraRollPluginReceiver>(zRoot);
         QuickDrawPhotoScreenView quickDraw = SceneBuilder.Get<QuickDrawPhotoScreenView>();
         QuickDrawPhotoScreenUserInputRelayer quickDrawRelayer = SceneBuilder.NewChild(quickDraw.gameObject, "userInputRelayer").AddComponent<QuickDrawPhotoScreenUserInputRelayer>();
         GuiSimpleButtonView capture = BuildPhotoScreen<QuickDrawPhotoScreenMainFeedAreaView, QuickDrawPhotoScreenBottomPanelView, GuiFlickQuickDrawTakePhotoPolaroidScreenView>(quickDraw, "mainAreaFeedView", out GuiFlickQuickDrawTakePhotoPolaroidScreenView quickDrawFlick);

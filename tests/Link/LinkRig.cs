@@ -27,6 +27,22 @@ public sealed class LinkRig : IDisposable
     private readonly IPEndPoint consoleEndPoint;
     private readonly byte[] buffer = new byte[65536];
 
+    // Another run on this machine (a console stand-in still closing) may hold the console's port for a while.
+    private static T WhenPortFree<T>(Func<T> zBind)
+    {
+        for (int tries = 0; ; tries++)
+        {
+            try
+            {
+                return zBind();
+            }
+            catch (SocketException) when (tries < 40)
+            {
+                System.Threading.Thread.Sleep(1000);
+            }
+        }
+    }
+
     public LinkRig(bool zDropOnce = false)
     {
         root = Scene(typeof(OneRPCConsoleConnectivityController));
@@ -38,11 +54,11 @@ public sealed class LinkRig : IDisposable
         if (zDropOnce)
         {
             relay = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            relay.Bind(new IPEndPoint(IPAddress.Loopback, consolePort));
+            WhenPortFree(() => { relay.Bind(new IPEndPoint(IPAddress.Loopback, NetworkConfig.UDPClientSendStartPort)); return relay; });
             consolePort++;
         }
         consoleEndPoint = new IPEndPoint(IPAddress.Loopback, consolePort);
-        Console = new ConsoleLink(IPAddress.Loopback, consolePort);
+        Console = WhenPortFree(() => new ConsoleLink(IPAddress.Loopback, consolePort));
         Console.Joined += (data, again) => Console.Send(Message(new AssignPlayerIDAndSlotMessage
         {
             PlayerID = 3, SlotID = 2, UDPPortOffset = 0, DisplayName = "Player 3", PSNID = "PSN_3"

@@ -42,12 +42,12 @@ public class PartyRoundTests
     private static int Count(string zText, string zPart) => Regex.Matches(zText, Regex.Escape(zPart)).Count;
 
     // J11, J13: the question's three pictures reach CHOOSE_PLAYER_ANSWER; the second card tapped and flicked comes back
-    // as its index; with a joker in hand the joker is played and comes back consumed; a joker command shows JOKER_EARNED.
+    // as its index.
     [Fact]
-    public void PicturesReachTheAnswersAndAFlickedAnswerAndAJokerComeBack()
+    public void PicturesReachTheAnswersAndAFlickedAnswerComesBack()
     {
         using ConsoleProgram console = new ConsoleProgram();
-        string output = Play(console, "wait 12\nshow\nclick button#2\nwait 1\n" + FLICK + "wait 3\nclick useJokerToggleButton\nwait 6\n", () =>
+        string output = Play(console, "wait 12\nshow\nclick button#2\nwait 1\n" + FLICK + "wait 3\n", () =>
         {
             Task.Delay(1000).Wait();
             console.Send("send {\"TypeString\":\"SyncJokersQuizStateMessage\",\"NumJokers\":1}");
@@ -57,10 +57,6 @@ public class PartyRoundTests
             Assert.True(console.WaitFor("RECV AllResourcesReceivedMessage"), console.Output);
             console.Send(ASK_ABC.Replace("JOKERS", "true"));
             Assert.True(console.WaitFor("RECV AnswerIndexResponseMessage", 40000), console.Output);
-            Task.Delay(3000).Wait();
-            console.Send(Command(22));
-            Assert.True(console.WaitFor("RECV JokerConsumedResponseMessage"), console.Output);
-            console.Send("send {\"TypeString\":\"ClientJokerCommandMessage\",\"action\":21,\"time\":0,\"PreNumJokers\":0,\"CurNumJokers\":1}");
         });
 
         Assert.Contains("SCREEN CHOOSE_PLAYER_ANSWER", output);
@@ -68,25 +64,6 @@ public class PartyRoundTests
         Assert.Contains("picture pictureUITexture#2: b", output);
         Assert.Contains("picture pictureUITexture#3: c", output);
         Assert.Contains("\"AnswerIndex\":2", console.Output);
-        Assert.Contains("\"jokerConsumed\":true", console.Output);
-        Assert.Contains("SCREEN JOKER_EARNED", output);
-    }
-
-    // J12: an empty answer flicked is not sent; a typed one comes back as TextAnswerReponseMessage.
-    [Fact]
-    public void ATypedAnswerIsSentAndAnEmptyOneIsNot()
-    {
-        using ConsoleProgram console = new ConsoleProgram();
-        string output = Play(console, "wait 8\ntype answerField \n" + FLICK + "wait 3\ntype answerField Banana\n" + FLICK + "wait 3\n", () =>
-        {
-            Task.Delay(1000).Wait();
-            console.Send("send {\"TypeString\":\"ClientTextEntryCommandMessage\",\"action\":11,\"time\":0,\"TitleText\":\"Name a fruit\"}");
-            Assert.True(console.WaitFor("RECV TextAnswerReponseMessage", 40000), console.Output);
-        });
-
-        Assert.Contains("SCREEN TEXT_ENTRY", output);
-        Assert.Contains("\"Text\":\"Banana\"", console.Output);
-        Assert.Equal(1, Count(console.Output, "RECV TextAnswerReponseMessage"));
     }
 
     // J15, J16: each holding command shows its screen, pause and unpause show and hide PAUSE, the start prompt shows

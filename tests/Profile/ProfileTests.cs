@@ -1,11 +1,13 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using StbImageSharp;
+using StbImageWriteSharp;
 using Xunit;
 
-// J7: the player profile after joining: a card, a portrait from the camera, a name (an empty one is not taken), then the
-// profile card flicked up to confirm it.
+// J7-J9: the player profile after joining (a card, a portrait from the camera, a name, an empty one not taken, then the
+// profile card flicked up to confirm it), the photos taken on the console's commands and a picture from the camera roll.
 public class ProfileTests
 {
     private const string CARD_AND_PORTRAIT = "click cardPrefabclone\nwait 1\nclick confirmationButton\nwait 3\n"
@@ -27,6 +29,49 @@ public class ProfileTests
         Assert.Contains("SCREEN GENERAL_HOLDING\n", output);
     }
 
+    private static readonly byte[] RED = { 255, 0, 0 }, BLUE = { 0, 0, 255 }, GREEN = { 0, 255, 0 }, YELLOW = { 255, 255, 0 };
+    private const string JOIN = "wait 2\nclick choosePS4Button\nwait 2\nclick buttonTemplate(Clone)\nwait 12\n";
+
+    // A picture for the camera or the gallery (640x480, landscape as a phone camera's frame): zTop over zBottom.
+    private static string TwoColourPng(string zPath, byte[] zTop, byte[] zBottom)
+    {
+        const int WIDTH = 640, HEIGHT = 480;
+        byte[] data = new byte[WIDTH * HEIGHT * 3];
+        for (int i = 0; i < WIDTH * HEIGHT; i++)
+        {
+            Array.Copy(i < WIDTH * HEIGHT / 2 ? zTop : zBottom, 0, data, i * 3, 3);
+        }
+        Directory.CreateDirectory(Path.GetDirectoryName(zPath));
+        using (FileStream stream = File.Create(zPath))
+        {
+            new ImageWriter().WritePng(data, WIDTH, HEIGHT, StbImageWriteSharp.ColorComponents.RedGreenBlue, stream);
+        }
+        return zPath;
+    }
+
+    // The picture (cropped, scaled, mirrored as the app does) still shows zTop over zBottom: a point a quarter in from the
+    // left in its top and bottom quarters, within JPEG loss.
+    private static void AssertShows(string zJpeg, byte[] zTop, byte[] zBottom)
+    {
+        ImageResult picture = ImageResult.FromMemory(File.ReadAllBytes(zJpeg), StbImageSharp.ColorComponents.RedGreenBlue);
+        foreach ((int y, byte[] colour) in new[] { (picture.Height / 4, zTop), (picture.Height * 3 / 4, zBottom) })
+        {
+            int at = (y * picture.Width + picture.Width / 4) * 3;
+            for (int c = 0; c < 3; c++)
+            {
+                Assert.InRange(picture.Data[at + c], Math.Max(0, colour[c] - 24), Math.Min(255, colour[c] + 24));
+            }
+        }
+    }
+
+    // The JPEG the console saved for the picture of that type (ClientImageResourceContentTransferMessage.ImageType).
+    private static string SavedPicture(ConsoleProgram zConsole, int zImageType)
+    {
+        Match sent = Regex.Match(zConsole.Output, "RECV ClientImageResourceContentTransferMessage \\{\"ImgType\":" + zImageType + ",\"TransferID\":(\\d+),\"ImageGUID\":\"([^\"]+)\"");
+        Assert.True(sent.Success, zConsole.Output);
+        return Array.Find(zConsole.SavedFiles, f => Path.GetFileName(f) == "picture-" + sent.Groups[1].Value + "-" + sent.Groups[2].Value + ".jpg");
+    }
+
     // Through the console stand-in: the console asks for the profile (EditProfile); it gets the device info, the profile
     // and the portrait as a JPEG.
     [Fact]
@@ -34,7 +79,8 @@ public class ProfileTests
     {
         using StartProgram program = new StartProgram();
         using ConsoleProgram console = new ConsoleProgram();
-        Task<string> run = Task.Run(() => program.Run("wait 2\nclick choosePS4Button\nwait 2\nclick buttonTemplate(Clone)\nwait 12\n"
+        program.Settings["UNITY_WEBCAM_IMAGE"] = TwoColourPng(Path.Combine(program.DataFolder, "camera.png"), RED, BLUE);
+        Task<string> run = Task.Run(() => program.Run(JOIN
             + CARD_AND_PORTRAIT + NAME_AND_CONFIRM + "wait 3\nquit\n", "-skipIntro"));
         Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
         Task.Delay(2000).Wait();
@@ -45,10 +91,51 @@ public class ProfileTests
         Assert.True(console.WaitFor("RECV ClientPlayerProfileMessage", 5000), console.Output);
         Assert.Contains("RECV DeviceInfoMessage", console.Output);
         Assert.Contains("\"playerName\":\"Bob\"", console.Output);
-        string jpeg = Array.Find(console.SavedFiles, f => f.EndsWith(".jpg", StringComparison.OrdinalIgnoreCase));
-        Assert.NotNull(jpeg);
-        // The camera's picture itself is not in it yet: nothing renders the feed into WebCamImageCapturer's cameraFeedRenTex.
-        ImageResult picture = ImageResult.FromMemory(File.ReadAllBytes(jpeg), ColorComponents.RedGreenBlue);
-        Assert.True(picture.Width > 0 && picture.Height > 0);
+        AssertShows(SavedPicture(console, 2), RED, BLUE);
+    }
+
+    // J8: on the console's commands: a quick draw photo (QUICK_DRAW_PHOTO, captured and flicked up) and a mimic photo
+    // (MIMIC_PHOTO) reach the console as JPEGs of the camera's picture; the quick draw holding screen shows in between.
+    [Fact]
+    public void QuickDrawAndMimicPhotosReachTheConsoleOnItsCommands()
+    {
+        const string TAKE_AND_FLICK = "click captureButton\nwait 2\ndrag flickConfirmView 0 900\n";
+        using StartProgram program = new StartProgram();
+        using ConsoleProgram console = new ConsoleProgram();
+        program.Settings["UNITY_WEBCAM_IMAGE"] = TwoColourPng(Path.Combine(program.DataFolder, "camera.png"), GREEN, YELLOW);
+        Task<string> run = Task.Run(() => program.Run(JOIN + TAKE_AND_FLICK + "wait 8\n" + TAKE_AND_FLICK + "wait 4\nquit\n", "-skipIntro"));
+        Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
+        Task.Delay(2000).Wait();
+        console.Send("send {\"TypeString\":\"ClientQuickDrawTakePhotoCommandMessage\",\"action\":18,\"time\":0,\"CommandText\":\"A cat\"}");
+        Assert.True(console.WaitFor("RECV ClientImageResourceContentTransferMessage"), console.Output);
+        console.Send("send {\"TypeString\":\"ClientQuickDrawHoldingScreenCommandMessage\",\"action\":2,\"time\":0,\"HoldingScreenType\":6,"
+            + "\"HoldingScreenText\":\"\",\"ImageGUID\":\"x\",\"Description\":\"Draw on it\",\"NumberOfDrawingsRemaining\":2}");
+        Task.Delay(3000).Wait();
+        console.Send("send {\"TypeString\":\"ClientMimicThisCommandMessage\",\"action\":19,\"time\":0,\"MimicPictureGUID\":\"x\"}");
+        string output = run.Result;
+
+        Assert.Matches("SCREEN QUICK_DRAW_PHOTO\n(.*\n)*SCREEN LOOK_AT_TV_HOLDING\n(.*\n)*SCREEN QUICK_DRAW_HOLDING\n(.*\n)*SCREEN MIMIC_PHOTO\n", output);
+        Assert.True(console.WaitFor("RECV ClientImageResourceContentTransferMessage {\"ImgType\":4", 5000), console.Output);
+        AssertShows(SavedPicture(console, 5), GREEN, YELLOW);
+        AssertShows(SavedPicture(console, 4), GREEN, YELLOW);
+    }
+
+    // J9: under Android, the take-photo screen of a drawing challenge opens the gallery: the picture picked becomes the
+    // drawing's background, kept with the finished drawing.
+    [Fact]
+    public void APictureFromTheCameraRollIsDrawnOn()
+    {
+        using StartProgram program = new StartProgram();
+        string gallery = Path.Combine(program.DataFolder, "CameraRoll");
+        string picture = TwoColourPng(Path.Combine(gallery, "picture.png"), GREEN, YELLOW);
+        program.Settings["UNITY_PLATFORM"] = "Android";
+        program.Settings["CAMERA_ROLL_FOLDER"] = gallery;
+
+        string output = program.Run("wait 2\nclick drawingCreateHubButton\nwait 1\nclick spotlightTicketViewButton\nwait 2\nclick openCameraRollButton\nwait 1\n"
+            + "click confirmPicButton\nwait 2\ndrag drawingView 60 40\nwait 1\nclick confirmButton\nwait 1\nclick confirmButton\nwait 1\nquit\n", "-skipIntro");
+
+        Assert.Contains("SCREEN TAKE_PHOTO\nOVERLAYS OPTIONS(TOP_BAR_ONLY) NAVIGATION_BAR\n[Gallery] " + picture + "\nSCREEN DRAWING\n", output);
+        string drawingId = Regex.Match(File.ReadAllText(Path.Combine(program.DataFolder, "UGCStateSerialisation.txt")), "UgcCompleteDrawingCreationState, App\",\\s*\"drawingId\": \"([^\"]+)\"").Groups[1].Value;
+        AssertShows(Path.Combine(program.DataFolder, drawingId + ".jpg"), GREEN, YELLOW);
     }
 }
