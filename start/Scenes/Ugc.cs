@@ -14,13 +14,15 @@ public static partial class AppMaster
     }
 
     /// <summary>
-    /// PartyUgcPickerScreenView: its scrollView carries the GuiScrollingBackgroundAffectorView it looks up; the two creation
-    /// areas (never used, used) of its creationContainer are the relayer's creationAreas; each area's grid clones its
-    /// creation from a template kept in the view's switched-off templateContainer. One confirm button on phone and tablet.
+    /// PartyUgcPickerScreenView: measures the screen's width and visible area on its UIPanel (GetComponentInParent); its
+    /// scrollView carries the GuiScrollingBackgroundAffectorView it looks up; the two creation areas (never used, used) of
+    /// its creationContainer are the relayer's creationAreas; each area's grid clones its creation from a template kept in
+    /// the view's switched-off templateContainer. One confirm button on phone and tablet.
     /// </summary>
     private static void BuildPartyUgcPicker(PartyUgcPickerScreenView zView)
     {
         GameObject view = zView.gameObject;
+        view.AddComponent<UIPanel>();
         GuiScrollView scroll = Child<GuiScrollView>(view, "scrollView");
         scroll.gameObject.AddComponent<GuiScrollingBackgroundAffectorView>();
         SceneBuilder.Set(zView, "scrollView", scroll);

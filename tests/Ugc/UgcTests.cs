@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Xunit;
 
 // J17: the create hubs' challenges made, shelved, continued, deleted and completed, within the limits, kept between runs.
@@ -7,6 +9,9 @@ public class UgcTests
 {
     private const string WRITING_HUB = "wait 2\nclick writingCreateHubButton\nwait 1\n";
     private const string DRAWING_HUB = "wait 2\nclick drawingCreateHubButton\nwait 1\n";
+    // The suggested drawing challenge: a photo drawn on, confirmed and completed, back to the hub.
+    private const string DRAW = "click spotlightTicketViewButton\nwait 2\nclick captureButton\nwait 1\nclick confirmPicButton\nwait 2\n"
+        + "drag drawingView 60 40\nwait 1\nclick confirmButton\nwait 1\nclick confirmButton\nwait 1\n";
 
     // The suggested challenge, written and confirmed (the first click closes the keyboard), up to its challenge screen.
     private static string Write(string zText)
@@ -39,13 +44,12 @@ public class UgcTests
     {
         using StartProgram program = new StartProgram();
 
-        string first = program.Run(DRAWING_HUB + "click spotlightTicketViewButton\nwait 2\nclick captureButton\nwait 1\nclick confirmPicButton\nwait 2\n"
-            + "drag drawingView 60 40\nwait 1\nclick confirmButton\nwait 1\nclick confirmButton\nwait 1\nquit\n", "-skipIntro");
+        string first = program.Run(DRAWING_HUB + DRAW + "quit\n", "-skipIntro");
         program.Run(DRAWING_HUB + "quit\n", "-skipIntro");
 
         Assert.Contains("SCREEN TAKE_PHOTO\nOVERLAYS OPTIONS(TOP_BAR_ONLY) NAVIGATION_BAR\nSCREEN DRAWING\n", first);
         Assert.Contains("SCREEN UGC_CHALLENGE\nOVERLAYS OPTIONS(TOP_BAR_ONLY) NAVIGATION_BAR\nSCREEN UGC_CREATE_HUB\n", first);
-        string drawingId = Regex.Match(StateFile(program), "UgcCompleteDrawingCreationState, App\",\\s*\"drawingId\": \"([^\"]+)\"").Groups[1].Value;
+        string drawingId = DrawingId(program);
         Assert.NotEmpty(drawingId);
         Assert.True(File.Exists(Path.Combine(program.DataFolder, drawingId + ".jpg")));
     }
@@ -106,5 +110,65 @@ public class UgcTests
             System.Environment.SetEnvironmentVariable("UNITY_PLATFORM", null);
             System.Environment.SetEnvironmentVariable("SOCIAL_SHARE_FOLDER", null);
         }
+    }
+
+    private static string DrawingId(StartProgram zProgram)
+    {
+        return Regex.Match(StateFile(zProgram), "UgcCompleteDrawingCreationState, App\",\\s*\"drawingId\": \"([^\"]+)\"").Groups[1].Value;
+    }
+
+    // J9, J23: a finished drawing opened in the hub (the first thumbnail's button; the others are empty slots) is saved
+    // to the camera roll after its popup, and shared.
+    [Fact]
+    public void ADrawingOpenedInTheHubIsSavedToTheCameraRollAndShared()
+    {
+        using StartProgram program = new StartProgram();
+        string roll = Path.Combine(program.DataFolder, "roll");
+        string shared = Path.Combine(program.DataFolder, "shared");
+        program.Settings["UNITY_PLATFORM"] = "Android";
+        program.Settings["CAMERA_ROLL_FOLDER"] = roll;
+        program.Settings["SOCIAL_SHARE_FOLDER"] = shared;
+
+        string output = program.Run(DRAWING_HUB + DRAW + "click button#1\nwait 2\nclick saveToCameraRollButton\nwait 1\nshow\nclick confirmButton\nwait 2\n"
+            + "click shareButton\nwait 2\nquit\n", "-skipIntro");
+
+        Assert.Contains("label messageLabel: Save this drawing?", output);
+        Assert.Contains("[Toast] Saved to your photos.", output);
+        string[] saved = Directory.GetFiles(roll, "*.jpg", SearchOption.AllDirectories);
+        Assert.Single(saved);
+        byte[] jpeg = File.ReadAllBytes(saved[0]);
+        Assert.True(jpeg.Length > 1000 && jpeg[0] == 0xFF && jpeg[1] == 0xD8);
+        Assert.Contains("[Share] " + Path.Combine(shared, "share_1.jpg"), output);
+    }
+
+    // J18: in a game, the suggestion popup on CONFIRM_PROFILE opens PARTY_UGC_PICKER; the picked drawing goes with the
+    // profile, and when the console asks for it (UGCSelection) it gets the drawing's JPEG.
+    [Fact]
+    public void APickedDrawingIsSentToTheConsoleWhenItAsks()
+    {
+        using StartProgram program = new StartProgram();
+        program.Run(DRAWING_HUB + DRAW + "quit\n", "-skipIntro");
+        string drawingId = DrawingId(program);
+        using ConsoleProgram console = new ConsoleProgram();
+
+        Task<string> run = Task.Run(() => program.Run("wait 2\nclick choosePS4Button\nwait 2\nclick buttonTemplate(Clone)\nwait 12\n"
+            + "click cardPrefabclone\nwait 1\nclick confirmationButton\nwait 3\nclick captureButton\nwait 2\nclick confirmButton\nwait 3\n"
+            + "type nameInputField Bob\nwait 3\nclick confirmButton\nwait 2\nshow\nclick button#1\nwait 1\nclick confirmButton\nwait 2\n"
+            + "drag flickConfirmView 0 900\nwait 6\nquit\n", "-skipIntro"));
+        Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
+        Task.Delay(2000).Wait();
+        console.Send("send {\"TypeString\":\"ClientQuizCommandMessage\",\"action\":7,\"time\":0}");
+        Assert.True(console.WaitFor("RECV ClientPlayerProfileMessage", 40000), console.Output);
+        string creationId = Regex.Match(console.Output, "\"creationID\":\"([^\"]+)\"").Groups[1].Value;
+        console.Send("send {\"TypeString\":\"ClientSelectedUGCRequestMessage\",\"action\":23,\"time\":0,\"UGCCreationId\":\"" + creationId + "\"}");
+        Assert.True(console.WaitFor("(ClientImageUGCContentMessage, ", 10000), console.Output);
+        string output = run.Result;
+
+        Assert.Contains("SCREEN PARTY_UGC_PICKER\n", output);
+        Assert.Contains("picture drawingTexture: " + drawingId + "_THUMBNAIL", output);
+        Assert.Contains("\"imageId\":\"" + drawingId + "\"", console.Output);
+        string jpeg = Array.Find(console.SavedFiles, f => f.Contains(drawingId));
+        Assert.NotNull(jpeg);
+        Assert.Equal(new byte[] { 0xFF, 0xD8 }, File.ReadAllBytes(jpeg)[..2]);
     }
 }
