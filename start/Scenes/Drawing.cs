@@ -46,6 +46,7 @@ public static partial class AppMaster
     private const float PASS_COUNTDOWN_SECONDS = 3f;
     private const float PASS_PLAY_DRAWING_SECONDS = 10f;
     private const int LAYER_WIDTH = 480, LAYER_HEIGHT = 640, UNDO_LEVELS = 3;
+    private const float FLICK_CAMERA_Z = -1000f, FLICK_SIT_Z = 10f, FLICK_FLOAT_Z = 1f;
 
     /// <summary>
     /// DrawingScreenView. The canvases (the three sets of DrawingScreenCanvasAreaView, each in its container, which
@@ -73,6 +74,9 @@ public static partial class AppMaster
         DrawingScreenCanvasAreaView area = SceneBuilder.NewChild(zView.gameObject, "canvasArea").AddComponent<DrawingScreenCanvasAreaView>();
         List<DrawingView> drawingViews = new List<DrawingView>();
         List<GuiFlickSoundConfirmView> flickViews = new List<GuiFlickSoundConfirmView>();
+        List<GuiDrawingZoomableImageView> zoomables = new List<GuiDrawingZoomableImageView>();
+        Transform flickCamera = SceneBuilder.NewChild(zView.gameObject, "flickCamera").transform;
+        flickCamera.localPosition = new Vector3(0f, 0f, FLICK_CAMERA_Z);
         foreach (string setName in new[] { "smallTicketLargePolaroid", "smallPolaroidLargeTicket", "largePolaroidNoTicket" })
         {
             DrawingScreenCanvasAreaView.DrawingScreenCanvasAreaViewSet set = setName == "largePolaroidNoTicket"
@@ -86,17 +90,35 @@ public static partial class AppMaster
             collider.size = new Vector3(CANVAS_SIZE, CANVAS_SIZE, 1f);
             DrawingView drawingView = touchArea.AddComponent<DrawingView>();
             FlickableDrawingView flickable = SceneBuilder.NewChild(container, "threeDFlickableView").AddComponent<FlickableDrawingView>();
-            GameObject card = SceneBuilder.NewChild(flickable.gameObject, "flickConfirmView");
+            // The card floats while flicked (FlickableObjectView.floatingObject, seen from cameraTransform).
+            GameObject floating = SceneBuilder.NewChild(flickable.gameObject, "floatingObject");
+            SceneBuilder.Set(flickable, "floatingObject", floating.transform);
+            SceneBuilder.Set(flickable, "cameraTransform", flickCamera);
+            SceneBuilder.Set(flickable, "floatingObjectSitZ", FLICK_SIT_Z);
+            SceneBuilder.Set(flickable, "floatingObjectFloatZ", FLICK_FLOAT_Z);
+            GameObject card = SceneBuilder.NewChild(floating, "flickConfirmView");
             card.AddComponent<UITexture>().SetDimensions(CANVAS_SIZE, CANVAS_SIZE);
             BoxCollider cardCollider = card.AddComponent<BoxCollider>();
             cardCollider.size = collider.size;
             GuiFlickSoundConfirmView flick = card.AddComponent<GuiFlickSoundConfirmView>();
+            SceneBuilder.Set(flick, "target", card);
             SceneBuilder.Set(flickable, "canvasCollider", collider);
             SceneBuilder.Set(flickable, "flickCollider", cardCollider);
             SceneBuilder.Set(set, "container", container);
             SceneBuilder.Set(set, "canvas", canvas);
             SceneBuilder.Set(set, "drawingView", drawingView);
             SceneBuilder.Set(set, "threeDFlickableView", flickable);
+            // The set's zoomable canvas (pan and zoom: interactive with the PAN tool only) also holds its zoomBgAffector
+            // (GetComponent<GuiWidgetZoomableImageView>), so that takes no touches while drawing or flicking.
+            GameObject zoomable = SceneBuilder.NewChild(container, "zoomableCanvas");
+            GuiDrawingZoomableImageView zoomableCanvas = zoomable.AddComponent<GuiDrawingZoomableImageView>();
+            SceneBuilder.Set(zoomableCanvas, "uiTexture", canvas);
+            SceneBuilder.Set(zoomableCanvas, "uiWidget", canvas);
+            GuiZoomingBackgroundAffectorView zoomBgAffector = zoomable.AddComponent<GuiZoomingBackgroundAffectorView>();
+            SceneBuilder.Set(zoomBgAffector, "target", canvas);
+            SceneBuilder.Set(set, "zoomableCanvas", zoomableCanvas);
+            SceneBuilder.Set(set, "zoomBgAffector", zoomBgAffector);
+            zoomables.Add(zoomableCanvas);
             SceneBuilder.Wire(set, container, 1);
             SceneBuilder.Set(area, setName, set);
             drawingViews.Add(drawingView);
@@ -132,6 +154,10 @@ public static partial class AppMaster
             SceneBuilder.Set(relayer, inputs, buttons);
         }
         DrawingScreenZoomIndicatorView zoomIndicator = SceneBuilder.NewChild(zView.gameObject, "zoomIndicatorView").AddComponent<DrawingScreenZoomIndicatorView>();
+        // The zoom indicator follows the zoomable canvas of the set the screen shows (BeforeFirstRefresh: by intent).
+        SceneBuilder.Set(zoomIndicator, "partyGameDrawingZoomableContainer", zoomables[0]);
+        SceneBuilder.Set(zoomIndicator, "ugcZoomableContainer", zoomables[1]);
+        SceneBuilder.Set(zoomIndicator, "partyGameDrawingNoTicketZoomableContainer", zoomables[2]);
         DrawingScreenSharedUserInputs shared = new DrawingScreenSharedUserInputs { drawingTouchCanvases = drawingViews, flickConfirmView = flickViews, zoomIndicatorViews = zoomIndicator };
         SceneBuilder.Wire(shared, zView.gameObject, 1);
         SceneBuilder.Set(relayer, "sharedInputs", shared);
