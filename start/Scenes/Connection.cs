@@ -54,6 +54,8 @@ public static partial class AppMaster
     /// <summary>
     /// CHOOSE_PS4: the view fills its button container (ChoosePS4ScreenView.buttonContainer) with a button per console
     /// found, and the input relayer listens to the clicks of that same container (ChoosePS4ScreenUserInputRelayer).
+    /// The button template's widget is the button's own (ChoosePS4ScreenButtonContainerView.ClearButtons destroys the
+    /// buttons through it when the list of consoles changes).
     /// </summary>
     private static void BuildChoosePS4(ChoosePS4ScreenView zView)
     {
@@ -63,6 +65,9 @@ public static partial class AppMaster
         {
             ChoosePS4ScreenButtonContainerView container = SceneBuilder.NewChild(zView.gameObject, device).AddComponent<ChoosePS4ScreenButtonContainerView>();
             container.gameObject.SetActive(device == "mobile");
+            ChoosePS4ScreenConsoleConnectButton template = SceneBuilder.NewChild(container.gameObject, "buttonTemplate").AddComponent<ChoosePS4ScreenConsoleConnectButton>();
+            SceneBuilder.Set(template, "widget", template.gameObject.AddComponent<UIWidget>());
+            SceneBuilder.Set(container, "buttonTemplate", template);
             SceneBuilder.Set(containers, device, container);
             SceneBuilder.Set(relayer, device + "Inputs", new ChoosePS4ScreenDeviecSpecificUserInputs { buttonContainer = container });
         }

@@ -11,7 +11,34 @@ public static partial class AppMaster
         SceneBuilder.Add<DebugConsoleConnectivityWorker>(zRoot);
         BuildDebugServerSetup(SceneBuilder.Get<DebugServerSetupScreenView>());
         BuildCameraFXFeed(zRoot);
+        BuildFlickTest(SceneBuilder.Get<FlickTestScreenView>());
     }
+
+    /// <summary>
+    /// FlickTestScreenView's answers (GetComponentsInChildren&lt;FlickTestAnswer&gt;): a card in its cardContainer, holding
+    /// the flick view (GuiFlickFlickTestScreenView, its own target, with the collider its touches start on) and the
+    /// FlickTestButton whose press makes the card current (FlickTestScreenState.CurrentCardId). The highlight the selected
+    /// answer shows (selectedVisuals) is a label here, so that the printout shows it.
+    /// </summary>
+    private static void BuildFlickTest(FlickTestScreenView zView)
+    {
+        FlickTestAnswer answer = SceneBuilder.NewChild(zView.gameObject, "answer").AddComponent<FlickTestAnswer>();
+        GameObject container = SceneBuilder.NewChild(answer.gameObject, "cardContainer");
+        SceneBuilder.Set(answer, "cardContainer", container.transform);
+        SceneBuilder.Set(answer, "selectedCardPositionMarker", SceneBuilder.NewChild(answer.gameObject, "selectedCardPositionMarker").transform);
+        UILabel highlight = SceneBuilder.NewChild(answer.gameObject, "selectedVisuals").AddComponent<UILabel>();
+        highlight.text = "SELECTED";
+        SceneBuilder.Set(answer, "selectedVisuals", new List<GameObject> { highlight.gameObject });
+        SceneBuilder.Set(answer, "notSelectedVisuals", new List<GameObject>());
+        GameObject card = SceneBuilder.NewChild(container, "card");
+        card.AddComponent<UITexture>().SetDimensions(FLICK_CARD_SIZE, FLICK_CARD_SIZE);
+        card.AddComponent<BoxCollider>().size = new Vector3(FLICK_CARD_SIZE, FLICK_CARD_SIZE, 1f);
+        GuiFlickFlickTestScreenView flick = card.AddComponent<GuiFlickFlickTestScreenView>();
+        SceneBuilder.Set(flick, "target", card);
+        SceneBuilder.Set(card.AddComponent<FlickTestButton>(), "flickView", flick);
+    }
+
+    private const int FLICK_CARD_SIZE = 300;
 
     /// <summary>
     /// CameraFXPrototypeScreenView finds the CameraFXTestFeedView (FindObjectOfType), whose effect list the next/previous

@@ -43,17 +43,27 @@ public static partial class AppMaster
         SceneBuilder.Set(zView, zAreaField, area);
         FlickablePolaroidView polaroid = SceneBuilder.NewChild(area.gameObject, "flickablePolaroid").AddComponent<FlickablePolaroidView>();
         SceneBuilder.Set(area, "flickablePolaroid", polaroid);
-        GameObject floating = SceneBuilder.NewChild(polaroid.gameObject, "floatingObject");
-        SceneBuilder.Set(polaroid, "floatingObject", floating.transform);
-        GameObject camera = SceneBuilder.NewChild(zView.gameObject, "cameraTransform");
-        camera.transform.localPosition = new Vector3(0f, 0f, PROFILE_CARD_CAMERA_Z);
-        SceneBuilder.Set(polaroid, "cameraTransform", camera.transform);
-        GameObject flickObject = SceneBuilder.NewChild(floating, "flickConfirmView");
-        flickObject.AddComponent<UITexture>().SetDimensions(POLAROID_WIDTH, POLAROID_HEIGHT);
-        flickObject.AddComponent<BoxCollider>().size = new Vector3(POLAROID_WIDTH, POLAROID_HEIGHT, 1f);
-        zFlick = flickObject.AddComponent<TFlick>();
-        SceneBuilder.Set(zFlick, "target", flickObject);
+        zFlick = BuildFloatingFlick<TFlick>(zView.gameObject, polaroid, POLAROID_WIDTH, POLAROID_HEIGHT);
         return capture;
+    }
+
+    /// <summary>
+    /// A flickable view (card or polaroid) floats its floatingObject, seen from the screen's cameraTransform: a zWidth x
+    /// zHeight widget with its collider, the flick view that is its own target.
+    /// </summary>
+    private static TFlick BuildFloatingFlick<TFlick>(GameObject zScreen, Component zFlickable, int zWidth, int zHeight) where TFlick : GuiFlickSoundConfirmView
+    {
+        GameObject floating = SceneBuilder.NewChild(zFlickable.gameObject, "floatingObject");
+        SceneBuilder.Set(zFlickable, "floatingObject", floating.transform);
+        GameObject camera = SceneBuilder.NewChild(zScreen, "cameraTransform");
+        camera.transform.localPosition = new Vector3(0f, 0f, PROFILE_CARD_CAMERA_Z);
+        SceneBuilder.Set(zFlickable, "cameraTransform", camera.transform);
+        GameObject flickObject = SceneBuilder.NewChild(floating, "flickConfirmView");
+        flickObject.AddComponent<UITexture>().SetDimensions(zWidth, zHeight);
+        flickObject.AddComponent<BoxCollider>().size = new Vector3(zWidth, zHeight, 1f);
+        TFlick flick = flickObject.AddComponent<TFlick>();
+        SceneBuilder.Set(flick, "target", flickObject);
+        return flick;
     }
 
     /// <summary> A relayer's inputs, the same on phones and tablets; the rest of them filled as the scene would. </summary>
@@ -108,16 +118,7 @@ public static partial class AppMaster
     {
         FlickablePlayerProfileCardView card = SceneBuilder.NewChild(zView.gameObject, "flickableProfileCard").AddComponent<FlickablePlayerProfileCardView>();
         SceneBuilder.Set(zView, "flickableProfileCard", card);
-        GameObject floating = SceneBuilder.NewChild(card.gameObject, "floatingObject");
-        SceneBuilder.Set(card, "floatingObject", floating.transform);
-        GameObject camera = SceneBuilder.NewChild(zView.gameObject, "cameraTransform");
-        camera.transform.localPosition = new Vector3(0f, 0f, PROFILE_CARD_CAMERA_Z);
-        SceneBuilder.Set(card, "cameraTransform", camera.transform);
-        GameObject flickObject = SceneBuilder.NewChild(floating, "flickConfirmView");
-        flickObject.AddComponent<UITexture>().SetDimensions(PROFILE_CARD_WIDTH, PROFILE_CARD_HEIGHT);
-        flickObject.AddComponent<BoxCollider>().size = new Vector3(PROFILE_CARD_WIDTH, PROFILE_CARD_HEIGHT, 1f);
-        GuiFlickSoundConfirmView flick = flickObject.AddComponent<GuiFlickSoundConfirmView>();
-        SceneBuilder.Set(flick, "target", flickObject);
+        GuiFlickSoundConfirmView flick = BuildFloatingFlick<GuiFlickSoundConfirmView>(zView.gameObject, card, PROFILE_CARD_WIDTH, PROFILE_CARD_HEIGHT);
         ConfirmProfileScreenUserInputRelayer relayer = SceneBuilder.NewChild(zView.gameObject, "userInputRelayer").AddComponent<ConfirmProfileScreenUserInputRelayer>();
         SceneBuilder.Set(relayer, "sharedInputs", new ConfirmProfileScreenSharedUserInputs { flickableCard = flick });
     }

@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -30,23 +33,31 @@ public class ConnectionTests
         Assert.Contains("label messageLabel: Disconnected", output);
     }
 
-    // J4, J21: -ip ADDR -connectAutomatically joins at start; a console that refuses (game full) shows its popup.
-    [Fact]
-    public void ARefusedJoinFromTheStartCommandShowsTheGameFullPopup()
+    // J4, J21: -ip ADDR -connectAutomatically joins at start; a console that refuses the join shows the popup of its
+    // reason; a console of another interface version, picked on CHOOSE_PS4, shows the version popup.
+    [Theory]
+    [InlineData("--refuse", "full", "Game Full")]
+    [InlineData("--refuse", "one", "One Player Only")]
+    [InlineData("--refuse", "notallowed", "Cannot Join")]
+    [InlineData("--version", "0.9", "Update Needed")]
+    public void ARefusedOrMismatchedJoinShowsItsPopup(string zOption, string zValue, string zMessage)
     {
-        using ConsoleProgram console = new ConsoleProgram("--refuse", "full");
+        using ConsoleProgram console = new ConsoleProgram(zOption, zValue);
         using StartProgram program = new StartProgram();
 
-        string output = program.Run("wait 6\nshow\nquit\n", "-skipIntro", "-ip", "127.0.0.1", "-connectAutomatically");
+        string output = zOption == "--refuse"
+            ? program.Run("wait 6\nshow\nquit\n", "-skipIntro", "-ip", "127.0.0.1", "-connectAutomatically")
+            : program.Run(CHOOSE_CONSOLE + "wait 6\nshow\nquit\n", "-skipIntro");
 
-        Assert.Contains("refused: NoFreeSlots", console.Output);
-        Assert.Contains("UNARY_POPUP", output);
-        Assert.Contains("label messageLabel: Game Full", output);
+        Assert.Contains(zOption == "--refuse" ? "refused: " : "SEND InterfaceVersionMessage {\"InterfaceVersion\":\"0.9\"", console.Output);
+        Assert.Matches("OVERLAYS [^\n]*UNARY_POPUP", output);
+        Assert.Contains("label messageLabel: " + zMessage, output);
     }
 
-    // J6: a console that goes quiet: the heartbeat runs out and the phone shows DISCONNECTED_POPUP on the menu.
+    // J6: a console that goes quiet: the connection status goes bad (PARTY_GAME_CONNECTION_STATUS), then the heartbeat
+    // runs out and the phone shows DISCONNECTED_POPUP on the menu.
     [Fact]
-    public void AQuietConsoleEndsInTheDisconnectedPopup()
+    public void AQuietConsoleShowsTheBadConnectionThenTheDisconnectedPopup()
     {
         using ConsoleProgram console = new ConsoleProgram();
         using StartProgram program = new StartProgram();
@@ -57,7 +68,69 @@ public class ConnectionTests
         console.Send("drop silent");
         string output = run.Result;
 
-        Assert.Matches("SCREEN INITIAL\nOVERLAYS [^\n]*DISCONNECTED_POPUP", output);
+        Assert.Matches("OVERLAYS [^\n]*PARTY_GAME_CONNECTION_STATUS\n(.*\n)*SCREEN INITIAL\nOVERLAYS [^\n]*DISCONNECTED_POPUP", output);
+    }
+
+    // J4: after the console drops the link, the phone picks it again on CHOOSE_PS4 and joins a second time.
+    [Fact]
+    public void ThePhoneRejoinsTheConsoleAfterItDroppedTheLink()
+    {
+        using ConsoleProgram console = new ConsoleProgram();
+        using StartProgram program = new StartProgram();
+
+        Task<string> run = Task.Run(() => program.Run(CHOOSE_CONSOLE + "wait 8\nclick dismissButton\nwait 1\n" + CHOOSE_CONSOLE + "wait 8\nquit\n", "-skipIntro"));
+        Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
+        Task.Delay(1000).Wait();
+        console.Send("drop");
+        string output = run.Result;
+
+        Assert.Contains("JOINED 127.0.0.1 (join data", console.Output);
+        Assert.Contains(": player 2, slot 1", console.Output);
+        Assert.Matches("SCREEN JOINED_GAME\n(.*\n)*OVERLAYS [^\n]*UNARY_POPUP\n(.*\n)*SCREEN CHOOSE_PS4\n(.*\n)*SCREEN JOINED_GAME\n", output);
+    }
+
+    // J5: MANUAL_IP_ENTRY refuses an empty and a malformed address (the screen stays, nothing is sent) and connects to a
+    // typed one. The field keeps the focus after typing, as a phone's open keyboard does: the first tap beside it only
+    // takes the focus away (GuiInputFieldView blocks other elements while selected), the second presses the button.
+    [Fact]
+    public void ManualIpEntryRefusesABadAddressAndJoinsATypedOne()
+    {
+        const string CONNECT = "wait 2\nclick connectButton\nwait 1\nclick connectButton\nwait 1\n";
+        using ConsoleProgram console = new ConsoleProgram();
+        using StartProgram program = new StartProgram();
+
+        string output = program.Run("wait 2\nclick cogButton\nwait 1\nclick connectionHelpButton\nwait 1\nclick enterIPAddressButton\nwait 1\n"
+            + "type ipInputField \n" + CONNECT + "type ipInputField 300.1.2\n" + CONNECT + "show\n"
+            + "type ipInputField 127.0.0.1\n" + CONNECT + "wait 6\nquit\n", "-skipIntro");
+
+        int shown = output.IndexOf("input ipInputField: 300.1.2", StringComparison.Ordinal);
+        Assert.True(shown > 0, output);
+        Assert.Equal("MANUAL_IP_ENTRY", Regex.Matches(output.Substring(0, shown), "SCREEN (\\w+)")[^1].Groups[1].Value);
+        Assert.Matches("SCREEN MANUAL_IP_ENTRY\n(.*\n)*SCREEN INITIAL\n(.*\n)*SCREEN JOINED_GAME\n", output);
+        Assert.Single(Regex.Matches(console.Output, "JOINED 127.0.0.1"));
+    }
+
+    // J6: on a phone (Android) the Wi-Fi plug-in decides: with the Wi-Fi off, connecting shows CONNECTION_WARNING; in a
+    // game, a change of network shows WIFI_CONNECTIVITY for a while.
+    [Fact]
+    public void TheWifiOverlaysFollowThePhonesWifi()
+    {
+        using ConsoleProgram console = new ConsoleProgram();
+        using StartProgram program = new StartProgram();
+        string wifi = Path.Combine(Path.GetTempPath(), "wifi-" + Guid.NewGuid().ToString("N"));
+        program.Settings["UNITY_PLATFORM"] = "Android";
+        program.Settings["WIFI_NETWORK_FILE"] = wifi;
+
+        string off = program.Run("wait 2\nclick consoleConnectButton\nwait 2\nclick partyGameButton\nwait 3\nquit\n", "-skipIntro");
+        File.WriteAllText(wifi, "Home");
+        Task<string> run = Task.Run(() => program.Run(CHOOSE_CONSOLE + "wait 14\nquit\n", "-skipIntro"));
+        Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
+        File.WriteAllText(wifi, "Other");
+        string output = run.Result;
+        File.Delete(wifi);
+
+        Assert.Matches("OVERLAYS [^\n]*CONNECTION_WARNING", off);
+        Assert.Matches("SCREEN JOINED_GAME\n(.*\n)*OVERLAYS [^\n]*WIFI_CONNECTIVITY\n(.*\n)*OVERLAYS (?![^\n]*WIFI)", output);
     }
 
     // J5: CONNECTION_HELP and WIFI_DIRECT open from the options and close with back.

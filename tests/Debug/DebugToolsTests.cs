@@ -19,18 +19,21 @@ public class DebugToolsTests
         Assert.True(setup >= 0 && joined > setup && question > joined, output);
     }
 
-    // CAMERA_FX_PROTOTYPE steps through the feed's effects; FLICK_TEST changes the flickables' tilt mode.
+    // CAMERA_FX_PROTOTYPE steps through the feed's effects; FLICK_TEST changes the flickables' tilt mode, a card dragged
+    // is the selected answer (its highlight shows) until the reset button puts it back.
     [Fact]
-    public void TheCameraFxPrototypeAndFlickTestScreensRespondToClicks()
+    public void TheCameraFxPrototypeAndFlickTestScreensRespondToClicksAndDrags()
     {
         using StartProgram program = new StartProgram();
 
         string fx = program.Run("wait 2\nclick cameraFXTestButton\nwait 1\nshow\nclick nextEffectButton\nwait 1\nshow\nquit\n", "-skipIntro");
-        string flick = program.Run("wait 2\nclick flickTestButton\nwait 1\nshow\nclick changeModeButton\nwait 1\nshow\nquit\n", "-skipIntro");
+        string flick = program.Run("wait 2\nclick flickTestButton\nwait 1\nshow\nclick changeModeButton\nwait 1\nshow\ndrag card 0 -100\nshow\nclick resetFlickButton\nwait 1\nshow\nquit\n", "-skipIntro");
 
         Assert.Contains("SCREEN CAMERA_FX_PROTOTYPE", fx);
         Assert.True(fx.IndexOf("label effectNameLabel: FULL_FEED") < fx.IndexOf("label effectNameLabel: FOUR_THREE_ASPECT"), fx);
         Assert.Contains("SCREEN FLICK_TEST", flick);
         Assert.True(flick.IndexOf("CURRENT MODE = NONE") < flick.IndexOf("CURRENT MODE = RELATIVE_TO_TOUCH_START"), flick);
+        string[] shows = flick.Split("picture backgroundTexture");
+        Assert.True(shows.Length == 5 && !shows[2].Contains("SELECTED") && shows[3].Contains("label selectedVisuals: SELECTED") && !shows[4].Contains("SELECTED"), flick);
     }
 }

@@ -14,6 +14,7 @@ namespace UnityEngine
             { "com.weltetra.iwyksigparty.deviceinfoplugin.UnityInterface", AndroidDeviceInfoPlugin.Call },
             { "com.weltetra.iwyksigparty.camerarollplugin.UnityInterface", AndroidCameraRollPlugin.Call },
             { "com.weltetra.iwyksigparty.socialshareplugin.UnityInterface", AndroidSocialSharePlugin.Call },
+            { "com.weltetra.iwyksigparty.localwifiipaddressplugin.UnityInterface", AndroidWifiPlugin.Call },
         };
 
         private static readonly List<string[]> s_messages = new List<string[]>();

@@ -150,7 +150,7 @@ public class OneRPCConsoleConnectivityController : ConsoleConnectivityController
 			m_badConnectionIndicator = NetworkConfig.ConnectionDeathTime;
 		}
 
-		if (m_heartbeatEnabled && StateManager.Instance.ConsoleConnectivityState.activeServer == DebugConsoleConnectivityState.eActiveServer.NOT_CONNECTED)
+		if (m_heartbeatEnabled && StateManager.Instance.ConsoleConnectivityState.activeServer != DebugConsoleConnectivityState.eActiveServer.NOT_CONNECTED)
 		{
 			if (m_badConnectionIndicator <= BadConnectionIndicatorThresholdSec)
 			{

@@ -119,7 +119,7 @@ public class ClientUDPCommsProvider : IDataCommsProvider
 
 	public void SetReadyForSockets(bool zReady, int zUDPPortOffset)
 	{
-		if (m_comms == null) return;
+		if (m_comms == null || zReady && m_ready && ProjectNetworkHelpers.GetOwnPortOffset() == zUDPPortOffset) return;
 
 		m_comms.ClientReset(zReady, zUDPPortOffset);
 		ProjectNetworkHelpers.SetOwnPortOffset(zReady ? zUDPPortOffset : -1);

@@ -757,7 +757,10 @@ public class ConsoleConnectivityInputHandler : InputHandler
 
 	public void HandleEvent(ConsoleConnectivitySuccessfulConnectionEvent zE)
 	{
-		SystemInterface.ProcessRequest(new OptionsOverlayRequest(OptionsOverlayRequest.eType.GO_TOP_BAR_ONLY));
+		if (SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.OverlayStateContainer.IsOverlayOpen(eGuiOverlayType.OPTIONS))
+		{
+			SystemInterface.ProcessRequest(new OptionsOverlayRequest(OptionsOverlayRequest.eType.GO_TOP_BAR_ONLY));
+		}
 	}
 
 	private void PurgeTextures()

@@ -97,6 +97,7 @@ public class ConsoleDiscoveryEventRaiser : MonoBehaviour {
         ps4Discovery.SetActive(enable);
         if (amActive == false && enable == true) {
             // Reset to no consoles
+            lastPS4s.Clear();
             List<AvailableConsole> newConsoles;
             newConsoles = new List<AvailableConsole>();
 
