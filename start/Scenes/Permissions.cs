@@ -13,9 +13,10 @@ public static partial class AppMaster
         SceneBuilder.Add<DevicePermissionsPlugin>(zRoot);
         SceneBuilder.Add<DevicePermissionsPluginAndroid>(zRoot);
 
-        // PermissionsWorker.permissions: the camera is critical (nothing asks for it but the worker's queue, and the
-        // critical popup's text names it); the mic and storage are asked when needed (EnsureDevicePermissionRequest,
-        // which overrides critical) with their own popups (AppPermissionsHelper.OpenBinaryNonCriticalPopup).
+        // PermissionsWorker.permissions: the camera is critical: only the worker's queue (critical entries, once past
+        // STARTUP) can ask for it; EnsureDevicePermissionRequest is raised for the mic (chat) and storage (camera roll)
+        // only, and AppPermissionsHelper's non-critical popups have no camera case. The mic and storage are asked when
+        // used (EnsurePermission overrides critical) with their own popups.
         SceneBuilder.Set(SceneBuilder.Get<PermissionsWorker>(), "permissions", new List<AppPermission>
         {
             Permission(eAppPermissionType.CAMERA, true),

@@ -1,11 +1,15 @@
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 
 // J24: on a phone with runtime permissions (UNITY_PLATFORM=Android, DEVICE_PERMISSIONS answering the permission
 // dialogs) the critical camera permission is asked once the main menu shows: the app's critical popup, then the
-// phone's dialog.
+// phone's dialog. The mic and storage are asked when used (EnsureDevicePermissionRequest): their popup, then the dialog.
 public class PermissionsTests
 {
+    private const string GRANT_CAMERA = "wait 3\nclick dismissButton\nwait 1\n";
+    private const string DENIAL_SHOWN = "BINARY_POPUP\n(  .*\n)*  label messageLabel: {0}\n(.*\n)*\\[Permission dialog\\] android.permission.{1}: deny\n"
+        + "OVERLAYS (?!.*BINARY_POPUP).*\n(  .*\n)*OVERLAYS .*BINARY_POPUP\n(  .*\n)*  label messageLabel: {0}\n";
     private const string ASK_THEN_TAKE_PHOTO = "wait 3\nclick dismissButton\nwait 2\nclick passPlayGameButton\nwait 2\n" +
         "click nextPlayerButton\nwait 2\nclick captureButton\nwait 3\nclick confirmPicButton\nwait 2\nshow\nquit\n";
 
@@ -49,5 +53,42 @@ public class PermissionsTests
         Assert.Single(output.Split("[Permission dialog]")[1..]);
         Assert.Contains("label messageLabel: Allow camera, mic and photos in Settings.", output);
         Assert.Matches("\"type\": 1,\\s*\"state\": 5", File.ReadAllText(Path.Combine(program.DataFolder, "WhoYouKnowPermissions.json")));
+    }
+
+    // The chat's voice message with the mic denied: the mic popup, the dialog, no recording; the next press asks again.
+    [Fact]
+    public void ADeniedMicShowsItsPopupAgainAndRecordsNothing()
+    {
+        using ConsoleProgram console = new ConsoleProgram();
+        using StartProgram program = Phone("mic=deny");
+
+        Task<string> run = Task.Run(() => program.Run(GRANT_CAMERA + "click choosePS4Button\nwait 2\nclick buttonTemplate(Clone)\nwait 8\n"
+            + "click topBarStartAudioRecordingButton\nwait 1.5\nshow\nclick confirmButton\nwait 1.5\nshow\nclick topBarStartAudioRecordingButton\nwait 1\nshow\nquit\n", "-skipIntro"));
+        Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
+        Task.Delay(2000).Wait();
+        console.Send("send {\"TypeString\":\"ClientOnlineStateMessage\",\"IsOnline\":true}");
+        string output = run.Result;
+
+        Assert.Matches(string.Format(DENIAL_SHOWN, "Allow microphone access\\?", "RECORD_AUDIO"), output);
+        Assert.DoesNotContain("topBarStopAudioRecordingButton", output);
+        Assert.DoesNotContain("RECV ClientAudioClip", console.Output);
+    }
+
+    // Saving a drawing to the camera roll with storage denied: the photos popup, the dialog, no save; asked again.
+    [Fact]
+    public void ADeniedStorageShowsItsPopupAgainAndSavesNothing()
+    {
+        using StartProgram program = Phone("storage=deny");
+        string roll = Path.Combine(program.DataFolder, "roll");
+        program.Settings["CAMERA_ROLL_FOLDER"] = roll;
+
+        string output = program.Run(GRANT_CAMERA + "click drawingCreateHubButton\nwait 1.5\nclick continueButton\nwait 0.5\nclick continueButton\nwait 0.5\n"
+            + "click spotlightTicketViewButton\nwait 1.5\nclick captureButton\nwait 0.5\nclick confirmPicButton\nwait 1.5\nclick continueButton\nwait 0.5\n"
+            + "drag drawingView 60 40\nwait 0.5\nclick confirmButton\nwait 1\nclick confirmButton\nwait 1.5\nclick button#1\nwait 1.5\n"
+            + "click saveToCameraRollButton\nwait 1\nshow\nclick confirmButton\nwait 1.5\nshow\nclick saveToCameraRollButton\nwait 1\nshow\nquit\n", "-skipIntro");
+
+        Assert.Matches(string.Format(DENIAL_SHOWN, "Allow photo access\\?", "WRITE_EXTERNAL_STORAGE"), output);
+        Assert.DoesNotContain("Save this drawing?", output);
+        Assert.False(Directory.Exists(roll) && Directory.GetFiles(roll, "*", SearchOption.AllDirectories).Length > 0);
     }
 }
