@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-// Scene data of the party round (J11-J16): choosing and flicking answers, the flick's tuning.
+// Scene data of the party round (J11-J16): choosing and flicking answers, the written answer, the flick's tuning.
 public static partial class AppMaster
 {
     private const int CARD_WIDTH = 300, CARD_HEIGHT = 400, CARD_GAP = 20, MAX_ANSWERS = 6;
@@ -13,7 +13,10 @@ public static partial class AppMaster
         BuildFlickVariables(SceneBuilder.Get<FlickVariableStorage>());
         // FlickableFramedPictureAnswerView.SetPictureFrame takes a newspaper clipping by answer id (1 up).
         SceneBuilder.ListCounts["FrameObjects.newspaperClippingMaterials"] = MAX_ANSWERS + 1;
-        BuildChooseAnswer(zRoot, SceneBuilder.Get<ChoosePlayerAnswerScreenView>());
+        GameObject camera = SceneBuilder.NewChild(zRoot, "cardCamera");
+        camera.transform.localPosition = new Vector3(0f, 0f, CAMERA_Z);
+        BuildChooseAnswer(camera.transform, SceneBuilder.Get<ChoosePlayerAnswerScreenView>());
+        BuildTextEntry(camera.transform, SceneBuilder.Get<TextEntryScreenView>());
         BuildPartyContinue(SceneBuilder.Get<PartyContinueScreenView>());
     }
 
@@ -43,10 +46,8 @@ public static partial class AppMaster
     /// them out on the layout with as many markers as answers (RetrieveRelevantLayout) and slides them out with their
     /// TOP and BOTTOM DebugScreenSideSlideTransition. The input relayer listens to the same container.
     /// </summary>
-    private static void BuildChooseAnswer(GameObject zRoot, ChoosePlayerAnswerScreenView zView)
+    private static void BuildChooseAnswer(Transform zCamera, ChoosePlayerAnswerScreenView zView)
     {
-        GameObject camera = SceneBuilder.NewChild(zRoot, "cardCamera");
-        camera.transform.localPosition = new Vector3(0f, 0f, CAMERA_Z);
         UIWidget screen = SceneBuilder.NewChild(zView.gameObject, "screenWidget").AddComponent<UIWidget>();
         screen.SetDimensions(Screen.width, Screen.height);
 
@@ -54,15 +55,29 @@ public static partial class AppMaster
         ChoosePlayerAnswerTransitionScreenView transition = SceneBuilder.NewChild(zView.gameObject, "transitionArea").AddComponent<ChoosePlayerAnswerTransitionScreenView>();
         SceneBuilder.Set(zView, "transitionArea", transition);
         ChooseAnswerScreenAnswerButtonViewContainer container = SceneBuilder.NewChild(transition.gameObject, "answerButtonContainer").AddComponent<ChooseAnswerScreenAnswerButtonViewContainer>();
-        SceneBuilder.Set(container, "imageAnswerButtonTemplate", NewAnswerCard<FlickablePlayerPictureAnswerView>(container.gameObject, "imageAnswerButtonTemplate", camera.transform, screen));
-        SceneBuilder.Set(container, "pictureImageAnswerButtonTemplate", NewAnswerCard<FlickableFramedPictureAnswerView>(container.gameObject, "pictureImageAnswerButtonTemplate", camera.transform, screen));
-        SceneBuilder.Set(container, "textEntryAnswerButtonTemplate", NewAnswerCard<FlickableTextAnswerView>(container.gameObject, "textEntryAnswerButtonTemplate", camera.transform, screen));
+        SceneBuilder.Set(container, "imageAnswerButtonTemplate", NewAnswerCard<FlickablePlayerPictureAnswerView>(container.gameObject, "imageAnswerButtonTemplate", zCamera, screen));
+        SceneBuilder.Set(container, "pictureImageAnswerButtonTemplate", NewAnswerCard<FlickableFramedPictureAnswerView>(container.gameObject, "pictureImageAnswerButtonTemplate", zCamera, screen));
+        SceneBuilder.Set(container, "textEntryAnswerButtonTemplate", NewAnswerCard<FlickableTextAnswerView>(container.gameObject, "textEntryAnswerButtonTemplate", zCamera, screen));
         SceneBuilder.Set(container, "layouts", Enumerable.Range(1, MAX_ANSWERS).Select(n => NewAnswerLayout(container.gameObject, n)).ToList());
         SceneBuilder.Set(zView, "answerButtonContainer", container);
 
         ChooseAnswerScreenUserInputRelayer relayer = SceneBuilder.NewChild(zView.gameObject, "userInputRelayer").AddComponent<ChooseAnswerScreenUserInputRelayer>();
-        ChooseAnswerScreenDeviceSpecificUserInputs buttons = new ChooseAnswerScreenDeviceSpecificUserInputs();
-        SceneBuilder.Wire(buttons, relayer.gameObject, 1);
+        // The joker swipe that the confirmation area shows (ChooseAnswerUseJokerView.jokersButton, the button shown with no
+        // jokers left beside it) is the one the relayer hears (useJokerToggleButton, disabledJokerButton); one area on phones and tablets.
+        ChooseAnswerScreenConfirmationAreaView area = SceneBuilder.NewChild(zView.gameObject, "confirmationAreaView").AddComponent<ChooseAnswerScreenConfirmationAreaView>();
+        ChooseAnswerUseJokerView joker = SceneBuilder.NewChild(area.gameObject, "jokerView").AddComponent<ChooseAnswerUseJokerView>();
+        ChooseAnswerScreenDeviceSpecificUserInputs buttons = new ChooseAnswerScreenDeviceSpecificUserInputs
+        {
+            useJokerToggleButton = SceneBuilder.NewChild(joker.gameObject, "jokersButton").AddComponent<GuiSwipeButtonView>(),
+            disabledJokerButton = SceneBuilder.NewChild(joker.gameObject, "jokersDisabledButton").AddComponent<GuiSimpleButtonView>(),
+        };
+        SceneBuilder.Set(joker, "jokersButton", buttons.useJokerToggleButton);
+        SceneBuilder.Set(joker, "jokersDisabledButton", buttons.disabledJokerButton.gameObject);
+        SceneBuilder.Set(area, "jokerView", joker);
+        ChooseAnswerScreenConfirmationAreaViewTabMo areas = new ChooseAnswerScreenConfirmationAreaViewTabMo();
+        SceneBuilder.Set(areas, "mobile", area);
+        SceneBuilder.Set(areas, "tablet", area);
+        SceneBuilder.Set(zView, "confirmationAreaView", areas);
         SceneBuilder.Set(relayer, "mobileInputs", buttons);
         SceneBuilder.Set(relayer, "tabletInputs", buttons);
         SceneBuilder.Set(relayer, "sharedInputs", new ChooseAnswerScreenSharedUserInputs { answerButtonContainer = container });
@@ -84,19 +99,11 @@ public static partial class AppMaster
             slide.TransitionDuration = CARD_SLIDE_SECONDS;
         }
         GameObject floating = SceneBuilder.NewChild(card, "floatingObject");
-        GameObject flickObject = SceneBuilder.NewChild(floating, "flickConfirmView");
-        flickObject.AddComponent<UITexture>().SetDimensions(CARD_WIDTH, CARD_HEIGHT);
-        // The flick view takes the touches that start on the card (GuiAbstractTouchableElementView: GetComponent<Collider>).
-        flickObject.AddComponent<BoxCollider>().size = new Vector3(CARD_WIDTH, CARD_HEIGHT, 1f);
-        GuiFlickConfirmChoosePlayerAnswerScreenView flick = flickObject.AddComponent<GuiFlickConfirmChoosePlayerAnswerScreenView>();
-        SceneBuilder.Set(flick, "target", flickObject);
+        GuiFlickConfirmChoosePlayerAnswerScreenView flick = NewFlickTarget<GuiFlickConfirmChoosePlayerAnswerScreenView>(floating);
+        GameObject flickObject = flick.gameObject;
         SceneBuilder.Set(flick, "screenWidget", zScreen);
         T view = card.AddComponent<T>();
-        SceneBuilder.Set(view, "floatingObject", floating.transform);
-        SceneBuilder.Set(view, "cameraTransform", zCamera);
-        // Sitting and floating depths in front of the UI camera's near plane (its touch rays start there).
-        SceneBuilder.Set(view, "floatingObjectSitZ", CARD_SIT_Z);
-        SceneBuilder.Set(view, "floatingObjectFloatZ", CARD_FLOAT_Z);
+        SetFloating(view, floating.transform, zCamera);
         SceneBuilder.Set(view, "floatingObjectFloatZFivePlusAnswers", CARD_FLOAT_Z);
         SceneBuilder.Set(view, "button", SceneBuilder.NewChild(flickObject, "button").AddComponent<GuiSimpleButtonView>());
         UIWidget guide = SceneBuilder.NewChild(card, "cardWidgetGuide").AddComponent<UIWidget>();
@@ -112,6 +119,64 @@ public static partial class AppMaster
             SceneBuilder.Set(view, label, SceneBuilder.NewChild(flickObject, label).AddComponent<UILabel>());
         }
         return view;
+    }
+
+    /// <summary>
+    /// The card's flick view: a card-sized widget that is its own target (TargetWidget) and takes the touches that start
+    /// on it (GuiAbstractTouchableElementView: GetComponent&lt;Collider&gt;).
+    /// </summary>
+    private static T NewFlickTarget<T>(GameObject zFloating) where T : GuiFlickConfirmImageView
+    {
+        GameObject flickObject = SceneBuilder.NewChild(zFloating, "flickConfirmView");
+        flickObject.AddComponent<UITexture>().SetDimensions(CARD_WIDTH, CARD_HEIGHT);
+        flickObject.AddComponent<BoxCollider>().size = new Vector3(CARD_WIDTH, CARD_HEIGHT, 1f);
+        T flick = flickObject.AddComponent<T>();
+        SceneBuilder.Set(flick, "target", flickObject);
+        return flick;
+    }
+
+    /// <summary> A FlickableObjectView's floating part, seen from the card camera, sitting and floating in front of the UI camera's near plane (its touch rays start there). </summary>
+    private static void SetFloating(FlickableObjectView zView, Transform zFloating, Transform zCamera)
+    {
+        SceneBuilder.Set(zView, "floatingObject", zFloating);
+        SceneBuilder.Set(zView, "cameraTransform", zCamera);
+        SceneBuilder.Set(zView, "floatingObjectSitZ", CARD_SIT_Z);
+        SceneBuilder.Set(zView, "floatingObjectFloatZ", CARD_FLOAT_Z);
+    }
+
+    /// <summary>
+    /// TEXT_ENTRY: the written answer is typed into the answerField on the flickable card (FlickableTextEntryCardView:
+    /// inputField, its collider, the textContainer kept in place when the card moves to its high/low marker) and the card
+    /// is flicked (its flickCollider switched on in CONFIRMING mode) to send it. The relayer hears the same field
+    /// (nameInputField), the card's flick view and the view; UGC writing uses the confirmationButton.
+    /// </summary>
+    private static void BuildTextEntry(Transform zCamera, TextEntryScreenView zView)
+    {
+        GameObject card = SceneBuilder.NewChild(zView.gameObject, "flickableCard");
+        GameObject floating = SceneBuilder.NewChild(card, "floatingObject");
+        GuiFlickTextEntryScreenView flick = NewFlickTarget<GuiFlickTextEntryScreenView>(floating);
+        GameObject text = SceneBuilder.NewChild(flick.gameObject, "textContainer");
+        GuiInputFieldView field = SceneBuilder.NewChild(text, "answerField").AddComponent<GuiInputFieldView>();
+        BoxCollider fieldCollider = field.gameObject.AddComponent<BoxCollider>();
+        FlickableTextEntryCardView cardView = card.AddComponent<FlickableTextEntryCardView>();
+        SetFloating(cardView, floating.transform, zCamera);
+        SceneBuilder.Set(cardView, "highPositionMarker", SceneBuilder.NewChild(zView.gameObject, "highPositionMarker").transform);
+        SceneBuilder.Set(cardView, "lowPositionMarker", SceneBuilder.NewChild(zView.gameObject, "lowPositionMarker").transform);
+        SceneBuilder.Set(cardView, "textContainer", text.transform);
+        SceneBuilder.Set(cardView, "flickCollider", flick.GetComponent<BoxCollider>());
+        SceneBuilder.Set(cardView, "inputField", field);
+        SceneBuilder.Set(cardView, "inputFieldCollider", fieldCollider);
+        SceneBuilder.Set(zView, "answerField", field);
+        SceneBuilder.Set(zView, "flickableCard", cardView);
+
+        TextEntryScreenUserInputRelayer relayer = SceneBuilder.NewChild(zView.gameObject, "userInputRelayer").AddComponent<TextEntryScreenUserInputRelayer>();
+        TextEntryScreenSharedUserInputs shared = new TextEntryScreenSharedUserInputs { nameInputField = field, textScreenView = zView, flickConfirmView = flick };
+        SceneBuilder.Wire(shared, relayer.gameObject, 1);
+        SceneBuilder.Set(relayer, "sharedInputs", shared);
+        TextEntryScreenDeviceSpecificUserInputs buttons = new TextEntryScreenDeviceSpecificUserInputs();
+        SceneBuilder.Wire(buttons, zView.gameObject, 1);
+        SceneBuilder.Set(relayer, "mobileInputs", buttons);
+        SceneBuilder.Set(relayer, "tabletInputs", buttons);
     }
 
     /// <summary>

@@ -12,9 +12,10 @@ public class DrawingConsoleTests
     private const string START_DRAWING = "send {\"TypeString\":\"ClientStartDrawingCommandMessage\",\"action\":13,\"time\":0,\"CanvasGUID\":\"canvas\"}";
     private static readonly Color left = new Color(0.9f, 0.8f, 0.5f), right = new Color(0.55f, 0.85f, 0.55f);
 
-    // The console's canvas (its left quarter another colour) comes as a picture; two strokes in two colours and sizes,
-    // an eraser stroke and an undone one, confirmed and flicked up, reach the console as a JPEG (480 x 640; a stroke
-    // from the canvas's centre by (DX, DY) screen pixels reaches about (240 + DX, 320 + DY), y upwards).
+    // The console's canvas (its left quarter another colour) comes as a picture; after the drawing tutorial (open on the
+    // first visit), two strokes in two colours and sizes, an eraser stroke and an undone one, confirmed and flicked up,
+    // reach the console as a JPEG (480 x 640; a stroke from the canvas's centre by (DX, DY) screen pixels reaches about
+    // (240 + DX, 320 + DY), y upwards).
     [Fact]
     public void StrokesAnEraserStrokeAndAnUndoReachTheConsoleOverTheCanvas()
     {
@@ -26,7 +27,7 @@ public class DrawingConsoleTests
         Directory.CreateDirectory(console.OutFolder);
         File.WriteAllBytes(canvasFile, canvas.EncodeToJPG());
 
-        Task<string> run = Task.Run(() => program.Run(JOIN + "click RED\nclick LARGE\ndrag drawingView 150 0\nclick YELLOW\nclick SMALL\n"
+        Task<string> run = Task.Run(() => program.Run(JOIN + "click continueButton\nwait 1\nclick RED\nclick LARGE\ndrag drawingView 150 0\nclick YELLOW\nclick SMALL\n"
             + "drag drawingView 0 150\nclick ERASER\ndrag drawingView 60 0\nclick BLUE\ndrag drawingView 0 -150\nclick undoButton\n"
             + "click confirmButton\nwait 2\ndrag flickConfirmView 0 600\nwait 3\nquit\n", "-skipIntro"));
         Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);

@@ -66,6 +66,45 @@ public class PartyRoundTests
         Assert.Contains("\"AnswerIndex\":2", console.Output);
     }
 
+    // J12: after the answer the joker is swiped on; the console's SendJoker command comes back as the joker consumed.
+    [Fact]
+    public void ASwipedJokerComesBackConsumed()
+    {
+        using ConsoleProgram console = new ConsoleProgram();
+        string output = Play(console, "wait 12\nclick button#2\nwait 1\n" + FLICK + "wait 3\nshow\ndrag jokersButton 200 0\nwait 1\nshow\nwait 6\n", () =>
+        {
+            Task.Delay(1000).Wait();
+            console.Send("send {\"TypeString\":\"SyncJokersQuizStateMessage\",\"NumJokers\":1}");
+            console.Send(REQUIRE_ABC);
+            Assert.True(console.WaitFor("\"ResourceGUID\":\"c\""), console.Output);
+            SendPictures(console, "a", "b", "c");
+            console.Send(ASK_ABC.Replace("JOKERS", "true"));
+            Assert.True(console.WaitFor("RECV AnswerIndexResponseMessage", 40000), console.Output);
+            Task.Delay(5000).Wait();
+            console.Send(Command(22));
+            Assert.True(console.WaitFor("RECV JokerConsumedResponseMessage"), console.Output);
+        });
+
+        Assert.Matches("jokersNumLabel: 1\n[\\s\\S]*jokersNumLabel: 0\n", output);
+        Assert.Contains("\"jokerConsumed\":true", console.Output);
+    }
+
+    // J14: the console's text entry command shows TEXT_ENTRY; the typed answer, flicked, comes back as its text.
+    [Fact]
+    public void ATypedAnswerComesBack()
+    {
+        using ConsoleProgram console = new ConsoleProgram();
+        string output = Play(console, "wait 6\ntype answerField Hello there\nwait 1\n" + FLICK + "wait 3\n", () =>
+        {
+            Task.Delay(1000).Wait();
+            console.Send("send {\"TypeString\":\"ClientTextEntryCommandMessage\",\"action\":11,\"time\":0,\"TitleText\":\"Say something\"}");
+            Assert.True(console.WaitFor("RECV TextAnswerReponseMessage", 40000), console.Output);
+        });
+
+        Assert.Contains("SCREEN TEXT_ENTRY", output);
+        Assert.Contains("\"Text\":\"Hello there\"", console.Output);
+    }
+
     // J15, J16: each holding command shows its screen, pause and unpause show and hide PAUSE, the start prompt shows
     // PARTY_CONTINUE where holding the start button comes back as StartGameButtonPressed; the end of game returns to JOINED_GAME.
     [Fact]

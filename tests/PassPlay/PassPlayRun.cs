@@ -3,11 +3,12 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 
-// A pass-play game through the start program (no console): to the first player's drawing screen, and from a turn's
-// end to the shared picture (the share stand-in writes it to SOCIAL_SHARE_FOLDER; the share plug-in is Android's).
+// A pass-play game through the start program (no console): to the first player's drawing screen, its tutorial (open on
+// a first visit) finished, and from a turn's end to the shared picture (the share stand-in writes it to
+// SOCIAL_SHARE_FOLDER; the share plug-in is Android's).
 public sealed class PassPlayRun : IDisposable
 {
-    public const string TO_DRAWING = "wait 2\nclick passPlayGameButton\nwait 1\nclick nextPlayerButton\nwait 1\nclick captureButton\nwait 0.5\nclick confirmPicButton\nwait 2\n";
+    public const string TO_DRAWING = "wait 2\nclick passPlayGameButton\nwait 1\nclick nextPlayerButton\nwait 1\nclick captureButton\nwait 0.5\nclick confirmPicButton\nwait 2\nclick continueButton\nwait 1\n";
     public const string FINISH_AND_SHARE = "wait 1\ndrag finishButton 0 0\nwait 2\nclick shareButton\nwait 2\n";
 
     public readonly StartProgram Program = new StartProgram();

@@ -41,14 +41,17 @@ public class PassPlayTests
     }
 
     // When the timer runs out the turn ends: the pass screen counts down, then the next turn starts by itself with
-    // the full time.
+    // the full time, which runs (its drawing tutorial, seen before, stays closed).
     [Fact]
     public void TheTimersEndPassesThePhoneAndTheNextTurnStartsWithTheFullTime()
     {
         using PassPlayRun game = new PassPlayRun();
 
-        string output = game.Run(PassPlayRun.TO_DRAWING + "drag drawingView 100 0\nwait 10\nwait 7\nshow\n");
+        string output = game.Run(PassPlayRun.TO_DRAWING + "drag drawingView 100 0\nwait 10\nwait 5\nshow\nwait 2\nshow\n");
 
-        Assert.Matches("SCREEN DRAWING\n(.*\n)*SCREEN PASS_PLAY_PASS\n(.*\n)*SCREEN DRAWING\n(.*\n)*  label timerLabel: 10\\.0\n", output);
+        float[] timer = Regex.Matches(output, "label timerLabel: ([0-9.]+)").Select(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).ToArray();
+        Assert.Matches("SCREEN DRAWING\n(.*\n)*SCREEN PASS_PLAY_PASS\n(.*\n)*SCREEN DRAWING\n", output);
+        Assert.InRange(timer[0], 9.0f, 10.0f);
+        Assert.InRange(timer[0] - timer[1], 1.5f, 2.5f);
     }
 }

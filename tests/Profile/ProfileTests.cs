@@ -125,14 +125,15 @@ public class ProfileTests
     [Fact]
     public void APictureFromTheCameraRollIsDrawnOn()
     {
+        const string TUTORIAL = "click continueButton\nwait 1\n"; // the hub's and the drawing's first-visit tutorials
         using StartProgram program = new StartProgram();
         string gallery = Path.Combine(program.DataFolder, "CameraRoll");
         string picture = TwoColourPng(Path.Combine(gallery, "picture.png"), GREEN, YELLOW);
         program.Settings["UNITY_PLATFORM"] = "Android";
         program.Settings["CAMERA_ROLL_FOLDER"] = gallery;
 
-        string output = program.Run("wait 2\nclick drawingCreateHubButton\nwait 1\nclick spotlightTicketViewButton\nwait 2\nclick openCameraRollButton\nwait 1\n"
-            + "click confirmPicButton\nwait 2\ndrag drawingView 60 40\nwait 1\nclick confirmButton\nwait 1\nclick confirmButton\nwait 1\nquit\n", "-skipIntro");
+        string output = program.Run("wait 2\nclick drawingCreateHubButton\nwait 1\n" + TUTORIAL + TUTORIAL + "click spotlightTicketViewButton\nwait 2\nclick openCameraRollButton\n"
+            + "wait 1\nclick confirmPicButton\nwait 2\n" + TUTORIAL + "drag drawingView 60 40\nwait 1\nclick confirmButton\nwait 1\nclick confirmButton\nwait 1\nquit\n", "-skipIntro");
 
         Assert.Contains("SCREEN TAKE_PHOTO\nOVERLAYS OPTIONS(TOP_BAR_ONLY) NAVIGATION_BAR\n[Gallery] " + picture + "\nSCREEN DRAWING\n", output);
         string drawingId = Regex.Match(File.ReadAllText(Path.Combine(program.DataFolder, "UGCStateSerialisation.txt")), "UgcCompleteDrawingCreationState, App\",\\s*\"drawingId\": \"([^\"]+)\"").Groups[1].Value;

@@ -9,8 +9,12 @@ public class UgcTests
 {
     private const string WRITING_HUB = "wait 2\nclick writingCreateHubButton\nwait 1\n";
     private const string DRAWING_HUB = "wait 2\nclick drawingCreateHubButton\nwait 1\n";
-    // The suggested drawing challenge: a photo drawn on, confirmed and completed, back to the hub.
-    private const string DRAW = "click spotlightTicketViewButton\nwait 2\nclick captureButton\nwait 1\nclick confirmPicButton\nwait 2\n"
+    // The hubs' tutorial (two pages) opens on the first visit of either hub and is finished there; it stays seen.
+    private const string HUB_TUTORIAL = "click continueButton\nwait 1\nclick continueButton\nwait 1\n";
+    private const string FIRST_WRITING_HUB = WRITING_HUB + HUB_TUTORIAL, FIRST_DRAWING_HUB = DRAWING_HUB + HUB_TUTORIAL;
+    // The suggested drawing challenge: a photo drawn on (the drawing tutorial, open on the first visit, finished first),
+    // confirmed and completed, back to the hub.
+    private const string DRAW = "click spotlightTicketViewButton\nwait 2\nclick captureButton\nwait 1\nclick confirmPicButton\nwait 2\nclick continueButton\nwait 1\n"
         + "drag drawingView 60 40\nwait 1\nclick confirmButton\nwait 1\nclick confirmButton\nwait 1\n";
 
     // The suggested challenge, written and confirmed (the first click closes the keyboard), up to its challenge screen.
@@ -29,7 +33,7 @@ public class UgcTests
     {
         using StartProgram program = new StartProgram();
 
-        string first = program.Run(WRITING_HUB + Write("Where would you fly?") + "show\nclick confirmButton\nwait 1\nshow\nquit\n", "-skipIntro");
+        string first = program.Run(FIRST_WRITING_HUB + Write("Where would you fly?") + "show\nclick confirmButton\nwait 1\nshow\nquit\n", "-skipIntro");
         string second = program.Run(WRITING_HUB + "show\nquit\n", "-skipIntro");
 
         Assert.Contains("SCREEN TEXT_ENTRY\n", first);
@@ -44,7 +48,7 @@ public class UgcTests
     {
         using StartProgram program = new StartProgram();
 
-        string first = program.Run(DRAWING_HUB + DRAW + "quit\n", "-skipIntro");
+        string first = program.Run(FIRST_DRAWING_HUB + DRAW + "quit\n", "-skipIntro");
         program.Run(DRAWING_HUB + "quit\n", "-skipIntro");
 
         Assert.Contains("SCREEN TAKE_PHOTO\nOVERLAYS OPTIONS(TOP_BAR_ONLY) NAVIGATION_BAR\nSCREEN DRAWING\n", first);
@@ -65,7 +69,7 @@ public class UgcTests
             three += Write("Question " + i) + "click confirmButton\nwait 1\n";
         }
 
-        string output = program.Run(WRITING_HUB + three + "click spotlightTicketViewButton\nwait 1\nquit\n", "-skipIntro");
+        string output = program.Run(FIRST_WRITING_HUB + three + "click spotlightTicketViewButton\nwait 1\nquit\n", "-skipIntro");
 
         Assert.Equal(3, Regex.Matches(output, "SCREEN TEXT_ENTRY\n").Count);
         Assert.EndsWith("SCREEN UGC_CREATE_HUB\nOVERLAYS OPTIONS(TOP_BAR_ONLY) NAVIGATION_BAR TUTORIAL\nOVERLAYS OPTIONS(TOP_BAR_ONLY) NAVIGATION_BAR TUTORIAL UNARY_POPUP\n", output);
@@ -77,7 +81,7 @@ public class UgcTests
     {
         using StartProgram program = new StartProgram();
 
-        program.Run(WRITING_HUB + Write("Half a question") + "quit\n", "-skipIntro");
+        program.Run(FIRST_WRITING_HUB + Write("Half a question") + "quit\n", "-skipIntro");
         string continued = program.Run(WRITING_HUB + "show\nclick writingShelvedCreationButton\nwait 1\nshow\nquit\n", "-skipIntro");
         string deleted = program.Run(WRITING_HUB + "click deleteShelvedChallengeButton\nwait 1\nclick confirmButton\nwait 1\nshow\nquit\n", "-skipIntro");
 
@@ -99,7 +103,7 @@ public class UgcTests
         System.Environment.SetEnvironmentVariable("SOCIAL_SHARE_FOLDER", folder);
         try
         {
-            string output = program.Run(WRITING_HUB + Write("Where would you fly?") + "click shareButton\nwait 2\nquit\n", "-skipIntro");
+            string output = program.Run(FIRST_WRITING_HUB + Write("Where would you fly?") + "click shareButton\nwait 2\nquit\n", "-skipIntro");
 
             Assert.Contains("[Share] " + Path.Combine(folder, "share_1.jpg"), output);
             byte[] jpeg = File.ReadAllBytes(Path.Combine(folder, "share_1.jpg"));
@@ -129,7 +133,7 @@ public class UgcTests
         program.Settings["CAMERA_ROLL_FOLDER"] = roll;
         program.Settings["SOCIAL_SHARE_FOLDER"] = shared;
 
-        string output = program.Run(DRAWING_HUB + DRAW + "click button#1\nwait 2\nclick saveToCameraRollButton\nwait 1\nshow\nclick confirmButton\nwait 2\n"
+        string output = program.Run(FIRST_DRAWING_HUB + DRAW + "click button#1\nwait 2\nclick saveToCameraRollButton\nwait 1\nshow\nclick confirmButton\nwait 2\n"
             + "click shareButton\nwait 2\nquit\n", "-skipIntro");
 
         Assert.Contains("label messageLabel: Save this drawing?", output);
@@ -147,7 +151,7 @@ public class UgcTests
     public void APickedDrawingIsSentToTheConsoleWhenItAsks()
     {
         using StartProgram program = new StartProgram();
-        program.Run(DRAWING_HUB + DRAW + "quit\n", "-skipIntro");
+        program.Run(FIRST_DRAWING_HUB + DRAW + "quit\n", "-skipIntro");
         string drawingId = DrawingId(program);
         using ConsoleProgram console = new ConsoleProgram();
 

@@ -16,7 +16,7 @@ public class TutorialOverlayState : TransitioningGuiOverlayState, IWritableTutor
 		instructionIndex = 0;
 
 		tutorialType = zConfig.TutorialType;
-		tutorialMode = zConfig.AutoOpen ? eTutorialVisualMode.CLOSED : eTutorialVisualMode.NONE;
+		tutorialMode = zConfig.AutoOpen ? eTutorialVisualMode.OPEN : eTutorialVisualMode.CLOSED;
 
 		autoOpened = zConfig.AutoOpen;
 		

@@ -2,9 +2,9 @@ public enum eTutorialVisualMode
 {
     NONE = 0,
     CLOSED = 1,
-    AUTO_OPEN = 2,
-    FORCED = 3,
+    AUTO_OPEN = OPEN,
+    FORCED = CLOSED,
     OPEN = 4,
-    OPENED = 5,
+    OPENED = OPEN,
     CLOSING = 6,
 }
