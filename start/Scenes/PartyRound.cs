@@ -125,11 +125,11 @@ public static partial class AppMaster
     /// The card's flick view: a card-sized widget that is its own target (TargetWidget) and takes the touches that start
     /// on it (GuiAbstractTouchableElementView: GetComponent&lt;Collider&gt;).
     /// </summary>
-    private static T NewFlickTarget<T>(GameObject zFloating) where T : GuiFlickConfirmImageView
+    private static T NewFlickTarget<T>(GameObject zFloating, int zWidth = CARD_WIDTH, int zHeight = CARD_HEIGHT) where T : Component
     {
         GameObject flickObject = SceneBuilder.NewChild(zFloating, "flickConfirmView");
-        flickObject.AddComponent<UITexture>().SetDimensions(CARD_WIDTH, CARD_HEIGHT);
-        flickObject.AddComponent<BoxCollider>().size = new Vector3(CARD_WIDTH, CARD_HEIGHT, 1f);
+        flickObject.AddComponent<UITexture>().SetDimensions(zWidth, zHeight);
+        flickObject.AddComponent<BoxCollider>().size = new Vector3(zWidth, zHeight, 1f);
         T flick = flickObject.AddComponent<T>();
         SceneBuilder.Set(flick, "target", flickObject);
         return flick;

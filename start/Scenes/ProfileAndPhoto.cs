@@ -58,12 +58,7 @@ public static partial class AppMaster
         GameObject camera = SceneBuilder.NewChild(zScreen, "cameraTransform");
         camera.transform.localPosition = new Vector3(0f, 0f, PROFILE_CARD_CAMERA_Z);
         SceneBuilder.Set(zFlickable, "cameraTransform", camera.transform);
-        GameObject flickObject = SceneBuilder.NewChild(floating, "flickConfirmView");
-        flickObject.AddComponent<UITexture>().SetDimensions(zWidth, zHeight);
-        flickObject.AddComponent<BoxCollider>().size = new Vector3(zWidth, zHeight, 1f);
-        TFlick flick = flickObject.AddComponent<TFlick>();
-        SceneBuilder.Set(flick, "target", flickObject);
-        return flick;
+        return NewFlickTarget<TFlick>(floating, zWidth, zHeight);
     }
 
     /// <summary> A relayer's inputs, the same on phones and tablets; the rest of them filled as the scene would. </summary>
