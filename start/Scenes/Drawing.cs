@@ -46,7 +46,7 @@ public static partial class AppMaster
     private const float PASS_COUNTDOWN_SECONDS = 3f;
     private const float PASS_PLAY_DRAWING_SECONDS = 10f;
     private const int LAYER_WIDTH = 480, LAYER_HEIGHT = 640, UNDO_LEVELS = 3;
-    private const float FLICK_CAMERA_Z = -1000f, FLICK_SIT_Z = 10f, FLICK_FLOAT_Z = 1f;
+    private const float FLICK_CAMERA_Z = -1000f;
 
     /// <summary>
     /// DrawingScreenView. The canvases (the three sets of DrawingScreenCanvasAreaView, each in its container, which
@@ -92,16 +92,9 @@ public static partial class AppMaster
             FlickableDrawingView flickable = SceneBuilder.NewChild(container, "threeDFlickableView").AddComponent<FlickableDrawingView>();
             // The card floats while flicked (FlickableObjectView.floatingObject, seen from cameraTransform).
             GameObject floating = SceneBuilder.NewChild(flickable.gameObject, "floatingObject");
-            SceneBuilder.Set(flickable, "floatingObject", floating.transform);
-            SceneBuilder.Set(flickable, "cameraTransform", flickCamera);
-            SceneBuilder.Set(flickable, "floatingObjectSitZ", FLICK_SIT_Z);
-            SceneBuilder.Set(flickable, "floatingObjectFloatZ", FLICK_FLOAT_Z);
-            GameObject card = SceneBuilder.NewChild(floating, "flickConfirmView");
-            card.AddComponent<UITexture>().SetDimensions(CANVAS_SIZE, CANVAS_SIZE);
-            BoxCollider cardCollider = card.AddComponent<BoxCollider>();
-            cardCollider.size = collider.size;
-            GuiFlickSoundConfirmView flick = card.AddComponent<GuiFlickSoundConfirmView>();
-            SceneBuilder.Set(flick, "target", card);
+            SetFloating(flickable, floating.transform, flickCamera);
+            GuiFlickSoundConfirmView flick = NewFlickTarget<GuiFlickSoundConfirmView>(floating, CANVAS_SIZE, CANVAS_SIZE);
+            BoxCollider cardCollider = flick.GetComponent<BoxCollider>();
             SceneBuilder.Set(flickable, "canvasCollider", collider);
             SceneBuilder.Set(flickable, "flickCollider", cardCollider);
             SceneBuilder.Set(set, "container", container);
