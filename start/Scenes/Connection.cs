@@ -37,7 +37,9 @@ public static partial class AppMaster
 
     /// <summary>
     /// The main menu's connection spinner (ConsoleButtonContainerView.spinner) lights its dots in turn with one colour
-    /// per dot (ConnectButtonSpinnerView indexes colours by dot) and fades them over fadeDuration.
+    /// per dot (ConnectButtonSpinnerView indexes colours by dot) and fades them over fadeDuration. The console button that
+    /// the container shows the search on (consoleConnectButton) is the play button the input relayer listens to
+    /// (MainMenuScreenSharedUserInputs.partyGameButton).
     /// </summary>
     private static void BuildConnectSpinner(MainMenuScreenView zMenu)
     {
@@ -48,6 +50,12 @@ public static partial class AppMaster
         SceneBuilder.Set(spinner, "colours", new List<Color> { Color.white, Color.grey, Color.white, Color.grey });
         SceneBuilder.Set(spinner, "fadeDuration", 0.25f);
         SceneBuilder.Set(container, "spinner", spinner);
+        ConsoleConnectButtonView button = SceneBuilder.NewChild(container.gameObject, "consoleConnectButton").AddComponent<ConsoleConnectButtonView>();
+        SceneBuilder.Set(container, "consoleConnectButton", button);
+        MainMenuScreenUserInputRelayer relayer = SceneBuilder.NewChild(zMenu.gameObject, "userInputRelayer").AddComponent<MainMenuScreenUserInputRelayer>();
+        MainMenuScreenSharedUserInputs inputs = new MainMenuScreenSharedUserInputs { partyGameButton = button };
+        SceneBuilder.Wire(inputs, relayer.gameObject, 1);
+        SceneBuilder.Set(relayer, "sharedInputs", inputs);
         SceneBuilder.Set(zMenu, "containerView", container);
     }
 

@@ -71,6 +71,48 @@ public class ConnectionTests
         Assert.Matches("OVERLAYS [^\n]*PARTY_GAME_CONNECTION_STATUS\n(.*\n)*SCREEN INITIAL\nOVERLAYS [^\n]*DISCONNECTED_POPUP", output);
     }
 
+    // J2, J4: the menu's console button (it shows the search) finds the one console and joins it while the menu and
+    // its discovery are still showing.
+    [Fact]
+    public void TheMenusConsoleButtonJoinsTheOneConsoleFound()
+    {
+        using ConsoleProgram console = new ConsoleProgram();
+        using StartProgram program = new StartProgram();
+
+        string output = program.Run("wait 3\nclick consoleConnectButton\nwait 8\nquit\n", "-skipIntro");
+
+        Assert.Contains("JOINED 127.0.0.1", console.Output);
+        Assert.Matches("SCREEN INITIAL\n(.*\n)*SCREEN JOINED_GAME\n", output);
+    }
+
+    // J4, J21: leaving a game from the options tells the console, which lets the player go.
+    [Fact]
+    public void LeavingAGameTellsTheConsole()
+    {
+        using ConsoleProgram console = new ConsoleProgram();
+        using StartProgram program = new StartProgram();
+
+        string output = program.Run(CHOOSE_CONSOLE + "wait 5\nclick cogButton\nwait 1\nclick disconnectButton\nwait 1\nclick confirmButton\nwait 3\nquit\n", "-skipIntro");
+
+        Assert.True(console.WaitFor("RECV ClientDisconnectMessage", 1000), console.Output);
+        Assert.Contains("LEFT player 1", console.Output);
+        Assert.Matches("SCREEN JOINED_GAME\n(.*\n)*SCREEN INITIAL\n", output);
+    }
+
+    // J4, J21: the back key on CHOOSE_PS4 before any join asks to leave while no link is open; that goodbye doesn't
+    // reach the next link, and the later join holds.
+    [Fact]
+    public void LeavingWithNoLinkOpenDoesNotEndTheNextJoin()
+    {
+        using ConsoleProgram console = new ConsoleProgram();
+        using StartProgram program = new StartProgram();
+
+        string output = program.Run("wait 2\nclick choosePS4Button\nwait 1\nback\n" + CHOOSE_CONSOLE + "wait 6\nquit\n", "-skipIntro");
+
+        Assert.DoesNotContain("ClientDisconnectMessage", console.Output);
+        Assert.Equal("JOINED_GAME", Regex.Matches(output, "SCREEN (\\w+)")[^1].Groups[1].Value);
+    }
+
     // J4: after the console drops the link, the phone picks it again on CHOOSE_PS4 and joins a second time.
     [Fact]
     public void ThePhoneRejoinsTheConsoleAfterItDroppedTheLink()
@@ -121,7 +163,7 @@ public class ConnectionTests
         program.Settings["UNITY_PLATFORM"] = "Android";
         program.Settings["WIFI_NETWORK_FILE"] = wifi;
 
-        string off = program.Run("wait 2\nclick consoleConnectButton\nwait 2\nclick partyGameButton\nwait 3\nquit\n", "-skipIntro");
+        string off = program.Run("wait 2\nclick consoleConnectButton\nwait 3\nquit\n", "-skipIntro");
         File.WriteAllText(wifi, "Home");
         Task<string> run = Task.Run(() => program.Run(CHOOSE_CONSOLE + "wait 14\nquit\n", "-skipIntro"));
         Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);

@@ -25,6 +25,7 @@ public class ClientUDPCommsProvider : IDataCommsProvider
 	private Thread m_thread;
 	private volatile bool m_threadRunning;
 	private bool m_ready;
+	private float m_closeTimeLeft = -1f;
 	private bool m_dataReceiveEnabled = true;
 	private bool m_sendActivity;
 	private string m_serverIP = string.Empty;
@@ -73,12 +74,14 @@ public class ClientUDPCommsProvider : IDataCommsProvider
 
 	public void Update()
 	{
-		if (m_comms != null) m_comms.Update();
+		if (m_comms == null) return;
+		m_comms.Update();
+		if (m_closeTimeLeft >= 0f && (m_comms.GetCanStartSend() || (m_closeTimeLeft -= UnityEngine.Time.deltaTime) < 0f)) SetReadyForSockets(false, -1);
 	}
 
 	public bool GetSendCompleted(int zClientID)
 	{
-		return m_comms != null && m_comms.GetCanStartSend();
+		return m_comms != null && (!m_ready || m_comms.GetCanStartSend());
 	}
 
 	public bool GetSendActivityFlag(int zClientID)
@@ -93,7 +96,10 @@ public class ClientUDPCommsProvider : IDataCommsProvider
 
 	public bool StartDataSend(int zTransferID, int zReceiverID, byte[] zData)
 	{
-		if (m_comms == null || !m_ready || m_serverIP.Length == 0 || !m_comms.GetCanStartSend()) return false;
+		if (m_comms == null) return false;
+		// With no link open a message goes nowhere: it doesn't wait for the next link
+		if (!m_ready) return true;
+		if (m_serverIP.Length == 0 || !m_comms.GetCanStartSend()) return false;
 
 		m_comms.StartDataSend(zTransferID, m_serverIP, SERVER_PORT_OFFSET, zData, zData.Length);
 		m_sendActivity = true;
@@ -120,7 +126,15 @@ public class ClientUDPCommsProvider : IDataCommsProvider
 	public void SetReadyForSockets(bool zReady, int zUDPPortOffset)
 	{
 		if (m_comms == null || zReady && m_ready && ProjectNetworkHelpers.GetOwnPortOffset() == zUDPPortOffset) return;
+		// Closed while a message goes out (the phone's goodbye): the link stays until the console has it, or its ack is overdue
+		if (!zReady && (m_ready || m_closeTimeLeft >= 0f) && !m_comms.GetCanStartSend())
+		{
+			if (m_closeTimeLeft < 0f) m_closeTimeLeft = NetworkConfig.UDPAcknowledgeMax;
+			m_ready = false;
+			return;
+		}
 
+		m_closeTimeLeft = -1f;
 		m_comms.ClientReset(zReady, zUDPPortOffset);
 		ProjectNetworkHelpers.SetOwnPortOffset(zReady ? zUDPPortOffset : -1);
 		m_ready = zReady;
@@ -162,6 +176,8 @@ public class ClientUDPCommsProvider : IDataCommsProvider
 	{
 		if (m_comms == null || string.IsNullOrEmpty(zServerIP)) return false;
 
+		// The answer comes over the link: a join keeps it open, as a link closed while joining would never hear it
+		if (!m_ready) SetReadyForSockets(true, zPortOffset);
 		m_serverIP = zServerIP;
 		ProjectNetworkHelpers.SetPeerIP(zServerIP);
 		m_comms.ConnectClient(zServerIP, zPortOffset);
