@@ -24,9 +24,9 @@ public sealed class PassPlayRun : IDisposable
 
     // The shared picture (630 x 630): the drawing, 3:4, fills its height; a stroke from the canvas's centre by
     // (DX, DY) screen pixels reaches about (315 + DX, 315 + DY) here (y upwards).
-    public Texture2D SharedPicture()
+    public Texture2D SharedPicture(string zFile = "*.jpg")
     {
-        string file = Directory.GetFiles(ShareFolder, "*.jpg").Single();
+        string file = Directory.GetFiles(ShareFolder, zFile).Single();
         Texture2D picture = new Texture2D(2, 2);
         picture.LoadImage(File.ReadAllBytes(file));
         return picture;

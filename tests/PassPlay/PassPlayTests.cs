@@ -25,6 +25,21 @@ public class PassPlayTests
         Assert.True(PassPlayRun.Looks(picture.GetPixel(315, 413), ColourUtil.GetColour(eDrawingColour.YELLOW)));
     }
 
+    // After a shared game the players start again: the second game's share holds only its own strokes.
+    [Fact]
+    public void ASecondGameSharesOnlyItsOwnStrokes()
+    {
+        using PassPlayRun game = new PassPlayRun();
+
+        game.Run(PassPlayRun.TO_DRAWING + "click RED\ndrag drawingView 150 0\nclick confirmButton\n" + PassPlayRun.FINISH_AND_SHARE
+            + "click startAgainButton\nwait 1\nclick nextPlayerButton\nwait 1\nclick captureButton\nwait 0.5\nclick confirmPicButton\nwait 2\n"
+            + "click YELLOW\ndrag drawingView 0 150\nclick confirmButton\n" + PassPlayRun.FINISH_AND_SHARE);
+
+        Texture2D picture = game.SharedPicture("share_2.jpg");
+        Assert.True(PassPlayRun.Looks(picture.GetPixel(315, 413), ColourUtil.GetColour(eDrawingColour.YELLOW)));
+        Assert.False(PassPlayRun.Looks(picture.GetPixel(440, 315), ColourUtil.GetColour(eDrawingColour.RED)));
+    }
+
     // Opening the full options pauses the game: the drawing timer stands still until they close.
     [Fact]
     public void TheTimerStandsStillWhileTheGameIsPausedAndRunsOnAfter()

@@ -36,6 +36,7 @@ public class PassPlayRequestProcessor : RequestProcessor {
 	// Starts a turn: draw over the drawing so far with a full timer
 	public void ProcessRequest( PassPlayStartDrawingRequest zR ) {
 		if ( ! ( AppState.ActivityStateContainer.ActivityState is DrawingActivityState ) ) {
+			SystemInterface.AppImageContainerController.ClearForegroundImage();
 			StartDrawingActivity();
 
 			string drawingId = AppState.PassPlayState.CreationState.DrawingId;
