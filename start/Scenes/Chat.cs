@@ -117,4 +117,12 @@ public static partial class AppMaster
         SceneBuilder.Set(step, "gameObjects", zObjects.ToList());
         SceneBuilder.Set(step, "objectsEnabled", zEnabled);
     }
+
+    /// <summary> A view's sequence that shows (or hides) zObject. </summary>
+    private static Sequence EnableSequence(GameObject zParent, string zName, GameObject zObject, bool zEnabled)
+    {
+        Sequence sequence = SceneBuilder.NewChild(zParent, zName).AddComponent<Sequence>();
+        EnableStep(sequence, zEnabled ? "show" : "hide", new[] { zObject }, zEnabled);
+        return sequence;
+    }
 }

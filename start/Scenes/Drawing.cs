@@ -219,17 +219,24 @@ public static partial class AppMaster
         }
     }
 
-    /// <summary> PassPlayTakePhotoScreenView: the capture area's capture button (allowed while the camera runs) is the relayer's. </summary>
+    /// <summary>
+    /// PassPlayTakePhotoScreenView: the capture area's capture button (allowed while the camera runs) and the confirm
+    /// button are the relayer's; the view's feedSequence hides the confirm button until a photo is taken, its
+    /// confirmationSequence shows it.
+    /// </summary>
     private static void BuildPassPlayTakePhoto(PassPlayTakePhotoScreenView zView)
     {
         PassPlayTakePhotoScreenCaptureAreaView area = SceneBuilder.NewChild(zView.gameObject, "captureAreaView").AddComponent<PassPlayTakePhotoScreenCaptureAreaView>();
         GuiSimpleButtonView capture = SceneBuilder.NewChild(area.gameObject, "captureButton").AddComponent<GuiSimpleButtonView>();
         SceneBuilder.Set(area, "captureButton", capture);
         SceneBuilder.Set(zView, "captureAreaView", area);
+        GuiSimpleButtonView confirm = SceneBuilder.NewChild(zView.gameObject, "confirmPicButton").AddComponent<GuiSimpleButtonView>();
+        SceneBuilder.Set(zView, "feedSequence", TabMo(new SequenceTabMo(), EnableSequence(zView.gameObject, "feedSequence", confirm.gameObject, false)));
+        SceneBuilder.Set(zView, "confirmationSequence", TabMo(new SequenceTabMo(), EnableSequence(zView.gameObject, "confirmationSequence", confirm.gameObject, true)));
         PassPlayTakePhotoScreenUserInputRelayer relayer = SceneBuilder.NewChild(zView.gameObject, "userInputRelayer").AddComponent<PassPlayTakePhotoScreenUserInputRelayer>();
         foreach (string inputs in new[] { "tabletInputs", "mobileInputs" })
         {
-            PassPlayTakePhotoScreenDeviceSpecificUserInputs buttons = new PassPlayTakePhotoScreenDeviceSpecificUserInputs { captureButton = capture };
+            PassPlayTakePhotoScreenDeviceSpecificUserInputs buttons = new PassPlayTakePhotoScreenDeviceSpecificUserInputs { captureButton = capture, confirmPicButton = confirm };
             SceneBuilder.Wire(buttons, relayer.gameObject, 1);
             SceneBuilder.Set(relayer, inputs, buttons);
         }

@@ -148,7 +148,8 @@ public static partial class AppMaster
     /// TEXT_ENTRY: the written answer is typed into the answerField on the flickable card (FlickableTextEntryCardView:
     /// inputField, its collider, the textContainer kept in place when the card moves to its high/low marker) and the card
     /// is flicked (its flickCollider switched on in CONFIRMING mode) to send it. The relayer hears the same field
-    /// (nameInputField), the card's flick view and the view; UGC writing uses the confirmationButton.
+    /// (nameInputField), the card's flick view and the view; UGC writing uses the confirmationButton, which the view's
+    /// slideInConfirmation shows while the question can be confirmed and its slideOutConfirmation hides otherwise.
     /// </summary>
     private static void BuildTextEntry(Transform zCamera, TextEntryScreenView zView)
     {
@@ -177,6 +178,9 @@ public static partial class AppMaster
         SceneBuilder.Wire(buttons, zView.gameObject, 1);
         SceneBuilder.Set(relayer, "mobileInputs", buttons);
         SceneBuilder.Set(relayer, "tabletInputs", buttons);
+        GameObject confirm = buttons.confirmationButton.gameObject;
+        SceneBuilder.Set(zView, "slideInConfirmation", TabMo(new SequenceTabMo(), EnableSequence(zView.gameObject, "slideInConfirmation", confirm, true)));
+        SceneBuilder.Set(zView, "slideOutConfirmation", TabMo(new SequenceTabMo(), EnableSequence(zView.gameObject, "slideOutConfirmation", confirm, false)));
     }
 
     /// <summary>

@@ -10,6 +10,7 @@ public static partial class AppMaster
         BuildNameEntry(SceneBuilder.Get<NameEntryScreenView>());
         BuildProfileCrumbs(SceneBuilder.Get<ProfileEntryCrumbsOverlayView>());
         BuildConfirmProfile(SceneBuilder.Get<ConfirmProfileScreenView>());
+        BuildTakePhoto(SceneBuilder.Get<TakePhotoScreenView>());
         BuildCameraFeed(zRoot);
         // The camera-roll plug-in answers the object of this name (UnitySendMessage).
         SceneBuilder.Add<CameraRollPluginReceiver>(zRoot);
@@ -59,6 +60,25 @@ public static partial class AppMaster
         camera.transform.localPosition = new Vector3(0f, 0f, PROFILE_CARD_CAMERA_Z);
         SceneBuilder.Set(zFlickable, "cameraTransform", camera.transform);
         return NewFlickTarget<TFlick>(floating, zWidth, zHeight);
+    }
+
+    /// <summary>
+    /// TAKE_PHOTO (the view finds its capture area among its children: EnsureChildFound): the capture area's
+    /// confirmationOwner holds the relayer's confirmPicButton (its confirmButton); the area's drawingFeedSequence hides
+    /// the owner until a photo is taken or picked, its drawingConfirmationSequence shows it.
+    /// </summary>
+    private static void BuildTakePhoto(TakePhotoScreenView zView)
+    {
+        TakePhotoScreenCaptureAreaView area = SceneBuilder.NewChild(zView.gameObject, "captureAreaView").AddComponent<TakePhotoScreenCaptureAreaView>();
+        SceneBuilder.Set(zView, "captureAreaView", area);
+        ConfirmationOwnerView owner = SceneBuilder.NewChild(area.gameObject, "confirmationOwner").AddComponent<ConfirmationOwnerView>();
+        SceneBuilder.Set(area, "confirmationOwner", owner);
+        GuiSimpleButtonView confirm = SceneBuilder.NewChild(owner.gameObject, "confirmPicButton").AddComponent<GuiSimpleButtonView>();
+        SceneBuilder.Set(owner, "confirmButton", confirm);
+        SceneBuilder.Set(area, "drawingFeedSequence", EnableSequence(area.gameObject, "drawingFeedSequence", owner.gameObject, false));
+        SceneBuilder.Set(area, "drawingConfirmationSequence", EnableSequence(area.gameObject, "drawingConfirmationSequence", owner.gameObject, true));
+        TakePhotoScreenUserInputRelayer relayer = SceneBuilder.NewChild(zView.gameObject, "userInputRelayer").AddComponent<TakePhotoScreenUserInputRelayer>();
+        SetRelayerInputs(relayer, new TakePhotoScreenDeviceSpecificUserInputs { confirmPicButton = confirm }, null);
     }
 
     /// <summary> A relayer's inputs, the same on phones and tablets; the rest of them filled as the scene would. </summary>

@@ -58,6 +58,24 @@ public class UgcTests
         Assert.True(File.Exists(Path.Combine(program.DataFolder, drawingId + ".jpg")));
     }
 
+    // Confirming is offered only once there is something to confirm: not on a drawing challenge's or pass-play's photo
+    // screen before a photo is taken, nor on a writing challenge whose question is still empty.
+    [Fact]
+    public void NoConfirmButtonIsOfferedBeforeAPhotoOrForAnEmptyQuestion()
+    {
+        using StartProgram program = new StartProgram();
+
+        string output = program.Run(FIRST_DRAWING_HUB + "click spotlightTicketViewButton\nwait 2\nclick confirmPicButton\nback\nwait 1\nback\nwait 1\n"
+            + "click passPlayGameButton\nwait 1\nclick nextPlayerButton\nwait 1\nclick confirmPicButton\n"
+            + "click cogButton\nwait 1\nclick disconnectButton\nwait 1\nclick confirmButton\nwait 1\n"
+            + WRITING_HUB + "click spotlightTicketViewButton\nwait 1\nclick confirmationButton\nquit\n", "-skipIntro");
+
+        Assert.Contains("SCREEN TAKE_PHOTO\nOVERLAYS OPTIONS(TOP_BAR_ONLY) NAVIGATION_BAR\nno confirmPicButton\n", output);
+        Assert.Contains("SCREEN PASS_PLAY_TAKE_PHOTO\nno confirmPicButton\n", output);
+        Assert.Contains("SCREEN TEXT_ENTRY\nOVERLAYS OPTIONS(TOP_BAR_ONLY) NAVIGATION_BAR\nno confirmationButton\n", output);
+        Assert.DoesNotContain("Exception", program.Errors);
+    }
+
     // The data file allows 3 written questions: starting a fourth shows the limit popup instead of the text entry.
     [Fact]
     public void StartingAChallengeAtTheLimitShowsTheLimitPopup()
