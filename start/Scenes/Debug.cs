@@ -59,7 +59,10 @@ public static partial class AppMaster
     /// DebugServerSetupScreenView refreshes its setupView (BeforeFirstRefresh fills the questions) and its relayer listens
     /// to the start button of that same area view (sharedInputs.setupView). The option toggles
     /// (DebugServerSetupOptionsToggleButton, one per toggleType) and the round choices (DebugServerSetupChoicesRoundButton,
-    /// one per roundType, in roundChoicesArea, which OpenRounds shows) point at the area view; each is named after its value.
+    /// one per roundType, in roundChoicesArea, which OpenRounds shows), the scenario choices (DebugServerSetupChoicesScenarioButton,
+    /// one per scenarioType, in scenarioChoicesArea, which OpenScenarios shows) and the UGC-enabled choices
+    /// (DebugServerSetupChoicesUgcEnabledButton, one per enabledState, in enabledUgcChoicesArea, which OpenUgcEnabled shows)
+    /// point at the area view; each is named after its value.
     /// </summary>
     private static void BuildDebugServerSetup(DebugServerSetupScreenView zView)
     {
@@ -79,6 +82,22 @@ public static partial class AppMaster
         {
             DebugServerSetupChoicesRoundButton choice = SceneBuilder.NewChild(rounds.gameObject, type.ToString()).AddComponent<DebugServerSetupChoicesRoundButton>();
             SceneBuilder.Set(choice, "roundType", type);
+            SceneBuilder.Set(choice, "setupView", area);
+        }
+        DebugServerSetupChoicesArea scenarios = SceneBuilder.NewChild(area.gameObject, "scenarioChoicesArea").AddComponent<DebugServerSetupChoicesArea>();
+        SceneBuilder.Set(area, "scenarioChoicesArea", scenarios);
+        foreach (Scenario.eScenarioType type in Enum.GetValues(typeof(Scenario.eScenarioType)))
+        {
+            DebugServerSetupChoicesScenarioButton choice = SceneBuilder.NewChild(scenarios.gameObject, type.ToString()).AddComponent<DebugServerSetupChoicesScenarioButton>();
+            SceneBuilder.Set(choice, "scenarioType", type);
+            SceneBuilder.Set(choice, "setupView", area);
+        }
+        DebugServerSetupChoicesArea ugcStates = SceneBuilder.NewChild(area.gameObject, "enabledUgcChoicesArea").AddComponent<DebugServerSetupChoicesArea>();
+        SceneBuilder.Set(area, "enabledUgcChoicesArea", ugcStates);
+        foreach (eUgcEnabledState state in Enum.GetValues(typeof(eUgcEnabledState)))
+        {
+            DebugServerSetupChoicesUgcEnabledButton choice = SceneBuilder.NewChild(ugcStates.gameObject, state.ToString()).AddComponent<DebugServerSetupChoicesUgcEnabledButton>();
+            SceneBuilder.Set(choice, "enabledState", state);
             SceneBuilder.Set(choice, "setupView", area);
         }
     }
