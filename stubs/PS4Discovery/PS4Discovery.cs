@@ -2,7 +2,8 @@
 // Wire format (UDP, UTF-8 text): while active, every second it sends the datagram "PS4DISCOVERY SEARCH" to
 // PS4DISCOVERY_ADDRESS (default 127.0.0.1) : PS4DISCOVERY_PORT (default 987). A console answers to the sender with one
 // datagram "name|ip|status" (status = the name of the app it runs; an empty ip means the reply's source address).
-// A console that has not answered for 3 seconds drops out of LastDiscoveredPS4s.
+// A console that has not answered for 3 seconds drops out of LastDiscoveredPS4s. On Android it sends only while the
+// app's sockets are on the phone's Wi-Fi (AndroidWifiPlugin), so a phone with its Wi-Fi off finds no console.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -63,7 +64,8 @@ public class PS4Discovery : MonoBehaviour
         {
             if (DateTime.UtcNow >= nextSend)
             {
-                try { udp.Send(request, request.Length, target); } catch (SocketException) { }
+                if (Application.platform != RuntimePlatform.Android || AndroidWifiPlugin.SocketsOnWifi)
+                    try { udp.Send(request, request.Length, target); } catch (SocketException) { }
                 nextSend = DateTime.UtcNow.AddSeconds(1.0);
             }
             try

@@ -2,6 +2,7 @@
 // on, on a network named "Wi-Fi", unless the setting WIFI_NETWORK_FILE names a file: then the file's first line is the
 // network's name (SSID), and a missing or empty file is Wi-Fi off. The file is read at each call, so a run can change
 // network or drop the Wi-Fi. The phone's address on it is APP_UDP_BIND_IP, else this machine's loopback address.
+// SetWifiNetInterface binds the app's sockets (console discovery) to the Wi-Fi; a dropped Wi-Fi unbinds them.
 using System;
 using System.IO;
 
@@ -9,11 +10,17 @@ namespace UnityEngine
 {
     internal static class AndroidWifiPlugin
     {
+        private static bool s_bound;
+
+        internal static bool SocketsOnWifi => s_bound;
+
         internal static object Call(string zMethod, object[] zArgs)
         {
             string network = Network();
+            s_bound &= network != null;
             switch (zMethod)
             {
+                case "SetWifiNetInterface": s_bound = network != null; return null;
                 case "GetConnectedToWifi": return network != null;
                 case "GetLocalWifiIPAddress": return network == null ? "" : Environment.GetEnvironmentVariable("APP_UDP_BIND_IP") ?? "127.0.0.1";
                 case "ConnectionInfo": return network == null ? null : "SSID: \"" + network + "\"";
