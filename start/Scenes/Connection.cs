@@ -10,6 +10,7 @@ public static partial class AppMaster
         BuildChoosePS4(SceneBuilder.Get<ChoosePS4ScreenView>());
         BuildConnectSpinner(SceneBuilder.Get<MainMenuScreenView>());
         BuildManualIpEntry(SceneBuilder.Get<ManualIpEntryScreenView>());
+        BuildConnectionWarning(SceneBuilder.Get<ConnectionWarningPopupOverlayView>());
     }
 
     /// <summary>
@@ -72,5 +73,50 @@ public static partial class AppMaster
             SceneBuilder.Set(relayer, device + "Inputs", new ChoosePS4ScreenDeviecSpecificUserInputs { buttonContainer = container });
         }
         SceneBuilder.Set(zView, "buttonContainer", containers);
+    }
+
+    /// <summary>
+    /// CONNECTION_WARNING shows the form of its type (ConnectionWarningPopupViewContainer.popups): WIFI and NO_PS4, each
+    /// with its text and its help button; the tap-to-dismiss lies behind both. The input relayer listens to these three
+    /// buttons, each with its own buttonType (the help buttons open WIFI_DIRECT and CONNECTION_HELP, the tap closes).
+    /// </summary>
+    private static void BuildConnectionWarning(ConnectionWarningPopupOverlayView zView)
+    {
+        ConnectionWarningPopupViewContainerTabMo containers = new ConnectionWarningPopupViewContainerTabMo();
+        ConnectionWarningPopupOverlayUserInputRelayer relayer = SceneBuilder.NewChild(zView.gameObject, "userInputRelayer").AddComponent<ConnectionWarningPopupOverlayUserInputRelayer>();
+        foreach (string device in new[] { "mobile", "tablet" })
+        {
+            ConnectionWarningPopupViewContainer container = SceneBuilder.NewChild(zView.gameObject, device).AddComponent<ConnectionWarningPopupViewContainer>();
+            container.gameObject.SetActive(device == "mobile");
+            ConnectionWarningButton tap = NewWarningButton(container.gameObject, "tapToDismiss", ConnectionWarningButton.eButtonType.DISMISS_OVERLAY);
+            ConnectionWarningPopupView wifi = NewWarningForm(container, eConnectionWarningPopupType.WIFI, "WifiConnectivity_Disconnected");
+            ConnectionWarningPopupView noPS4 = NewWarningForm(container, eConnectionWarningPopupType.NO_PS4, "Disconnected_ConnectionFailed_Body");
+            SceneBuilder.Set(container, "popups", new List<ConnectionWarningPopupView> { wifi, noPS4 });
+            SceneBuilder.Set(containers, device, container);
+            SceneBuilder.Set(relayer, device + "Inputs", new ConnectionWarningPopupOverlayDeviecSpecificUserInputs
+            {
+                tapToDismiss = tap,
+                wifiHelpButton = NewWarningButton(wifi.gameObject, "wifiHelpButton", ConnectionWarningButton.eButtonType.HELP_WIFI),
+                noGameHelpButton = NewWarningButton(noPS4.gameObject, "noGameHelpButton", ConnectionWarningButton.eButtonType.HELP),
+            });
+        }
+        SceneBuilder.Set(zView, "popup", containers);
+    }
+
+    private static ConnectionWarningPopupView NewWarningForm(ConnectionWarningPopupViewContainer zContainer, eConnectionWarningPopupType zType, string zStringId)
+    {
+        ConnectionWarningPopupView form = SceneBuilder.NewChild(zContainer.gameObject, zType.ToString()).AddComponent<ConnectionWarningPopupView>();
+        SceneBuilder.Set(form, "popupType", zType);
+        GameObject text = SceneBuilder.NewChild(form.gameObject, "warningLabel");
+        text.AddComponent<UILabel>();
+        SceneBuilder.Set(text.AddComponent<ConstantLocalisedLabel>(), "stringId", zStringId);
+        return form;
+    }
+
+    private static ConnectionWarningButton NewWarningButton(GameObject zParent, string zName, ConnectionWarningButton.eButtonType zType)
+    {
+        ConnectionWarningButton button = SceneBuilder.NewChild(zParent, zName).AddComponent<ConnectionWarningButton>();
+        SceneBuilder.Set(button, "buttonType", zType);
+        return button;
     }
 }
