@@ -71,16 +71,19 @@ public static partial class AppMaster
     }
 
     private const int FEED_WIDTH = 480, FEED_HEIGHT = 640;
+    private const float CAMERA_SHUTDOWN_SECONDS = 30f;
 
     /// <summary>
     /// The camera feed. CameraFeedView (Update) turns the phone camera on and off as CameraState says and puts the
     /// WebCamTexture on CameraFeedMaterialManager's materials (one, for NONE, the only eCameraEffect), whose feed UVs crop it
     /// to the 3:4 of the photos (FOUR_THREE_ASPECT); its mainFeedDisplayView shows that material on a FEED_WIDTH x FEED_HEIGHT
     /// widget, which the feed camera beside it renders every frame into WebCamImageCapturer's cameraFeedRenTex, where
-    /// photos are read (CaptureImage).
+    /// photos are read (CaptureImage). A camera that may shut down (SMALL_CAMERA) stays on for cameraShutdownTimeLimit
+    /// seconds after the last touch of it.
     /// </summary>
     private static void BuildCameraFeed(GameObject zRoot)
     {
+        SceneBuilder.Set(SceneBuilder.Get<UnityWebCamManager>(), "cameraShutdownTimeLimit", CAMERA_SHUTDOWN_SECONDS);
         SceneBuilder.Set(SceneBuilder.Get<CameraFeedMaterialManager>(), "materialReferences", new List<CameraFeedMaterialManager.MaterialReference>
         {
             new CameraFeedMaterialManager.MaterialReference { effect = eCameraEffect.NONE, material = new Material(Shader.Find("Unlit/Texture")), feedUsage = eCameraFXFeedUsage.FOUR_THREE_ASPECT },

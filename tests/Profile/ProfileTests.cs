@@ -120,6 +120,23 @@ public class ProfileTests
         AssertShows(SavedPicture(console, 4), GREEN, YELLOW);
     }
 
+    // On the console's look-at-TV holding screen the small camera's capture sends the front camera's picture as a JPEG.
+    [Fact]
+    public void TheSmallCameraSendsTheFrontCamerasPicture()
+    {
+        using StartProgram program = new StartProgram();
+        using ConsoleProgram console = new ConsoleProgram();
+        program.Settings["UNITY_WEBCAM_FRONT_IMAGE"] = TwoColourPng(Path.Combine(program.DataFolder, "front.png"), GREEN, YELLOW);
+        Task<string> run = Task.Run(() => program.Run(JOIN + "wait 4\nclick openPanelButton\nwait 2\nclick captureButton#2\nwait 4\nquit\n", "-skipIntro"));
+        Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
+        Task.Delay(2000).Wait();
+        console.Send("send {\"TypeString\":\"ClientHoldingScreenCommandMessage\",\"action\":2,\"time\":0,\"HoldingScreenText\":\"Bob\",\"HoldingScreenType\":2}");
+        string output = run.Result;
+
+        Assert.Contains("SCREEN LOOK_AT_TV_HOLDING\n", output);
+        AssertShows(SavedPicture(console, 2), GREEN, YELLOW);
+    }
+
     // J9: under Android, the take-photo screen of a drawing challenge opens the gallery: the picture picked becomes the
     // drawing's background, kept with the finished drawing.
     [Fact]
