@@ -102,6 +102,22 @@ public static partial class AppMaster
         feedCamera.clearFlags = CameraClearFlags.SolidColor;
         feedCamera.backgroundColor = Color.black;
         feedCamera.targetTexture = feedTarget;
+        BuildCameraEffectsPanel(SceneBuilder.Get<CameraEffectsPanelOverlayView>());
+    }
+
+    /// <summary>
+    /// CAMERA_EFFECTS_PANEL: one button area, with a button for each eCameraEffect (desiredEffectButtons), that the panel,
+    /// its scrolling list (which scrolls to the current effect's button) and the relayer (effectButtons) share.
+    /// </summary>
+    private static void BuildCameraEffectsPanel(CameraEffectsPanelOverlayView zView)
+    {
+        CameraEffectsPanelOverlayScrollingListView list = SceneBuilder.NewChild(zView.gameObject, "scrollingList").AddComponent<CameraEffectsPanelOverlayScrollingListView>();
+        CameraEffectsPanelOverlayButtonAreaView area = SceneBuilder.NewChild(list.gameObject, "buttonArea").AddComponent<CameraEffectsPanelOverlayButtonAreaView>();
+        SceneBuilder.Set(area, "desiredEffectButtons", new List<eCameraEffect>(System.Enum.GetValues<eCameraEffect>()));
+        SceneBuilder.Set(list, "buttonAreaView", TabMo<CameraEffectsPanelOverlayButtonAreaViewTabMo>(area));
+        SceneBuilder.Set(zView, "scrollingList", list);
+        SceneBuilder.Set(zView, "buttonArea", TabMo<CameraEffectsPanelOverlayButtonAreaViewTabMo>(area));
+        Inputs<CameraEffectsPanelOverlayUserInputRelayer>(zView, new CameraEffectsPanelOverlayDeviceSpecificUserInputs { effectButtons = area });
     }
 
     private const int PROFILE_CARD_WIDTH = 480, PROFILE_CARD_HEIGHT = 640;
