@@ -76,29 +76,21 @@ public static partial class AppMaster
             SceneBuilder.Set(toggle, "toggleType", type);
             SceneBuilder.Set(toggle, "setupView", area);
         }
-        DebugServerSetupChoicesArea rounds = SceneBuilder.NewChild(area.gameObject, "roundChoicesArea").AddComponent<DebugServerSetupChoicesArea>();
-        SceneBuilder.Set(area, "roundChoicesArea", rounds);
-        foreach (RoundTypeEnumUtil.eRoundType type in Enum.GetValues(typeof(RoundTypeEnumUtil.eRoundType)))
+        BuildChoices<DebugServerSetupChoicesRoundButton, RoundTypeEnumUtil.eRoundType>(area, "roundChoicesArea", "roundType");
+        BuildChoices<DebugServerSetupChoicesScenarioButton, Scenario.eScenarioType>(area, "scenarioChoicesArea", "scenarioType");
+        BuildChoices<DebugServerSetupChoicesUgcEnabledButton, eUgcEnabledState>(area, "enabledUgcChoicesArea", "enabledState");
+    }
+
+    /// <summary> A choices area of the set-up (its field zAreaField) with a TButton per TValue (the button's zValueField). </summary>
+    private static void BuildChoices<TButton, TValue>(DebugServerSetupAreaView zArea, string zAreaField, string zValueField) where TButton : Component where TValue : struct, Enum
+    {
+        DebugServerSetupChoicesArea choices = SceneBuilder.NewChild(zArea.gameObject, zAreaField).AddComponent<DebugServerSetupChoicesArea>();
+        SceneBuilder.Set(zArea, zAreaField, choices);
+        foreach (TValue value in Enum.GetValues(typeof(TValue)))
         {
-            DebugServerSetupChoicesRoundButton choice = SceneBuilder.NewChild(rounds.gameObject, type.ToString()).AddComponent<DebugServerSetupChoicesRoundButton>();
-            SceneBuilder.Set(choice, "roundType", type);
-            SceneBuilder.Set(choice, "setupView", area);
-        }
-        DebugServerSetupChoicesArea scenarios = SceneBuilder.NewChild(area.gameObject, "scenarioChoicesArea").AddComponent<DebugServerSetupChoicesArea>();
-        SceneBuilder.Set(area, "scenarioChoicesArea", scenarios);
-        foreach (Scenario.eScenarioType type in Enum.GetValues(typeof(Scenario.eScenarioType)))
-        {
-            DebugServerSetupChoicesScenarioButton choice = SceneBuilder.NewChild(scenarios.gameObject, type.ToString()).AddComponent<DebugServerSetupChoicesScenarioButton>();
-            SceneBuilder.Set(choice, "scenarioType", type);
-            SceneBuilder.Set(choice, "setupView", area);
-        }
-        DebugServerSetupChoicesArea ugcStates = SceneBuilder.NewChild(area.gameObject, "enabledUgcChoicesArea").AddComponent<DebugServerSetupChoicesArea>();
-        SceneBuilder.Set(area, "enabledUgcChoicesArea", ugcStates);
-        foreach (eUgcEnabledState state in Enum.GetValues(typeof(eUgcEnabledState)))
-        {
-            DebugServerSetupChoicesUgcEnabledButton choice = SceneBuilder.NewChild(ugcStates.gameObject, state.ToString()).AddComponent<DebugServerSetupChoicesUgcEnabledButton>();
-            SceneBuilder.Set(choice, "enabledState", state);
-            SceneBuilder.Set(choice, "setupView", area);
+            TButton choice = SceneBuilder.NewChild(choices.gameObject, value.ToString()).AddComponent<TButton>();
+            SceneBuilder.Set(choice, zValueField, value);
+            SceneBuilder.Set(choice, "setupView", zArea);
         }
     }
 }
