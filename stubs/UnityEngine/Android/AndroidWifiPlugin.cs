@@ -10,17 +10,15 @@ namespace UnityEngine
 {
     internal static class AndroidWifiPlugin
     {
-        private static bool s_bound;
-
-        internal static bool SocketsOnWifi => s_bound;
+        internal static bool SocketsOnWifi { get; private set; }
 
         internal static object Call(string zMethod, object[] zArgs)
         {
             string network = Network();
-            s_bound &= network != null;
+            SocketsOnWifi &= network != null;
             switch (zMethod)
             {
-                case "SetWifiNetInterface": s_bound = network != null; return null;
+                case "SetWifiNetInterface": SocketsOnWifi = network != null; return null;
                 case "GetConnectedToWifi": return network != null;
                 case "GetLocalWifiIPAddress": return network == null ? "" : Environment.GetEnvironmentVariable("APP_UDP_BIND_IP") ?? "127.0.0.1";
                 case "ConnectionInfo": return network == null ? null : "SSID: \"" + network + "\"";
