@@ -2,24 +2,21 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
 using Xunit;
 
 // J22: the chat log (CHAT_LOG_OVERLAY) with the console stand-in: it opens when the console says the game is online.
 public class ChatTests
 {
-    private const string CHOOSE_CONSOLE = "wait 2\nclick choosePS4Button\nwait 2\nclick buttonTemplate(Clone)\n";
     private const string ONLINE = "send {\"TypeString\":\"ClientOnlineStateMessage\",\"IsOnline\":true}";
     private const string CONSOLE_MESSAGE = "send {\"TypeString\":\"ClientReceiveChatLogMessage\",\"Message\":\"hello from the TV\",\"TickTimestamp\":1,"
         + "\"PSNID\":\"PSN_9\",\"PlayerId\":9,\"ClientUID\":\"uid-9\",\"DisplayName\":\"Tom\",\"SlotID\":3}";
     private const int RATE = 16000;
     private const int RECORDING_SECONDS = 5;
 
-    private static void GoOnline(ConsoleProgram zConsole)
+    private static void GoOnline(ConsoleProgram zConsole, StartProgram zProgram)
     {
-        Assert.True(zConsole.WaitFor("SEND SessionStateMessage"), zConsole.Output);
-        Task.Delay(2000).Wait();
-        zConsole.Send(ONLINE);
+        zConsole.Join(zProgram);
+        zConsole.SendAndAwait(zProgram, ONLINE, "CHAT_LOG_OVERLAY");
     }
 
     // A message from the console shows in the full log; a typed message is sent and logged, an empty one is not.
@@ -29,13 +26,13 @@ public class ChatTests
         using ConsoleProgram console = new ConsoleProgram();
         using StartProgram program = new StartProgram();
 
-        Task<string> run = Task.Run(() => program.Run(CHOOSE_CONSOLE + "wait 8\nclick topBarOpenFullTextChatLogButton\nwait 1\n"
-            + "type textInputField hi TV\nwait 1\ntype textInputField\nwait 2\nshow\nquit\n", "-skipIntro"));
-        GoOnline(console);
+        GoOnline(console, program);
         console.Send(CONSOLE_MESSAGE);
-        string output = run.Result;
+        program.Step("wait 1\nclick topBarOpenFullTextChatLogButton\nwait 1\ntype textInputField hi TV\nwait 1\ntype textInputField\nwait 2\n");
+        Assert.True(console.WaitFor("RECV ClientSendChatLogMessage"), console.Output);
+        string output = program.ShowUntil("hello from the TV");
+        program.Finish();
 
-        Assert.True(output.Contains("CHAT_LOG_OVERLAY"), output + console.Output);
         Assert.Matches(@"label messageLabel(#\d+)?: hello from the TV\n  label nameLabel(#\d+)?: .*Tom.* - PSN_9\n", output);
         Assert.Matches(@"label messageLabel(#\d+)?: hi TV\n  label nameLabel(#\d+)?: .*Player 1.* - PSN_1\n", output);
         Assert.Single(Regex.Matches(console.Output, "RECV ClientSendChatLogMessage"));
@@ -56,10 +53,12 @@ public class ChatTests
             using StartProgram program = new StartProgram();
             program.Settings["UNITY_MICROPHONE_WAV"] = wav;
 
-            Task<string> run = Task.Run(() => program.Run(CHOOSE_CONSOLE + "wait 8\nclick topBarStartAudioRecordingButton\nwait 2\nshow\n"
-                + "click topBarStopAudioRecordingButton\nwait 2\nclick topBarStartAudioRecordingButton\nwait 1\nclick topBarCancelAudioRecordingButton\nwait 3\nquit\n", "-skipIntro"));
-            GoOnline(console);
-            string output = run.Result;
+            GoOnline(console, program);
+            string output = program.Step("wait 1\nclick topBarStartAudioRecordingButton\nwait 2\nshow\n"
+                + "click topBarStopAudioRecordingButton\nwait 2\nclick topBarStartAudioRecordingButton\nwait 1\nclick topBarCancelAudioRecordingButton\n");
+            Assert.True(console.WaitFor("SAVED"), console.Output);
+            program.Step("wait 3\n");
+            program.Finish();
 
             Assert.True(output.Contains("button topBarStopAudioRecordingButton\n  button topBarCancelAudioRecordingButton"), output + console.Output);
             Assert.Single(Regex.Matches(console.Output, "RECV ClientAudioClipContentTransferMessage"));

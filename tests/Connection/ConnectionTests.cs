@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
 using Xunit;
 
 // J4-J6: the start program and the console stand-in side by side, joined over the real link on loopback.
@@ -18,14 +17,12 @@ public class ConnectionTests
         using ConsoleProgram console = new ConsoleProgram();
         using StartProgram program = new StartProgram();
 
-        Task<string> run = Task.Run(() => program.Run(CHOOSE_CONSOLE + "wait 14\nshow\nquit\n", "-skipIntro"));
-        Assert.True(console.WaitFor("JOINED 127.0.0.1"), console.Output);
-        Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
-        Task.Delay(2000).Wait();
-        console.Send(EDIT_PROFILE);
+        console.Join(program, CHOOSE_CONSOLE);
+        console.SendAndAwait(program, EDIT_PROFILE, "PROFILE_ENTRY_CRUMBS");
         Assert.True(console.WaitFor("RECV DeviceInfoMessage"), console.Output);
-        console.Send("drop");
-        string output = run.Result;
+        console.SendAndAwait(program, "drop", "UNARY_POPUP");
+        program.Step("wait 1\nshow\n");
+        string output = program.Finish();
 
         Assert.Contains("label PS4Name: PS4 stand-in", output);
         Assert.Contains("PROFILE_ENTRY_CRUMBS", output);
@@ -45,9 +42,11 @@ public class ConnectionTests
         using ConsoleProgram console = new ConsoleProgram(zOption, zValue);
         using StartProgram program = new StartProgram();
 
-        string output = zOption == "--refuse"
-            ? program.Run("wait 6\nshow\nquit\n", "-skipIntro", "-ip", "127.0.0.1", "-connectAutomatically")
-            : program.Run(CHOOSE_CONSOLE + "wait 6\nshow\nquit\n", "-skipIntro");
+        program.Start(zOption == "--refuse" ? new[] { "-skipIntro", "-ip", "127.0.0.1", "-connectAutomatically" } : new[] { "-skipIntro" });
+        program.Send(zOption == "--refuse" ? "" : CHOOSE_CONSOLE);
+        Assert.True(program.WaitFor("UNARY_POPUP"), program.Output);
+        program.Step("wait 1\nshow\n");
+        string output = program.Finish();
 
         Assert.Contains(zOption == "--refuse" ? "refused: " : "SEND InterfaceVersionMessage {\"InterfaceVersion\":\"0.9\"", console.Output);
         Assert.Matches("OVERLAYS [^\n]*UNARY_POPUP", output);
@@ -62,11 +61,9 @@ public class ConnectionTests
         using ConsoleProgram console = new ConsoleProgram();
         using StartProgram program = new StartProgram();
 
-        Task<string> run = Task.Run(() => program.Run(CHOOSE_CONSOLE + "wait 28\nquit\n", "-skipIntro"));
-        Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
-        Task.Delay(2000).Wait();
-        console.Send("drop silent");
-        string output = run.Result;
+        console.Join(program, CHOOSE_CONSOLE);
+        console.SendAndAwait(program, "drop silent", "DISCONNECTED_POPUP");
+        string output = program.Finish();
 
         Assert.Matches("OVERLAYS [^\n]*PARTY_GAME_CONNECTION_STATUS\n(.*\n)*SCREEN INITIAL\nOVERLAYS [^\n]*DISCONNECTED_POPUP", output);
     }
@@ -79,7 +76,8 @@ public class ConnectionTests
         using ConsoleProgram console = new ConsoleProgram();
         using StartProgram program = new StartProgram();
 
-        string output = program.Run("wait 3\nclick consoleConnectButton\nwait 8\nquit\n", "-skipIntro");
+        console.Join(program, "wait 3\nclick consoleConnectButton\n");
+        string output = program.Finish();
 
         Assert.Contains("JOINED 127.0.0.1", console.Output);
         Assert.Matches("SCREEN INITIAL\n(.*\n)*SCREEN JOINED_GAME\n", output);
@@ -92,9 +90,12 @@ public class ConnectionTests
         using ConsoleProgram console = new ConsoleProgram();
         using StartProgram program = new StartProgram();
 
-        string output = program.Run(CHOOSE_CONSOLE + "wait 5\nclick cogButton\nwait 1\nclick disconnectButton\nwait 1\nclick confirmButton\nwait 3\nquit\n", "-skipIntro");
+        console.Join(program, CHOOSE_CONSOLE);
+        program.Step("wait 2\nclick cogButton\nwait 1\nclick disconnectButton\nwait 1\nclick confirmButton\n");
+        Assert.True(console.WaitFor("LEFT player 1"), console.Output);
+        string output = program.Finish();
 
-        Assert.True(console.WaitFor("RECV ClientDisconnectMessage", 1000), console.Output);
+        Assert.Contains("RECV ClientDisconnectMessage", console.Output);
         Assert.Contains("LEFT player 1", console.Output);
         Assert.Matches("SCREEN JOINED_GAME\n(.*\n)*SCREEN INITIAL\n", output);
     }
@@ -107,7 +108,9 @@ public class ConnectionTests
         using ConsoleProgram console = new ConsoleProgram();
         using StartProgram program = new StartProgram();
 
-        string output = program.Run("wait 2\nclick choosePS4Button\nwait 1\nback\n" + CHOOSE_CONSOLE + "wait 6\nquit\n", "-skipIntro");
+        console.Join(program, "wait 2\nclick choosePS4Button\nwait 1\nback\n" + CHOOSE_CONSOLE);
+        program.Step("wait 4\n");
+        string output = program.Finish();
 
         Assert.DoesNotContain("ClientDisconnectMessage", console.Output);
         Assert.Equal("JOINED_GAME", Regex.Matches(output, "SCREEN (\\w+)")[^1].Groups[1].Value);
@@ -120,11 +123,13 @@ public class ConnectionTests
         using ConsoleProgram console = new ConsoleProgram();
         using StartProgram program = new StartProgram();
 
-        Task<string> run = Task.Run(() => program.Run(CHOOSE_CONSOLE + "wait 8\nclick dismissButton\nwait 1\n" + CHOOSE_CONSOLE + "wait 8\nquit\n", "-skipIntro"));
-        Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
-        Task.Delay(1000).Wait();
-        console.Send("drop");
-        string output = run.Result;
+        console.Join(program, CHOOSE_CONSOLE);
+        console.SendAndAwait(program, "drop", "UNARY_POPUP");
+        int dropped = program.LineCount;
+        program.Step("wait 1\nclick dismissButton\nwait 1\n" + CHOOSE_CONSOLE);
+        Assert.True(console.WaitFor(": player 2, slot 1"), console.Output);
+        Assert.True(program.WaitFor("SCREEN JOINED_GAME", zFrom: dropped), program.Output);
+        string output = program.Finish();
 
         Assert.Contains("JOINED 127.0.0.1 (join data", console.Output);
         Assert.Contains(": player 2, slot 1", console.Output);
@@ -141,9 +146,10 @@ public class ConnectionTests
         using ConsoleProgram console = new ConsoleProgram();
         using StartProgram program = new StartProgram();
 
-        string output = program.Run("wait 2\nclick cogButton\nwait 1\nclick connectionHelpButton\nwait 1\nclick enterIPAddressButton\nwait 1\n"
+        console.Join(program, "wait 2\nclick cogButton\nwait 1\nclick connectionHelpButton\nwait 1\nclick enterIPAddressButton\nwait 1\n"
             + "type ipInputField \n" + CONNECT + "type ipInputField 300.1.2\n" + CONNECT + "show\n"
-            + "type ipInputField 127.0.0.1\n" + CONNECT + "wait 6\nquit\n", "-skipIntro");
+            + "type ipInputField 127.0.0.1\n" + CONNECT);
+        string output = program.Finish();
 
         int shown = output.IndexOf("input ipInputField: 300.1.2", StringComparison.Ordinal);
         Assert.True(shown > 0, output);
@@ -165,10 +171,11 @@ public class ConnectionTests
 
         string off = program.Run("wait 2\nclick consoleConnectButton\nwait 3\nquit\n", "-skipIntro");
         File.WriteAllText(wifi, "Home");
-        Task<string> run = Task.Run(() => program.Run(CHOOSE_CONSOLE + "wait 14\nquit\n", "-skipIntro"));
-        Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
+        console.Join(program, CHOOSE_CONSOLE);
         File.WriteAllText(wifi, "Other");
-        string output = run.Result;
+        Assert.True(program.WaitFor("WIFI_CONNECTIVITY"), program.Output);
+        Assert.True(program.WaitFor("OVERLAYS", zFrom: program.LineCount), program.Output);
+        string output = program.Finish();
         File.Delete(wifi);
 
         Assert.Matches("OVERLAYS [^\n]*CONNECTION_WARNING", off);

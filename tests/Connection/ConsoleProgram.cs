@@ -1,24 +1,20 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using Xunit;
 
 // Runs the console stand-in (stubs/ConsoleStandIn) as its own process beside a start-program run: lines are written to
 // its standard input while the start program runs, its printout (RECV, SAVED ... lines) is collected. Each instance
 // has its own --out folder, removed with the instance. Usage:
-//   using ConsoleProgram console = new ConsoleProgram("--refuse", "full");
-//   Task<string> run = Task.Run(() => start.Run("wait 2\n...", "-skipIntro"));
-//   console.WaitFor("JOINED"); console.Send("drop"); string output = run.Result;
-public sealed class ConsoleProgram : IDisposable
+//   using ConsoleProgram console = new ConsoleProgram();
+//   console.Join(program); console.SendAndAwait(program, "send {...}", "SCREEN X"); program.Step("click ..."); program.Finish();
+public sealed class ConsoleProgram : TestProcess
 {
     public readonly string OutFolder = Path.Combine(Path.GetTempPath(), "console-test-" + Guid.NewGuid().ToString("N"));
 
     private const int START_TRIES = 40;
-
-    private Process process;
-    private readonly List<string> lines = new List<string>();
 
     // Other runs on this machine may hold the console's ports for a while: the stand-in is started again until it binds.
     public ConsoleProgram(params string[] zArgs)
@@ -35,78 +31,34 @@ public sealed class ConsoleProgram : IDisposable
 
     private bool Start(string[] zArgs)
     {
-        lock (lines)
-        {
-            lines.Clear();
-        }
-        ProcessStartInfo info = new ProcessStartInfo("dotnet")
-        {
-            WorkingDirectory = AppContext.BaseDirectory,
-            RedirectStandardInput = true,
-            RedirectStandardOutput = true,
-            RedirectStandardError = true,
-            UseShellExecute = false,
-        };
-        info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "ConsoleStandIn.dll"));
-        foreach (string arg in zArgs.Concat(new[] { "--out", OutFolder }))
-        {
-            info.ArgumentList.Add(arg);
-        }
-        process?.Dispose();
-        process = Process.Start(info);
-        process.OutputDataReceived += (sender, e) => Add(e.Data);
-        process.ErrorDataReceived += (sender, e) => Add(e.Data);
-        process.BeginOutputReadLine();
-        process.BeginErrorReadLine();
+        Launch("ConsoleStandIn.dll", zArgs.Concat(new[] { "--out", OutFolder }), new Dictionary<string, string>(), true);
         return WaitFor("READY");
     }
 
-    public string Output
+    // The phone's lines that pick this console on CHOOSE_PS4 (the search lists it within a second).
+    public const string CHOOSE = "wait 2\nclick choosePS4Button\nwait 2\nclick buttonTemplate(Clone)\n";
+
+    // Starts the start program, types zLines that join this console, and returns once the console has sent the
+    // session's state and the phone shows the joined game.
+    public void Join(StartProgram zProgram, string zLines = CHOOSE)
     {
-        get { lock (lines) { return string.Join("\n", lines) + "\n"; } }
+        zProgram.Start("-skipIntro");
+        zProgram.Send(zLines);
+        Assert.True(WaitFor("SEND SessionStateMessage"), Output);
+        Assert.True(zProgram.WaitFor("SCREEN JOINED_GAME"), zProgram.Output);
+    }
+
+    // Sends zLine and waits until the phone prints zText after it.
+    public void SendAndAwait(StartProgram zProgram, string zLine, string zText)
+    {
+        int from = zProgram.LineCount;
+        Send(zLine);
+        Assert.True(zProgram.WaitFor(zText, zFrom: from), zProgram.Output);
     }
 
     public string[] SavedFiles => Directory.Exists(OutFolder) ? Directory.GetFiles(OutFolder) : new string[0];
 
-    public void Send(string zLine)
-    {
-        process.StandardInput.WriteLine(zLine);
-        process.StandardInput.Flush();
-    }
-
-    public bool WaitFor(string zText, int zTimeoutMs = 30000)
-    {
-        lock (lines)
-        {
-            long end = Environment.TickCount64 + zTimeoutMs;
-            while (!lines.Any(l => l.Contains(zText)))
-            {
-                long left = end - Environment.TickCount64;
-                bool exited = process.HasExited;
-                if (left <= 0 || exited && !Monitor.Wait(lines, 500))
-                {
-                    return false;
-                }
-                Monitor.Wait(lines, (int)Math.Min(left, 200));
-            }
-            return true;
-        }
-    }
-
-    private void Add(string zLine)
-    {
-        if (zLine == null)
-        {
-            return;
-        }
-        lock (lines)
-        {
-            lines.Add(zLine);
-            Monitor.PulseAll(lines);
-        }
-    }
-
-    public void Dispose()
+    public override void Dispose()
     {
         try
         {

@@ -1,13 +1,11 @@
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
 // J10 with the console: a canvas round's drawing on the console's canvas picture, flicked to the console.
 public class DrawingConsoleTests
 {
-    private const string JOIN = "wait 2\nclick choosePS4Button\nwait 2\nclick buttonTemplate(Clone)\nwait 10\n";
     private const string CANVAS_ROUND = "send {\"TypeString\":\"QuestionDataMessage\",\"RoundType\":5,\"QuestionText\":\"Draw\"}";
     private const string START_DRAWING = "send {\"TypeString\":\"ClientStartDrawingCommandMessage\",\"action\":13,\"time\":0,\"CanvasGUID\":\"canvas\"}";
     private static readonly Color left = new Color(0.9f, 0.8f, 0.5f), right = new Color(0.55f, 0.85f, 0.55f);
@@ -27,17 +25,17 @@ public class DrawingConsoleTests
         Directory.CreateDirectory(console.OutFolder);
         File.WriteAllBytes(canvasFile, canvas.EncodeToJPG());
 
-        Task<string> run = Task.Run(() => program.Run(JOIN + "click continueButton\nwait 1\nclick RED\nclick LARGE\ndrag drawingView 150 0\nclick YELLOW\nclick SMALL\n"
-            + "drag drawingView 0 150\nclick ERASER\ndrag drawingView 60 0\nclick BLUE\ndrag drawingView 0 -150\nclick undoButton\n"
-            + "click confirmButton\nwait 2\ndrag flickConfirmView 0 600\nwait 3\nquit\n", "-skipIntro"));
-        Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
+        console.Join(program);
         console.Send(CANVAS_ROUND);
         console.Send("image " + canvasFile + " canvas");
         Assert.True(console.WaitFor("RECV AllResourcesReceivedMessage"), console.Output);
-        console.Send(START_DRAWING);
-        string output = run.Result;
+        console.SendAndAwait(program, START_DRAWING, "SCREEN DRAWING");
+        program.Step("wait 2\nclick continueButton\nwait 1\nclick RED\nclick LARGE\ndrag drawingView 150 0\nclick YELLOW\nclick SMALL\n"
+            + "drag drawingView 0 150\nclick ERASER\ndrag drawingView 60 0\nclick BLUE\ndrag drawingView 0 -150\nclick undoButton\n"
+            + "click confirmButton\nwait 2\ndrag flickConfirmView 0 600\n");
+        Assert.True(console.WaitFor("SAVED"), program.Output + console.Output);
+        string output = program.Finish();
 
-        Assert.True(console.WaitFor("SAVED"), output + console.Output);
         Assert.Contains("RECV ClientImageResourceContentTransferMessage", console.Output);
         Assert.Contains("SCREEN LOOK_AT_TV_HOLDING", output);
         Texture2D picture = new Texture2D(2, 2);

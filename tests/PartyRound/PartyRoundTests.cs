@@ -1,13 +1,11 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
 using Xunit;
 
 // J11-J16: a party round driven by the console stand-in's messages and the player's touches in the start program.
 public class PartyRoundTests
 {
-    private const string JOIN = "wait 2\nclick choosePS4Button\nwait 2\nclick buttonTemplate(Clone)\n";
     private const string REQUIRE_ABC = "send {\"TypeString\":\"ResourceRequirementsMessage\",\"Requirements\":[{\"GUID\":\"a\",\"Rqrmnt\":1},{\"GUID\":\"b\",\"Rqrmnt\":1},{\"GUID\":\"c\",\"Rqrmnt\":1}]}";
     private const string ASK_ABC = "send {\"TypeString\":\"ClientAnswerCommandMessage\",\"action\":9,\"time\":0,\"jokersEnabled\":JOKERS,\"roundID\":4,\"questionBarText\":\"Which is best?\",\"ImageGUIDs\":[\"a\",\"b\",\"c\"]}";
     private const string FLICK = "drag flickConfirmView 0 600\n";
@@ -17,16 +15,6 @@ public class PartyRoundTests
 
     private static string Holding(int zType, string zMore = "") =>
         "send {\"TypeString\":\"ClientHoldingScreenCommandMessage\",\"action\":2,\"time\":0,\"HoldingScreenText\":\"Bob\",\"HoldingScreenType\":" + zType + zMore + "}";
-
-    // Runs the start program beside the stand-in; zConsole sends the console's side once the phone has joined.
-    private static string Play(ConsoleProgram zConsole, string zLines, Action zConsoleSide)
-    {
-        using StartProgram program = new StartProgram();
-        Task<string> run = Task.Run(() => program.Run(JOIN + zLines + "quit\n", "-skipIntro"));
-        Assert.True(zConsole.WaitFor("SEND SessionStateMessage"), zConsole.Output);
-        zConsoleSide();
-        return run.Result;
-    }
 
     private static void SendPictures(ConsoleProgram zConsole, params string[] zGuids)
     {
@@ -47,22 +35,21 @@ public class PartyRoundTests
     public void PicturesReachTheAnswersAndAFlickedAnswerComesBack()
     {
         using ConsoleProgram console = new ConsoleProgram();
-        string output = Play(console, "wait 12\nshow\nclick button#2\nwait 1\n" + FLICK + "wait 3\n", () =>
-        {
-            Task.Delay(1000).Wait();
-            console.Send("send {\"TypeString\":\"SyncJokersQuizStateMessage\",\"NumJokers\":1}");
-            console.Send(REQUIRE_ABC);
-            Assert.True(console.WaitFor("\"ResourceGUID\":\"c\""), console.Output);
-            SendPictures(console, "a", "b", "c");
-            Assert.True(console.WaitFor("RECV AllResourcesReceivedMessage"), console.Output);
-            console.Send(ASK_ABC.Replace("JOKERS", "true"));
-            Assert.True(console.WaitFor("RECV AnswerIndexResponseMessage", 40000), console.Output);
-        });
+        using StartProgram program = new StartProgram();
+        console.Join(program);
+        console.Send("send {\"TypeString\":\"SyncJokersQuizStateMessage\",\"NumJokers\":1}");
+        console.Send(REQUIRE_ABC);
+        Assert.True(console.WaitFor("\"ResourceGUID\":\"c\""), console.Output);
+        SendPictures(console, "a", "b", "c");
+        Assert.True(console.WaitFor("RECV AllResourcesReceivedMessage"), console.Output);
+        console.SendAndAwait(program, ASK_ABC.Replace("JOKERS", "true"), "SCREEN CHOOSE_PLAYER_ANSWER");
+        string shown = program.Step("wait 1\nshow\nclick button#2\nwait 1\n" + FLICK);
+        Assert.True(console.WaitFor("RECV AnswerIndexResponseMessage"), console.Output);
+        program.Finish();
 
-        Assert.Contains("SCREEN CHOOSE_PLAYER_ANSWER", output);
-        Assert.Contains("picture pictureUITexture: a", output);
-        Assert.Contains("picture pictureUITexture#2: b", output);
-        Assert.Contains("picture pictureUITexture#3: c", output);
+        Assert.Contains("picture pictureUITexture: a", shown);
+        Assert.Contains("picture pictureUITexture#2: b", shown);
+        Assert.Contains("picture pictureUITexture#3: c", shown);
         Assert.Contains("\"AnswerIndex\":2", console.Output);
     }
 
@@ -71,21 +58,21 @@ public class PartyRoundTests
     public void ASwipedJokerComesBackConsumed()
     {
         using ConsoleProgram console = new ConsoleProgram();
-        string output = Play(console, "wait 12\nclick button#2\nwait 1\n" + FLICK + "wait 3\nshow\ndrag jokersButton 200 0\nwait 1\nshow\nwait 6\n", () =>
-        {
-            Task.Delay(1000).Wait();
-            console.Send("send {\"TypeString\":\"SyncJokersQuizStateMessage\",\"NumJokers\":1}");
-            console.Send(REQUIRE_ABC);
-            Assert.True(console.WaitFor("\"ResourceGUID\":\"c\""), console.Output);
-            SendPictures(console, "a", "b", "c");
-            console.Send(ASK_ABC.Replace("JOKERS", "true"));
-            Assert.True(console.WaitFor("RECV AnswerIndexResponseMessage", 40000), console.Output);
-            Task.Delay(5000).Wait();
-            console.Send(Command(22));
-            Assert.True(console.WaitFor("RECV JokerConsumedResponseMessage"), console.Output);
-        });
+        using StartProgram program = new StartProgram();
+        console.Join(program);
+        console.Send("send {\"TypeString\":\"SyncJokersQuizStateMessage\",\"NumJokers\":1}");
+        console.Send(REQUIRE_ABC);
+        Assert.True(console.WaitFor("\"ResourceGUID\":\"c\""), console.Output);
+        SendPictures(console, "a", "b", "c");
+        console.SendAndAwait(program, ASK_ABC.Replace("JOKERS", "true"), "SCREEN CHOOSE_PLAYER_ANSWER");
+        program.Step("wait 1\nclick button#2\nwait 1\n" + FLICK);
+        Assert.True(console.WaitFor("RECV AnswerIndexResponseMessage"), console.Output);
+        string shown = program.Step("wait 3\nshow\ndrag jokersButton 200 0\nwait 1\nshow\n");
+        console.Send(Command(22));
+        Assert.True(console.WaitFor("RECV JokerConsumedResponseMessage"), console.Output);
+        program.Finish();
 
-        Assert.Matches("jokersNumLabel: 1\n[\\s\\S]*jokersNumLabel: 0\n", output);
+        Assert.Matches("jokersNumLabel: 1\n[\\s\\S]*jokersNumLabel: 0\n", shown);
         Assert.Contains("\"jokerConsumed\":true", console.Output);
     }
 
@@ -94,14 +81,13 @@ public class PartyRoundTests
     public void ATypedAnswerComesBack()
     {
         using ConsoleProgram console = new ConsoleProgram();
-        string output = Play(console, "wait 6\ntype answerField Hello there\nwait 1\n" + FLICK + "wait 3\n", () =>
-        {
-            Task.Delay(1000).Wait();
-            console.Send("send {\"TypeString\":\"ClientTextEntryCommandMessage\",\"action\":11,\"time\":0,\"TitleText\":\"Say something\"}");
-            Assert.True(console.WaitFor("RECV TextAnswerReponseMessage", 40000), console.Output);
-        });
+        using StartProgram program = new StartProgram();
+        console.Join(program);
+        console.SendAndAwait(program, "send {\"TypeString\":\"ClientTextEntryCommandMessage\",\"action\":11,\"time\":0,\"TitleText\":\"Say something\"}", "SCREEN TEXT_ENTRY");
+        program.Step("wait 1\ntype answerField Hello there\nwait 1\n" + FLICK);
+        Assert.True(console.WaitFor("RECV TextAnswerReponseMessage"), console.Output);
+        program.Finish();
 
-        Assert.Contains("SCREEN TEXT_ENTRY", output);
         Assert.Contains("\"Text\":\"Hello there\"", console.Output);
     }
 
@@ -111,17 +97,20 @@ public class PartyRoundTests
     public void HoldingScreensPauseHoldToStartAndTheEndOfGame()
     {
         using ConsoleProgram console = new ConsoleProgram();
-        string output = Play(console, "wait 21\ndrag startGameButton 0 0\nwait 5\n", () =>
-        {
-            foreach (string command in new[] { Holding(2), Holding(8, ",\"OtherPlayerIndex\":2"), Holding(9, ",\"OtherPlayerIndex\":2"), Holding(1), Holding(4),
-                "send {\"TypeString\":\"PauseMessage\",\"type\":1}", "send {\"TypeString\":\"PauseMessage\",\"type\":2}", Command(5) })
-            {
-                Task.Delay(1500).Wait();
-                console.Send(command);
-            }
-            Assert.True(console.WaitFor("RECV StartGameButtonPressedResponseMessage", 40000), console.Output);
-            console.Send("send {\"TypeString\":\"ClientEndOfGameMessage\",\"action\":26,\"time\":0}");
-        });
+        using StartProgram program = new StartProgram();
+        console.Join(program);
+        console.SendAndAwait(program, Holding(2), "SCREEN LOOK_AT_TV_HOLDING");
+        console.SendAndAwait(program, Holding(8, ",\"OtherPlayerIndex\":2"), "SCREEN OTHER_PHOTO_HOLDING");
+        console.SendAndAwait(program, Holding(9, ",\"OtherPlayerIndex\":2"), "SCREEN OTHER_UGC_HOLDING");
+        console.SendAndAwait(program, Holding(1), "SCREEN WAIT");
+        console.SendAndAwait(program, Holding(4), "SCREEN GENERAL_HOLDING");
+        console.SendAndAwait(program, "send {\"TypeString\":\"PauseMessage\",\"type\":1}", "PAUSE");
+        console.SendAndAwait(program, "send {\"TypeString\":\"PauseMessage\",\"type\":2}", "OVERLAYS");
+        console.SendAndAwait(program, Command(5), "SCREEN PARTY_CONTINUE");
+        program.Step("wait 1\ndrag startGameButton 0 0\n");
+        Assert.True(console.WaitFor("RECV StartGameButtonPressedResponseMessage"), console.Output);
+        console.SendAndAwait(program, "send {\"TypeString\":\"ClientEndOfGameMessage\",\"action\":26,\"time\":0}", "SCREEN JOINED_GAME");
+        string output = program.Finish();
 
         Assert.Matches("SCREEN LOOK_AT_TV_HOLDING\n(.*\n)*SCREEN OTHER_PHOTO_HOLDING\n(.*\n)*SCREEN OTHER_UGC_HOLDING\n(.*\n)*SCREEN WAIT\n(.*\n)*SCREEN GENERAL_HOLDING\n", output);
         Assert.Matches("OVERLAYS [^\n]*PAUSE\nOVERLAYS (?![^\n]*PAUSE)", output);
@@ -134,20 +123,18 @@ public class PartyRoundTests
     public void AMissingPictureIsAskedAgainAndAnAnswerCanComeBeforeIt()
     {
         using ConsoleProgram console = new ConsoleProgram();
-        string output = Play(console, "wait 12\nshow\nclick button#3\nwait 1\n" + FLICK + "wait 5\n", () =>
-        {
-            Task.Delay(1000).Wait();
-            console.Send(REQUIRE_ABC);
-            Assert.True(console.WaitFor("\"ResourceGUID\":\"c\""), console.Output);
-            SendPictures(console, "a", "b");
-            Task.Delay(1000).Wait();
-            console.Send(REQUIRE_ABC);
-            Task.Delay(1000).Wait();
-            console.Send(ASK_ABC.Replace("JOKERS", "false"));
-            Assert.True(console.WaitFor("RECV AnswerIndexResponseMessage", 40000), console.Output);
-            SendPictures(console, "c");
-            Assert.True(console.WaitFor("RECV AllResourcesReceivedMessage"), console.Output);
-        });
+        using StartProgram program = new StartProgram();
+        console.Join(program);
+        console.Send(REQUIRE_ABC);
+        Assert.True(console.WaitFor("\"ResourceGUID\":\"c\""), console.Output);
+        SendPictures(console, "a", "b");
+        console.Send(REQUIRE_ABC);
+        console.SendAndAwait(program, ASK_ABC.Replace("JOKERS", "false"), "SCREEN CHOOSE_PLAYER_ANSWER");
+        string output = program.Step("wait 1\nshow\nclick button#3\nwait 1\n" + FLICK);
+        Assert.True(console.WaitFor("RECV AnswerIndexResponseMessage"), console.Output);
+        SendPictures(console, "c");
+        Assert.True(console.WaitFor("RECV AllResourcesReceivedMessage"), console.Output);
+        program.Finish();
 
         Assert.Equal(2, Count(console.Output, "\"ResourceGUID\":\"c\""));
         Assert.Equal(1, Count(console.Output, "\"ResourceGUID\":\"a\""));

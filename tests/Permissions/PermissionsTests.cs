@@ -1,5 +1,4 @@
 using System.IO;
-using System.Threading.Tasks;
 using Xunit;
 
 // J24: on a phone with runtime permissions (UNITY_PLATFORM=Android, DEVICE_PERMISSIONS answering the permission
@@ -62,12 +61,10 @@ public class PermissionsTests
         using ConsoleProgram console = new ConsoleProgram();
         using StartProgram program = Phone("mic=deny");
 
-        Task<string> run = Task.Run(() => program.Run(GRANT_CAMERA + "click choosePS4Button\nwait 2\nclick buttonTemplate(Clone)\nwait 8\n"
-            + "click topBarStartAudioRecordingButton\nwait 1.5\nshow\nclick confirmButton\nwait 1.5\nshow\nclick topBarStartAudioRecordingButton\nwait 1\nshow\nquit\n", "-skipIntro"));
-        Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
-        Task.Delay(2000).Wait();
-        console.Send("send {\"TypeString\":\"ClientOnlineStateMessage\",\"IsOnline\":true}");
-        string output = run.Result;
+        console.Join(program, GRANT_CAMERA + "click choosePS4Button\nwait 2\nclick buttonTemplate(Clone)\n");
+        console.SendAndAwait(program, "send {\"TypeString\":\"ClientOnlineStateMessage\",\"IsOnline\":true}", "CHAT_LOG_OVERLAY");
+        program.Step("wait 1\nclick topBarStartAudioRecordingButton\nwait 1.5\nshow\nclick confirmButton\nwait 1.5\nshow\nclick topBarStartAudioRecordingButton\nwait 1\nshow\n");
+        string output = program.Finish();
 
         Assert.Matches(string.Format(DENIAL_SHOWN, "Allow microphone access\\?", "RECORD_AUDIO"), output);
         Assert.DoesNotContain("topBarStopAudioRecordingButton", output);

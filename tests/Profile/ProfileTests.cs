@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
 using StbImageSharp;
 using StbImageWriteSharp;
 using Xunit;
@@ -30,7 +29,6 @@ public class ProfileTests
     }
 
     private static readonly byte[] RED = { 255, 0, 0 }, BLUE = { 0, 0, 255 }, GREEN = { 0, 255, 0 }, YELLOW = { 255, 255, 0 };
-    private const string JOIN = "wait 2\nclick choosePS4Button\nwait 2\nclick buttonTemplate(Clone)\nwait 12\n";
 
     // A picture for the camera or the gallery (640x480, landscape as a phone camera's frame): zTop over zBottom.
     private static string TwoColourPng(string zPath, byte[] zTop, byte[] zBottom)
@@ -80,15 +78,12 @@ public class ProfileTests
         using StartProgram program = new StartProgram();
         using ConsoleProgram console = new ConsoleProgram();
         program.Settings["UNITY_WEBCAM_IMAGE"] = TwoColourPng(Path.Combine(program.DataFolder, "camera.png"), RED, BLUE);
-        Task<string> run = Task.Run(() => program.Run(JOIN
-            + CARD_AND_PORTRAIT + NAME_AND_CONFIRM + "wait 3\nquit\n", "-skipIntro"));
-        Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
-        Task.Delay(2000).Wait();
-        console.Send("send {\"TypeString\":\"ClientQuizCommandMessage\",\"action\":7,\"time\":0}");
-        string output = run.Result;
+        console.Join(program);
+        console.SendAndAwait(program, "send {\"TypeString\":\"ClientQuizCommandMessage\",\"action\":7,\"time\":0}", "SCREEN CARD_ENTRY");
+        program.Step("wait 1\n" + CARD_AND_PORTRAIT + NAME_AND_CONFIRM);
+        Assert.True(console.WaitFor("RECV ClientPlayerProfileMessage"), console.Output);
+        program.Finish();
 
-        Assert.Contains("SCREEN CARD_ENTRY", output);
-        Assert.True(console.WaitFor("RECV ClientPlayerProfileMessage", 5000), console.Output);
         Assert.Contains("RECV DeviceInfoMessage", console.Output);
         Assert.Contains("\"playerName\":\"Bob\"", console.Output);
         AssertShows(SavedPicture(console, 2), RED, BLUE);
@@ -103,19 +98,19 @@ public class ProfileTests
         using StartProgram program = new StartProgram();
         using ConsoleProgram console = new ConsoleProgram();
         program.Settings["UNITY_WEBCAM_IMAGE"] = TwoColourPng(Path.Combine(program.DataFolder, "camera.png"), GREEN, YELLOW);
-        Task<string> run = Task.Run(() => program.Run(JOIN + TAKE_AND_FLICK + "wait 8\n" + TAKE_AND_FLICK + "wait 4\nquit\n", "-skipIntro"));
-        Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
-        Task.Delay(2000).Wait();
-        console.Send("send {\"TypeString\":\"ClientQuickDrawTakePhotoCommandMessage\",\"action\":18,\"time\":0,\"CommandText\":\"A cat\"}");
-        Assert.True(console.WaitFor("RECV ClientImageResourceContentTransferMessage"), console.Output);
-        console.Send("send {\"TypeString\":\"ClientQuickDrawHoldingScreenCommandMessage\",\"action\":2,\"time\":0,\"HoldingScreenType\":6,"
-            + "\"HoldingScreenText\":\"\",\"ImageGUID\":\"x\",\"Description\":\"Draw on it\",\"NumberOfDrawingsRemaining\":2}");
-        Task.Delay(3000).Wait();
-        console.Send("send {\"TypeString\":\"ClientMimicThisCommandMessage\",\"action\":19,\"time\":0,\"MimicPictureGUID\":\"x\"}");
-        string output = run.Result;
+        console.Join(program);
+        console.SendAndAwait(program, "send {\"TypeString\":\"ClientQuickDrawTakePhotoCommandMessage\",\"action\":18,\"time\":0,\"CommandText\":\"A cat\"}", "SCREEN QUICK_DRAW_PHOTO");
+        program.Step("wait 1\n" + TAKE_AND_FLICK);
+        Assert.True(console.WaitFor("(ClientImageResourceContentTransferMessage, "), console.Output);
+        int saved = console.LineCount;
+        console.SendAndAwait(program, "send {\"TypeString\":\"ClientQuickDrawHoldingScreenCommandMessage\",\"action\":2,\"time\":0,\"HoldingScreenType\":6,"
+            + "\"HoldingScreenText\":\"\",\"ImageGUID\":\"x\",\"Description\":\"Draw on it\",\"NumberOfDrawingsRemaining\":2}", "SCREEN QUICK_DRAW_HOLDING");
+        console.SendAndAwait(program, "send {\"TypeString\":\"ClientMimicThisCommandMessage\",\"action\":19,\"time\":0,\"MimicPictureGUID\":\"x\"}", "SCREEN MIMIC_PHOTO");
+        program.Step("wait 1\n" + TAKE_AND_FLICK);
+        Assert.True(console.WaitFor("(ClientImageResourceContentTransferMessage, ", zFrom: saved), console.Output);
+        string output = program.Finish();
 
         Assert.Matches("SCREEN QUICK_DRAW_PHOTO\n(.*\n)*SCREEN LOOK_AT_TV_HOLDING\n(.*\n)*SCREEN QUICK_DRAW_HOLDING\n(.*\n)*SCREEN MIMIC_PHOTO\n", output);
-        Assert.True(console.WaitFor("RECV ClientImageResourceContentTransferMessage {\"ImgType\":4", 5000), console.Output);
         AssertShows(SavedPicture(console, 5), GREEN, YELLOW);
         AssertShows(SavedPicture(console, 4), GREEN, YELLOW);
     }
@@ -127,13 +122,12 @@ public class ProfileTests
         using StartProgram program = new StartProgram();
         using ConsoleProgram console = new ConsoleProgram();
         program.Settings["UNITY_WEBCAM_FRONT_IMAGE"] = TwoColourPng(Path.Combine(program.DataFolder, "front.png"), GREEN, YELLOW);
-        Task<string> run = Task.Run(() => program.Run(JOIN + "wait 4\nclick openPanelButton\nwait 2\nclick captureButton#2\nwait 4\nquit\n", "-skipIntro"));
-        Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
-        Task.Delay(2000).Wait();
-        console.Send("send {\"TypeString\":\"ClientHoldingScreenCommandMessage\",\"action\":2,\"time\":0,\"HoldingScreenText\":\"Bob\",\"HoldingScreenType\":2}");
-        string output = run.Result;
+        console.Join(program);
+        console.SendAndAwait(program, "send {\"TypeString\":\"ClientHoldingScreenCommandMessage\",\"action\":2,\"time\":0,\"HoldingScreenText\":\"Bob\",\"HoldingScreenType\":2}", "SCREEN LOOK_AT_TV_HOLDING");
+        program.Step("wait 2\nclick openPanelButton\nwait 2\nclick captureButton#2\n");
+        Assert.True(console.WaitFor("(ClientImageResourceContentTransferMessage, "), console.Output);
+        program.Finish();
 
-        Assert.Contains("SCREEN LOOK_AT_TV_HOLDING\n", output);
         AssertShows(SavedPicture(console, 2), GREEN, YELLOW);
     }
 

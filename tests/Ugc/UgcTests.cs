@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
 using Xunit;
 
 // J17: the create hubs' challenges made, shelved, continued, deleted and completed, within the limits, kept between runs.
@@ -173,18 +172,16 @@ public class UgcTests
         string drawingId = DrawingId(program);
         using ConsoleProgram console = new ConsoleProgram();
 
-        Task<string> run = Task.Run(() => program.Run("wait 2\nclick choosePS4Button\nwait 2\nclick buttonTemplate(Clone)\nwait 12\n"
-            + "click cardPrefabclone\nwait 1\nclick confirmationButton\nwait 3\nclick captureButton\nwait 2\nclick confirmButton\nwait 3\n"
+        console.Join(program);
+        console.SendAndAwait(program, "send {\"TypeString\":\"ClientQuizCommandMessage\",\"action\":7,\"time\":0}", "SCREEN CARD_ENTRY");
+        program.Step("wait 1\nclick cardPrefabclone\nwait 1\nclick confirmationButton\nwait 3\nclick captureButton\nwait 2\nclick confirmButton\nwait 3\n"
             + "type nameInputField Bob\nwait 3\nclick confirmButton\nwait 2\nshow\nclick button#1\nwait 1\nclick confirmButton\nwait 2\n"
-            + "drag flickConfirmView 0 900\nwait 6\nquit\n", "-skipIntro"));
-        Assert.True(console.WaitFor("SEND SessionStateMessage"), console.Output);
-        Task.Delay(2000).Wait();
-        console.Send("send {\"TypeString\":\"ClientQuizCommandMessage\",\"action\":7,\"time\":0}");
-        Assert.True(console.WaitFor("RECV ClientPlayerProfileMessage", 40000), console.Output);
+            + "drag flickConfirmView 0 900\n");
+        Assert.True(console.WaitFor("RECV ClientPlayerProfileMessage"), console.Output + program.Output);
         string creationId = Regex.Match(console.Output, "\"creationID\":\"([^\"]+)\"").Groups[1].Value;
         console.Send("send {\"TypeString\":\"ClientSelectedUGCRequestMessage\",\"action\":23,\"time\":0,\"UGCCreationId\":\"" + creationId + "\"}");
-        Assert.True(console.WaitFor("(ClientImageUGCContentMessage, ", 10000), console.Output);
-        string output = run.Result;
+        Assert.True(console.WaitFor("(ClientImageUGCContentMessage, "), console.Output);
+        string output = program.Finish();
 
         Assert.Contains("SCREEN PARTY_UGC_PICKER\n", output);
         Assert.Contains("picture drawingTexture: " + drawingId + "_THUMBNAIL", output);
