@@ -27,6 +27,18 @@ public class PartyRoundTests
         }
     }
 
+    // Joins, gives the player a joker and the question's three pictures, then asks it with jokers on: CHOOSE_PLAYER_ANSWER.
+    private static void AskWithPicturesAndAJoker(ConsoleProgram zConsole, StartProgram zProgram)
+    {
+        zConsole.Join(zProgram);
+        zConsole.Send("send {\"TypeString\":\"SyncJokersQuizStateMessage\",\"NumJokers\":1}");
+        zConsole.Send(REQUIRE_ABC);
+        Assert.True(zConsole.WaitFor("\"ResourceGUID\":\"c\""), zConsole.Output);
+        SendPictures(zConsole, "a", "b", "c");
+        Assert.True(zConsole.WaitFor("RECV AllResourcesReceivedMessage"), zConsole.Output);
+        zConsole.SendAndAwait(zProgram, ASK_ABC.Replace("JOKERS", "true"), "SCREEN CHOOSE_PLAYER_ANSWER");
+    }
+
     private static int Count(string zText, string zPart) => Regex.Matches(zText, Regex.Escape(zPart)).Count;
 
     // J11, J13: the question's three pictures reach CHOOSE_PLAYER_ANSWER; the second card tapped and flicked comes back
@@ -36,13 +48,7 @@ public class PartyRoundTests
     {
         using ConsoleProgram console = new ConsoleProgram();
         using StartProgram program = new StartProgram();
-        console.Join(program);
-        console.Send("send {\"TypeString\":\"SyncJokersQuizStateMessage\",\"NumJokers\":1}");
-        console.Send(REQUIRE_ABC);
-        Assert.True(console.WaitFor("\"ResourceGUID\":\"c\""), console.Output);
-        SendPictures(console, "a", "b", "c");
-        Assert.True(console.WaitFor("RECV AllResourcesReceivedMessage"), console.Output);
-        console.SendAndAwait(program, ASK_ABC.Replace("JOKERS", "true"), "SCREEN CHOOSE_PLAYER_ANSWER");
+        AskWithPicturesAndAJoker(console, program);
         string shown = program.Step("wait 1\nshow\nclick button#2\nwait 1\n" + FLICK);
         Assert.True(console.WaitFor("RECV AnswerIndexResponseMessage"), console.Output);
         program.Finish();
@@ -59,12 +65,7 @@ public class PartyRoundTests
     {
         using ConsoleProgram console = new ConsoleProgram();
         using StartProgram program = new StartProgram();
-        console.Join(program);
-        console.Send("send {\"TypeString\":\"SyncJokersQuizStateMessage\",\"NumJokers\":1}");
-        console.Send(REQUIRE_ABC);
-        Assert.True(console.WaitFor("\"ResourceGUID\":\"c\""), console.Output);
-        SendPictures(console, "a", "b", "c");
-        console.SendAndAwait(program, ASK_ABC.Replace("JOKERS", "true"), "SCREEN CHOOSE_PLAYER_ANSWER");
+        AskWithPicturesAndAJoker(console, program);
         program.Step("wait 1\nclick button#2\nwait 1\n" + FLICK);
         Assert.True(console.WaitFor("RECV AnswerIndexResponseMessage"), console.Output);
         string shown = program.Step("wait 3\nshow\ndrag jokersButton 200 0\nwait 1\nshow\n");

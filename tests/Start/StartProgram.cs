@@ -14,7 +14,6 @@ public sealed class StartProgram : TestProcess
 
     private int marks;
 
-    // Errors: the last run's standard error (Debug log, exceptions, what the AudioSource stand-in is heard playing).
     public void Start(params string[] zArgs)
     {
         Dictionary<string, string> settings = new Dictionary<string, string> { ["UNITY_PERSISTENT_DATA_PATH"] = DataFolder };

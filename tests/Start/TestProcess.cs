@@ -63,6 +63,8 @@ public abstract class TestProcess : IDisposable
         get { lock (lines) { return string.Join("", lines.Select(l => l + "\n")); } }
     }
 
+    // The last run's standard error where it is kept apart (the start program's: Debug log, exceptions, what the
+    // AudioSource stand-in is heard playing).
     public string Errors
     {
         get { lock (lines) { return errors.ToString(); } }
