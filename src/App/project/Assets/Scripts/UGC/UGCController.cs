@@ -245,6 +245,14 @@ public class UGCController
 
 	    IWritableUgcShelvedDrawingCreationState writableShelvedDrawingState;
 
+	    string previousBackgroundTextureId = null;
+	    string previousForegroundTextureId = null;
+	    if (shelvedCreationsState.HasAShelvedDrawingCreation)
+	    {
+	        previousBackgroundTextureId = shelvedCreationsState.ShelvedDrawingCreation.BackgroundImageState.TextureId;
+	        previousForegroundTextureId = shelvedCreationsState.ShelvedDrawingCreation.ForegroundImageState.TextureId;
+	    }
+
 	    // If the shelved drawing creation is about the same challenge, just update that one with the new UGC Id
 	    //  this creation is becoming the shelved one
         if (shelvedCreationsState.HasAShelvedDrawingCreation && shelvedCreationsState.ShelvedDrawingCreation.ChallengeId == currentActiveDrawingCreationState.ChallengeId )
@@ -275,6 +283,16 @@ public class UGCController
 	    SingletonMonoBehaviour<DebugTextureProvider>.Instance.StoreTexture(writableForegroundHolder, foregroundTextureId, false);
 	    writableForegroundHolder.SaveToDisk();
 	    writableShelvedDrawingState.ForegroundImageState = new ImageState(foregroundTextureId);
+
+	    // delayed to prevent white flashes in the wild
+	    if (previousBackgroundTextureId != null && previousBackgroundTextureId != currentActiveDrawingCreationState.DrawingId)
+	    {
+	        SingletonMonoBehaviour<DebugTextureProvider>.Instance.DelayedRemoveTexture(previousBackgroundTextureId, CREATION_PURGE_DELAY_FRAMES, PURGE_CREATIONS_FROM_DISK);
+	    }
+	    if (previousForegroundTextureId != null && previousForegroundTextureId != SingletonMonoBehaviour<StateManager>.Instance.AppState.AppImageContainerState.DrawingForegroundImage.TextureId)
+	    {
+	        SingletonMonoBehaviour<DebugTextureProvider>.Instance.DelayedRemoveTexture(previousForegroundTextureId, CREATION_PURGE_DELAY_FRAMES, PURGE_CREATIONS_FROM_DISK);
+	    }
        
 		WriteUgcStateToDisk();
 	}
