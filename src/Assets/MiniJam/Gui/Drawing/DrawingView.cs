@@ -149,7 +149,7 @@ public class DrawingView : GuiAbstractTouchableElementView
                 }
                 else
                 {
-                    this.strokeFingerId = null;
+                    this.EnsureStrokeEnded();
                 }
 
                 return;
