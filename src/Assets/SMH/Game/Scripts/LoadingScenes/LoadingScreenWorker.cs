@@ -64,6 +64,11 @@ public class LoadingScreenWorker : MonoBehaviour
 		}
 		else
 		{
+			if (loadingScene == null)
+			{
+				waitTimer = zCurrentDisplay.ShownDuration;
+				return;
+			}
 			canRunTimer = false;
 			loadingScene.allowSceneActivation = true;
         }
