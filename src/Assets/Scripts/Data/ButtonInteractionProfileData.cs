@@ -102,18 +102,21 @@ public class ButtonInteractionProfileTargetField
     public AnimationCurve uniqueOutFieldCurve = AnimationCurve.Linear(1, 1, 0, 0);
 }
 
+[Serializable]
 public class ButtonInteractionProfileTargetColourField : ButtonInteractionProfileTargetField
 {
     [SerializeField]
     public Color colour = new Color();
 }
 
+[Serializable]
 public class ButtonInteractionProfileTargetScaleField : ButtonInteractionProfileTargetField
 {
     [SerializeField]
     public int scale;
 }
 
+[Serializable]
 public class ButtonInteractionProfileTargetPositionField : ButtonInteractionProfileTargetField
 {
     [SerializeField]
