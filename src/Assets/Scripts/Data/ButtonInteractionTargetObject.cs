@@ -234,6 +234,7 @@ public class ButtonInteractionTargetObject
     }
 }
 
+[System.Serializable]
 public class ButtonInteractionTargetObjectData
 {
     /// <summary>
