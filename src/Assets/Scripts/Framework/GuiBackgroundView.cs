@@ -240,6 +240,16 @@ public class GuiBackgroundView : SingletonMonoBehaviour<GuiBackgroundView>
 
 	private void ChangeBg()
 	{
+		if (currentSequence == null)
+		{
+			ResetUV();
+			backgroundTexture.width = frontBgTexture.width;
+			backgroundTexture.height = frontBgTexture.height;
+			backgroundTexture.mainTexture = frontBgTexture.mainTexture;
+			frontBgTexture.gameObject.EnsureActive(false);
+			frontBgTexture.alpha = 0;
+			return;
+		}
 		currentSequence.Reset();
 		currentSequence.Begin();
 	}
