@@ -4,6 +4,7 @@ using Newtonsoft.Json;
 [JsonObject( MemberSerialization.OptIn )]
 public class ProfilePortraitPhotoScreenState : TransitioningGuiScreenState, IWritableProfilePortraitPhotoScreenState
 {
+    [JsonProperty]
     private ProfilePortraitPhotoScreenState.eMode mode;
 
 
