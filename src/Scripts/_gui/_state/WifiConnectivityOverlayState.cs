@@ -9,6 +9,8 @@ public class WifiConnectivityOverlayState : TransitioningGuiOverlayState
 		ssid = zConfig.ssid;
 	}
 
+	public WifiConnectivityOverlayState() : base(eGuiOverlayType.WIFI_CONNECTIVITY) { }
+
 	public eWifiConnectivityOverlayStatus Status
 	{
 		get

@@ -17,6 +17,8 @@ public class QuickDrawPhotoScreenState : TransitioningGuiScreenState, IWritableQ
         this.description = zConfig.Description;
     }
 
+    public QuickDrawPhotoScreenState() : base( eGuiScreenType.QUICK_DRAW_PHOTO ) { }
+
     /// <summary>
     /// The descriptio of what you drew.  Should be the persons name and what
     /// they drew.  Implmentation will have details.

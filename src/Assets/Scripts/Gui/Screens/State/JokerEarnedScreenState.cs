@@ -15,6 +15,8 @@ public class JokerEarnedScreenState : TransitioningGuiScreenState
         CurrentJokerCount = zConfig.CurJokerNum;
     }
 
+    public JokerEarnedScreenState() : base( eGuiScreenType.JOKER_EARNED ) { }
+
 
     public int PreviousJokerCount
     {

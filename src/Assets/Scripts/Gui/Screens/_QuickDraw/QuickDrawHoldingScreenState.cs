@@ -13,7 +13,7 @@ public class QuickDrawHoldingScreenState : TransitioningGuiScreenState
     public QuickDrawHoldingScreenState( QuickDrawHoldingScreenInitialConfiguration zConfig )
         : base( eGuiScreenType.QUICK_DRAW_HOLDING )
     {
-        this.showToGo = zConfig.ShowToGo;
+        this.showToGo = zConfig != null && zConfig.ShowToGo;
     }
 
     /// <summary>
