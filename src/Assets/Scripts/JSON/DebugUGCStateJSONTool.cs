@@ -89,6 +89,7 @@ public class DebugUGCStateJSONTool : SingletonMonoBehaviour<DebugUGCStateJSONToo
                 break;
             case eState.CLEAR_SAVE_AND_DEBUG:
                 //Keep the new empty state, which is the same as clearing the file
+                AddDebugUGCs(ref ugcState);
                 break;
         }
 
@@ -278,6 +279,11 @@ public class DebugUGCStateJSONTool : SingletonMonoBehaviour<DebugUGCStateJSONToo
 
             writableUGCState.AddCompleteCreation(challenge);
         }
+
+        writableUGCState.ShelvedCreations.ShelvedDrawingCreation = zState.ShelvedCreations.ShelvedDrawingCreation;
+        writableUGCState.ShelvedCreations.ShelvedWritingCreation = zState.ShelvedCreations.ShelvedWritingCreation;
+        writableUGCState.ChallengeSuggestions = zState.ChallengeSuggestions;
+        writableUGCState.TimePickerLastOpened = zState.TimePickerLastOpened;
 
         return ugcState;
     }
