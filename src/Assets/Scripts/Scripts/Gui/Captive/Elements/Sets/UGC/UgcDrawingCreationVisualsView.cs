@@ -9,15 +9,18 @@ public class UgcDrawingCreationVisualsView : UgcBaseCreationVisualsView
 	
 	private eVisibilitySetting visibility = eVisibilitySetting.NONE;
 
+	private UgcCompleteCreationState creationState = null;
+
 	public void RefreshCreation(eUgcChallengeType zCreationType, UgcCompleteCreationState zCreationState, eVisibilitySetting zVisibility)
 	{
 		bool shouldShow = (zCreationType == eUgcChallengeType.DRAWING);
 
 		this.gameObject.EnsureActive(shouldShow);
 
-		if(this.visibility != zVisibility)
+		if(this.visibility != zVisibility || this.creationState != zCreationState)
 		{
 			this.visibility = zVisibility;
+			this.creationState = zCreationState;
 
 			this.RetrieveAndSetTexture(zCreationState as UgcCompleteDrawingCreationState);
 		}
@@ -28,6 +31,7 @@ public class UgcDrawingCreationVisualsView : UgcBaseCreationVisualsView
 		if(this.drawingTexture.mainTexture == null)
 		{
 			this.visibility = zVisibility;
+			this.creationState = zCreationState;
 
 			this.RetrieveAndSetTexture(zCreationState as UgcCompleteDrawingCreationState);
 		}
