@@ -925,6 +925,7 @@ public class PartyGameState : SaveableState, IWritablePartyGameState
 		case ePartyGameState.GAME_SHOW_START_BUTTON:
 		case ePartyGameState.MIMIC_PHOTO:
 		case ePartyGameState.QUICK_DRAW_PHOTO:
+		case ePartyGameState.RECONNECTED_WAIT_FOR_NEXT_QUESTION:
 		case ePartyGameState.GAME_STARTED_WAIT_FOR_PROFILE:
 			return (true);
 		}
@@ -1014,6 +1015,7 @@ public class PartyGameState : SaveableState, IWritablePartyGameState
         {
             case ePartyGameState.GAME_START_PROFILE_CREATION:
             case ePartyGameState.GAME_SHOW_START_BUTTON:
+            case ePartyGameState.GAME_START_PROFILE_CONFIRMED:
             return (false);
         }
 
