@@ -11,15 +11,16 @@ public static class StringUtil
     public static List<StringSplit> Split(string zSourceString, char zCompare)
     {
         int sourceLength = zSourceString.Length;
-        List<StringSplit> result = new List<StringSplit>(sourceLength);
+        List<StringSplit> result = new List<StringSplit>(sourceLength + 1);
 
         //preallocate space in the result buffer
-        for (int i = 0; i < sourceLength; ++i)
+        for (int i = 0; i <= sourceLength; ++i)
         {
             result.Add(null);
         }
 
-        SplitInPlace(result, zSourceString, zCompare);
+        int splitCount = SplitInPlace(result, zSourceString, zCompare);
+        result.RemoveRange(splitCount, result.Count - splitCount);
 
         return result;
     }
