@@ -72,6 +72,7 @@ public class FeedFrameFadeEffect : MonoBehaviour, IActivatable
         this.colourState = zNewColourState;
         this.transitionState = FeedFrameFadeEffect.eTransitionState.PLAYING;
         this.t = 0.0f;
+        this.isIn = zNewColourState == FeedFrameFadeEffect.eColourState.OUT;
         this.from = this.isIn ? this.toColour : this.fromColour;
         this.to = this.isIn ? this.fromColour : this.toColour;
     }
