@@ -54,9 +54,9 @@ public class PermissionsWorkerState
     {
         queue.elements.RemoveAll(p => p.permission == zPermission);
 
-        if(!HaveQueue)
+        if(queue.elements.Count == 0)
         {
-            state = eState.IDLE;
+            QueueEnded();
         }
     }
 
@@ -110,14 +110,18 @@ public class PermissionsWorkerState
         {
             case AppPermission.eState.NONE:
             case AppPermission.eState.NORMAL:
+                if (b == AppPermission.eState.NEED_APP_SETTINGS || b == AppPermission.eState.NEED_SYSTEM_POPUP) return 1;
                 return 0;
             case AppPermission.eState.NEED_APP_SETTINGS:
+                if (b == AppPermission.eState.NEED_APP_SETTINGS) return 0;
                 return -1;
             case AppPermission.eState.NEED_SYSTEM_POPUP:
                 if (b == AppPermission.eState.NEED_APP_SETTINGS) return 1;
+                else if (b == AppPermission.eState.NEED_SYSTEM_POPUP) return 0;
                 else return -1;
 
             default:
+                if (b == AppPermission.eState.NEED_APP_SETTINGS || b == AppPermission.eState.NEED_SYSTEM_POPUP) return 1;
                 return 0;
         }
     }
