@@ -77,7 +77,7 @@ public class AudioUtil
 			for (int j = 0; j < num2; j++)
 			{
 				int num4 = i * num2 + j;
-				array2[num4] = AudioUtil.GetByte(j, integerValue);
+				array2[num4] = AudioUtil.GetByte(j + 4 - num2, integerValue);
 			}
 		}
 		return array2;
@@ -105,9 +105,9 @@ public class AudioUtil
 		float num = 0f;
 		for (int i = 0; i < values.Length; i++)
 		{
-			if (values[i] > num)
+			if (Mathf.Abs(values[i]) > num)
 			{
-				num = values[i];
+				num = Mathf.Abs(values[i]);
 			}
 		}
 		if (num <= 0f)
@@ -155,9 +155,9 @@ public class AudioUtil
 		float num = 0f;
 		for (int i = 0; i < samples.Length; i++)
 		{
-			if (samples[i] > num)
+			if (Mathf.Abs(samples[i]) > num)
 			{
-				num = samples[i];
+				num = Mathf.Abs(samples[i]);
 			}
 		}
 		if (num <= 0f)
