@@ -23,7 +23,7 @@ public class RPCDataSendQueue : DataSendQueue
 	
 	public override int InitiateTransfer(byte[] data, int transferID, bool trackCompletion, Priority priority, eContentImageType zContentImageType)
 	{
-		bool transferExists = m_clientTransfers.Exists( ct => ct.m_transferID == transferID);
+		bool transferExists = m_clientRPCTransfers.Exists( ct => ct.TransferID == transferID);
 		
 		int thisTransferID = transferExists ? ++lastUsedTransferID : transferID; 
 		
