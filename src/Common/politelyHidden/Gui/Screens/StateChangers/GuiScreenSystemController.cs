@@ -33,9 +33,11 @@ public class GuiScreenSystemController
 	public void ReturnToPreviousScreen()
 	{
 		var writableState = SingletonMonoBehaviour<StateManager>.Instance.AppState.WritableGuiState;
-		GUIScreenStateRecording screenInfo = writableState.PopPreviousScreen();
-
 		GuiScreenState currentState = writableState.CurrentScreen;
+		if ((currentState as TransitioningGuiScreenState).TransitionPhase != eTransitionPhase.IN)
+			return;
+
+		GUIScreenStateRecording screenInfo = writableState.PopPreviousScreen();
         record = false;
 
 		StartScreenOutro(screenInfo.Type, currentState, eGuiScreenTransitionType.STANDARD_VANILLA, eGuiScreenTransitionType.STANDARD_VANILLA, screenInfo.Config);
@@ -44,6 +46,9 @@ public class GuiScreenSystemController
 	public void ReturnToPreviousScreen(int zSteps)
 	{
 		var writableState = SingletonMonoBehaviour<StateManager>.Instance.AppState.WritableGuiState;
+		if ((writableState.CurrentScreen as TransitioningGuiScreenState).TransitionPhase != eTransitionPhase.IN)
+			return;
+
 		GUIScreenStateRecording screenInfo = new GUIScreenStateRecording(eGuiScreenType.INITIAL, null);
 
 		for (int count = 0; count < zSteps; count++)
