@@ -24,7 +24,7 @@ public class SmartActivationList
 
 	public eTakePhotoScreenCaptureAreaMode mode;
 
-	public List<SmartActivationList.MethodPair> pairs;
+	public List<SmartActivationList.MethodPair> pairs = new List<SmartActivationList.MethodPair>();
 
 	public class MethodPair
 	{
