@@ -70,7 +70,8 @@ public class DrawingScreenInitialConfiguration : GuiScreenInitialConfiguration
 	{
 		return new DrawingScreenInitialConfiguration(zToClone.NavigationAreaMode, zToClone.Intent)
 		{
-			instructionText = zToClone.instructionText
+			instructionText = zToClone.instructionText,
+			instructionTextIsStringId = zToClone.instructionTextIsStringId
 		};
 	}
 
