@@ -85,7 +85,7 @@ public class BrushConstructor : MonoBehaviour
         float inner = innerRadiusNormalised * innerRadiusNormalised;
         float outer = outerRadiusNormalised * outerRadiusNormalised;
         float range = outer - inner;
-        float output = Mathf.Clamp01((dist - innerRadiusNormalised) / range);
+        float output = Mathf.Clamp01((dist - inner) / range);
         return 1.0f - output;
     }
 
