@@ -156,6 +156,7 @@ public class UDPReceive {
             if (ip == null) {
                 CloseSocket();
                 RECEIVE_THREAD_PROBLEM = PROBLEM_3_NULL_IP;
+                return;
             }
             // if we have had an IP already, and it's connected, but it is definitely not the same as the last IP
             // then reset the socket
