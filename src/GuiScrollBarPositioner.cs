@@ -38,7 +38,7 @@ public class HorizontalScrollBarPositioner : GuiScrollBarPositioner
 
 	void PositionVertically()
 	{
-		float overlapInPixels = scrollBarWidget.cachedTransform.parent.TransformPoint(0, overlap, 0).y;
+		float overlapInPixels = scrollBarWidget.cachedTransform.parent.TransformVector(0, overlap, 0).y;
 
 		switch (hug)
 		{
@@ -94,7 +94,7 @@ public class VerticalScrollBarPositioner : GuiScrollBarPositioner
 	
 	void PositionHorizontally()
 	{
-		float overlapInPixels = scrollBarWidget.cachedTransform.parent.TransformPoint(overlap, 0, 0).x;
+		float overlapInPixels = scrollBarWidget.cachedTransform.parent.TransformVector(overlap, 0, 0).x;
 
 		switch (hug)
 		{

@@ -76,6 +76,7 @@ namespace UnityEngine
 
         public Vector3 TransformPoint(Vector3 zPosition) => localToWorldMatrix.MultiplyPoint3x4(zPosition);
         public Vector3 TransformPoint(float zX, float zY, float zZ) => TransformPoint(new Vector3(zX, zY, zZ));
+        public Vector3 TransformVector(float zX, float zY, float zZ) => localToWorldMatrix * new Vector4(zX, zY, zZ, 0f);
         public Vector3 InverseTransformPoint(Vector3 zPosition) => worldToLocalMatrix.MultiplyPoint3x4(zPosition);
     }
 }
