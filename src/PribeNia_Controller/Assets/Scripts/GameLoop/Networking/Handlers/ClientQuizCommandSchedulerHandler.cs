@@ -322,7 +322,16 @@ public class ClientQuizCommandSchedulerHandler : IJSONHandler
 				{
 					consoleConnectivityEvent.Trigger(new QuickDrawSetRemainingDrawingsEvent(numberOfDrawingsRemaining));
 				}
-				QuickDrawHoldingScreenDirectCommandEventArgs args = new QuickDrawHoldingScreenDirectCommandEventArgs(qdMessage.ShowPortraitPhotoControls, qdMessage.ImageGUID, qdMessage.Heading, qdMessage.Description, qdMessage.PlayerName);
+				QuickDrawHoldingScreenDirectCommandEventArgs args = null;
+				if(qdMessage != null)
+				{
+					args = new QuickDrawHoldingScreenDirectCommandEventArgs(qdMessage.ShowPortraitPhotoControls, qdMessage.ImageGUID, qdMessage.Heading, qdMessage.Description, qdMessage.PlayerName);
+				}
+				else
+				{
+					Debug.LogWarning("Handling QUICK_DRAW holding screen without ClientQuickDrawHoldingScreenCommandMessage");
+					args = new QuickDrawHoldingScreenDirectCommandEventArgs(command.ShowPortraitPhotoControls, string.Empty, string.Empty, string.Empty, string.Empty);
+				}
 				consoleConnectivityEvent.Trigger(args);
 			}
 			break;
