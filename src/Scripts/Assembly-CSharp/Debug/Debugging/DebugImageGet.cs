@@ -35,6 +35,11 @@ public class DebugImageGet : MonoBehaviour
 	{
 		getters.Add(this);
 	 }
+
+	void OnDestroy()
+	{
+		getters.Remove(this);
+	}
 	
 	// Update is called once per frame
 	void Update ()
