@@ -196,6 +196,10 @@ public static class DebugJSONHelper
 		}
 		else if (type.IsArray && type.GetArrayRank() == 1)
 		{
+			if(fieldObject1 == null || fieldObject2==null)
+			{
+				return fieldObject1==fieldObject2;
+			}
 			Array field1Value = (Array)fieldObject1;
 			Array field2Value = (Array)fieldObject2;
 			if (field1Value.Length != field2Value.Length)
@@ -222,6 +226,10 @@ public static class DebugJSONHelper
 		}
 		else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
 		{
+			if(fieldObject1 == null || fieldObject2==null)
+			{
+				return fieldObject1==fieldObject2;
+			}
 			ICollection list1 = (ICollection)fieldObject1;
 			ICollection list2 = (ICollection)fieldObject2;
 			IList iList1 = (IList)fieldObject1;
