@@ -68,6 +68,7 @@ public class SpeexAudioEncoder : AudioEncoder
     var pcmBytes = new byte[sampleNum * 2];
 
     StartEncoding(samples, sampleNum, pcmBytes, false);
+    FinishEncoding();
   }
 
   public override void DecodeNow(byte[] bytes)
