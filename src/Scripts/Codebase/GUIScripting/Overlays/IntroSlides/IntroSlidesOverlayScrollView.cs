@@ -22,6 +22,8 @@ public class IntroSlidesOverlayScrollView : MonoBehaviour
 
 	private bool canMoveToIndex = true;
 
+	private bool endSlideShowTriggered;
+
 	public IListenableEvent<IntroSlidesOverlayButtonClickedEventArgs> ChangedIndexEvent { get { return changeIndexEvent; } }
 
 	public IListenableEvent EndSlideShow { get { return endSlideShow; } }
@@ -38,6 +40,7 @@ public class IntroSlidesOverlayScrollView : MonoBehaviour
 		dragScrollRI.EnableInteractivity();
 
 		currentIndex = 0;
+		endSlideShowTriggered = false;
 		var panelPos = -helper.GetSlidePos(currentIndex);
 		MoveToSlide(panelPos);
 	}
@@ -122,8 +125,9 @@ public class IntroSlidesOverlayScrollView : MonoBehaviour
 		clipOffset.x = zSlidePos.x;
 		scrollView.panel.clipOffset = clipOffset;
 
-		if (helper.ReachedLastSlide(currentIndex))
+		if (!endSlideShowTriggered && helper.ReachedLastSlide(currentIndex))
 		{
+			endSlideShowTriggered = true;
 			endSlideShow.Trigger();
 			var dragScrollRI = GetComponentInChildren<GuiDragScrollRemoteInteractiveElement>();
 			dragScrollRI.DisableInteractivity();
