@@ -88,7 +88,7 @@ public class FlickTutorialConstruction {
 	/// <param name="zWorldPosition">Z world position.</param>
 	private static Vector2 GetNGUIAbsolutePos(Vector3 zWorldPosition){
 		Transform isTank = UICamera.mainCamera.transform;
-		Vector2 worldPos = isTank.worldToLocalMatrix * zWorldPosition;
+		Vector2 worldPos = isTank.worldToLocalMatrix.MultiplyPoint3x4(zWorldPosition);
 		return worldPos;
 	}
 
