@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
@@ -45,6 +46,7 @@ public class PartyGameSessionStats : IWritablePartyGameSessionStats
 
     public PartyGameSessionStats()
     {
+        sessionStartTime = DateTime.Now.Ticks;
     }
 
     public string SessionId
