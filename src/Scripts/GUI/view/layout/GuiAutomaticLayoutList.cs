@@ -61,6 +61,7 @@ public abstract class GuiAutomaticLayoutList : GuiLayoutElement
     protected void PositionChildren()
     {
         Vector3 positionForNearEdgeOfChild = GetStartingPosition();
+        int includedChildCount = 0;
         for (int i = 0; i < childElements.Count; i++)
         {
             GuiLayoutElement child = childElements[i];
@@ -68,7 +69,7 @@ public abstract class GuiAutomaticLayoutList : GuiLayoutElement
 
             Vector3 positionOfFarEdgeOfChild;
             PositionChildElement(child, positionForNearEdgeOfChild, out positionOfFarEdgeOfChild);
-            positionForNearEdgeOfChild = CalculatePositionOfNextChild(positionOfFarEdgeOfChild, child.GetSize(transform), i + 1);
+            positionForNearEdgeOfChild = CalculatePositionOfNextChild(positionOfFarEdgeOfChild, child.GetSize(transform), ++includedChildCount);
         }
     }
 
