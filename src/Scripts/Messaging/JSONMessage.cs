@@ -121,7 +121,7 @@ public abstract class JSONMessage
 			}
 			zField.SetValue( this, fieldValue );
 		}
-		else if (fieldType.ToString().Contains("+") ) //Enum Type
+		else if (fieldType.IsEnum ) //Enum Type
 		{
 			var val = Enum.Parse(fieldType, zObject.ToString());
 			zField.SetValue(this, val);
