@@ -787,8 +787,8 @@ public class DebugPartyGameServer
 
                     serverHelper.SendResourceRequirements(roundType, quickDrawDrawingGuids, allPlayers);
 
-                    allAnswerGUIDs = quickDrawDrawingGuids;
-                    allAnswers = quickDrawDrawingTextures;
+                    allAnswerGUIDs = new List<string>(quickDrawDrawingGuids);
+                    allAnswers = new List<Texture2D>(quickDrawDrawingTextures);
 
                     SendQuestionAndAnswers();
 
