@@ -58,5 +58,6 @@ public class CheatFillDebug : MonoBehaviour
 		{
 			message += GetRandomWord() + " ";
 		}
+		Debug.Log( message );
 	}
 }
