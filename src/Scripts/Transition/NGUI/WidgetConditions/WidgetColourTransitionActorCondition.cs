@@ -33,7 +33,7 @@ public class WidgetColourTransitionActorCondition : TransitionActorCondition
 	}		
 	private bool IsColourDifferent(Color zColourToAimFor)
 	{
-		Color diffColour = zColourToAimFor - actor.Sprite.color;
+		Color diffColour = (zColourToAimFor - actor.Sprite.color) * 255f;
 		if(Mathf.Abs(diffColour.a) > colourDiff)
 		{
 			return true;	
