@@ -151,7 +151,9 @@ public class SmartLogOutputContext
     }
     private void LoadLog()
     {
-        string filePath = NoChoiceFileSavePath;
+        string[] savedLogs = Directory.Exists(NoChoiceFileSaveDirectory) ? Directory.GetFiles(NoChoiceFileSaveDirectory, "email_*.log") : new string[0];
+        Array.Sort(savedLogs, StringComparer.Ordinal);
+        string filePath = savedLogs.Length > 0 ? savedLogs[savedLogs.Length - 1] : null;
 
         if (string.IsNullOrEmpty(filePath))
         {
