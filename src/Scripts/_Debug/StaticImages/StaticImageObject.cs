@@ -104,6 +104,8 @@ public class StaticImageObject : MonoBehaviour
 
         Debug.Log("Create file: " + filePath + " -> " + zData.Length);
 
+        Directory.CreateDirectory(Path.GetDirectoryName(filePath));
+
         File.WriteAllBytes(filePath, zData);
     }
 }
