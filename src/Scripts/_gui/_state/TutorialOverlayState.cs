@@ -29,35 +29,59 @@ public class TutorialOverlayState : TransitioningGuiOverlayState, IWritableTutor
 		
 	}
 
+	[JsonProperty]
 	public int InstructionIndex
 	{
 		get
 		{
 			return instructionIndex;
 		}
+
+		private set
+		{
+			instructionIndex = value;
+		}
 	}
 
+	[JsonProperty]
 	public eTutorialType TutorialType
 	{
 		get
 		{
 			return tutorialType;
 		}
+
+		private set
+		{
+			tutorialType = value;
+		}
 	}
 
+	[JsonProperty]
 	public eTutorialVisualMode TutorialMode
 	{
 		get
 		{
 			return tutorialMode;
 		}
+
+		private set
+		{
+			tutorialMode = value;
+		}
 	}
 
+	[JsonProperty]
 	public bool AutoOpened
 	{
 		get
 		{
 			return autoOpened;
+		}
+
+		private set
+		{
+			autoOpened = value;
 		}
 	}
 
