@@ -76,14 +76,14 @@ public class TelemetryQueue
 						Dbg.Log("o.*.o TelemetryQueue - queue size now " + m_contents.Count);
 					}
 				}
-			}
-			else if(m_contents.Count > 0)
-			{
-				CheckQueuedEvents(m_sendImmediately);
-			}
-			else
-			{
-				m_sendImmediately = false;
+				else if(!m_doSend && m_contents.Count > 0)
+				{
+					CheckQueuedEvents(m_sendImmediately);
+				}
+				else if(m_contents.Count == 0)
+				{
+					m_sendImmediately = false;
+				}
 			}
 
 			m_senderActiveLastFrame = m_sender.Active;
@@ -125,6 +125,12 @@ public class TelemetryQueue
 
 	private void CheckQueuedEvents(bool forceSend)
 	{
+		if(m_sender.Active || m_doSend)
+		{
+			// a batch is in flight or waiting for its retry: m_sendString stays that batch's
+			m_sendImmediately = m_sendImmediately || forceSend;
+			return;
+		}
 		string str = GestaltBatchEvent.Serialize(m_contents);
 		if(str.Length > ProjectTelemetryConfig.maxUncompressedSizeBytes)
 		{
