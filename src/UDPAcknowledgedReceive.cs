@@ -445,6 +445,11 @@ public class UDPAcknowledgedReceive
                 m_logDelegate("UDPAcknowledgedReceive: timeout: transfer " + m_activeBuffers[i].TransferID
                     + " " + m_senderIP + " " + m_ackPortOffset);
                 m_activeBuffers[i].LastActivityTime = currentTime;
+                lock (m_factoryLock)
+                {
+                    m_factory.ReturnMember(m_activeBuffers[i]);
+                }
+                m_activeBuffers.RemoveAt(i);
             }
             else
             {
