@@ -352,6 +352,10 @@ public static class UnityTexture2DExtensions
     private static Color BlendColors(Color src, Color dest)
     {
         float o = src.a + dest.a*(1-src.a);
+        if (o == 0f)
+        {
+            return dest;
+        }
         float r = (src.r*src.a + dest.r*dest.a*(1-src.a))/o;
         float g = (src.g*src.a + dest.g*dest.a*(1-src.a))/o;
         float b = (src.b*src.a + dest.b*dest.a*(1-src.a))/o;
