@@ -301,7 +301,8 @@ public class ScenarioDataManager : SingletonMonoBehaviour<ScenarioDataManager>
 	
 	void Start()
 	{
-		Setup();
+		if(data == null)
+			Setup();
 	}
 
 	private void Setup()
