@@ -118,6 +118,7 @@ public static partial class AppMaster
         SceneBuilder.Set(SceneBuilder.Get<WebCamImageCapturer>(), "cameraFeedRenTex", feedTarget);
         Camera feedCamera = SceneBuilder.NewChild(display.gameObject, "feedCamera").AddComponent<Camera>();
         feedCamera.orthographic = true;
+        feedCamera.transform.localPosition = Vector3.back * ((feedCamera.nearClipPlane + feedCamera.farClipPlane) / 2f);
         feedCamera.orthographicSize = FEED_HEIGHT / 2f;
         feedCamera.clearFlags = CameraClearFlags.SolidColor;
         feedCamera.backgroundColor = Color.black;
