@@ -60,7 +60,7 @@ public class DrawingScreenView : GuiTransitioningScreenView<DrawingScreenState>
 		this.zoomCounterView.RefreshView();
 		this.zoomIndicatorView.RefreshView(zScreenState.ConfirmationAreaMode);
 
-		if (!this.rectsYo)
+		if (!this.anchorsSetToOnStart)
 		{
 			this.ToggleRects();
 		}
@@ -68,7 +68,7 @@ public class DrawingScreenView : GuiTransitioningScreenView<DrawingScreenState>
 		base.RefreshView(zScreenState);
 	}
 
-	private bool rectsYo;
+	private bool anchorsSetToOnStart;
 
 	private void ToggleRects()
 	{
@@ -77,7 +77,7 @@ public class DrawingScreenView : GuiTransitioningScreenView<DrawingScreenState>
 		{
 			widget.updateAnchors = UIRect.AnchorUpdate.OnStart;
 		}
-		this.rectsYo = true;
+		this.anchorsSetToOnStart = true;
 	}
 
 	protected override void OnTransitionSequenceEnded(DrawingScreenState zState)

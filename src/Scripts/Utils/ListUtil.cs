@@ -365,7 +365,7 @@ public static class ListUtil
 		{
 			T allValue = (T) allValues.GetValue(i);
 			
-			bool exclude = true;
+			bool include = true;
 			
 			for (int j = 0; j < zExcludes.Length; j++)
 			{
@@ -373,11 +373,11 @@ public static class ListUtil
 				
 				if (zExclude.Equals(allValue))
 				{
-					exclude = false;
+					include = false;
 				}
 			}
 			
-			if (exclude)
+			if (include)
 			{
 				options.Add(allValue);
 			}

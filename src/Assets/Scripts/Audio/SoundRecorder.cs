@@ -232,11 +232,10 @@ public class SoundRecorder : SingletonMonoBehaviour<SoundRecorder>
 		{
 			return false;
 		}
-		bool delayed = this.IsDelayed();
-		return delayed;
+		return this.IsRecordingDelayOver();
 	}
 
-	public bool IsDelayed()
+	public bool IsRecordingDelayOver()
 	{
 		ChatLogState chatLogState = SingletonMonoBehaviour<StateManager>.Instance.AppState.PartyGameState.ChatLogState;
 		float timeSinceLastRecorded = chatLogState.TimeSinceLastRecorded;

@@ -19,8 +19,8 @@ public class PartyContinueScreenInputHandler : InputHandler
 		{
 			SystemInterface.ProcessRequest(new SoundPlayRequest(SoundEvent.eSoundEvent.START_BUTTON_CLICKED, 0f, 0f));
 			PartyContinueScreenState partyContinueScreenState = SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.CurrentScreen as PartyContinueScreenState;
-			float place = partyContinueScreenState.StartButtonFillProportion;
-			SystemInterface.ProcessRequest(new SoundPlayAtPropRequest(SoundEvent.eSoundEvent.START_BUTTON_HELD, place, SoundEvent.START_HELD_FADE_IN_DURATION));
+			float fillProportion = partyContinueScreenState.StartButtonFillProportion;
+			SystemInterface.ProcessRequest(new SoundPlayAtPropRequest(SoundEvent.eSoundEvent.START_BUTTON_HELD, fillProportion, SoundEvent.START_HELD_FADE_IN_DURATION));
 			break;
 		}
 		}

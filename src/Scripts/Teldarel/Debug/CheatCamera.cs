@@ -9,7 +9,7 @@ public class CheatCamera : MonoBehaviour
 
 	private void TimeoutCamera()
 	{
-		EventProcessorSystem meatWadConnection = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
-		meatWadConnection.ProcessRequest( new CameraShutdownTurnOffRequest() );
+		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		system.ProcessRequest( new CameraShutdownTurnOffRequest() );
 	}
 }

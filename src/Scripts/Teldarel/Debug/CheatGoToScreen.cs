@@ -12,8 +12,8 @@ public class CheatGoToScreen : MonoBehaviour
 
 	private void GoToScreen()
 	{
-		EventProcessorSystem meatWadConnection = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
-		meatWadConnection.ProcessRequest( new GuiChangeScreenRequest(
+		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		system.ProcessRequest( new GuiChangeScreenRequest(
 				eGuiScreenType.GENERAL_HOLDING,
 				eGuiScreenTransitionType.STANDARD_VANILLA,
 				eGuiScreenTransitionType.STANDARD_VANILLA,

@@ -9,11 +9,11 @@ public class CheatReconnect : MonoBehaviour
 
 	private void Reconnect()
 	{
-		EventProcessorSystem meatWadConnection = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
 		string zServerIP = SingletonMonoBehaviour<DebugGameDataSaveAndLoad>.Instance.LoadOldServerIP();
 		string zServerName = SingletonMonoBehaviour<DebugGameDataSaveAndLoad>.Instance.LoadOldServerName();
-		meatWadConnection.ProcessRequest( new ConsoleConnectivitySendInformationStringRequest( ConsoleConnectivitySendInformationStringRequest.eType.IP_ADDRESS, zServerIP ) );
-		meatWadConnection.ProcessRequest( new ConsoleConnectivitySendInformationStringRequest( ConsoleConnectivitySendInformationStringRequest.eType.SERVER_NAME, zServerName ) );
-		meatWadConnection.ProcessRequest( new ConsoleConnectivityActionRequest( ConsoleConnectivityActionRequest.eType.CONNECT, DebugConsoleConnectionState.eStartedConnection.NONE ) );
+		system.ProcessRequest( new ConsoleConnectivitySendInformationStringRequest( ConsoleConnectivitySendInformationStringRequest.eType.IP_ADDRESS, zServerIP ) );
+		system.ProcessRequest( new ConsoleConnectivitySendInformationStringRequest( ConsoleConnectivitySendInformationStringRequest.eType.SERVER_NAME, zServerName ) );
+		system.ProcessRequest( new ConsoleConnectivityActionRequest( ConsoleConnectivityActionRequest.eType.CONNECT, DebugConsoleConnectionState.eStartedConnection.NONE ) );
 	}
 }

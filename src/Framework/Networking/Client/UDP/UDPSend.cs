@@ -116,10 +116,10 @@ public class UDPSend {
                             m_socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
                         }
                         IPAddress ipAddr = (m_queuedSends[n].Broadcast ? IPAddress.Broadcast : IPAddress.Parse(m_queuedSends[n].IP));
-                        IPEndPoint what = new IPEndPoint(ipAddr, m_queuedSends[n].Port);
+                        IPEndPoint endPoint = new IPEndPoint(ipAddr, m_queuedSends[n].Port);
                         SEND_ACTIVE = true;
                         int r = m_socket.SendTo(m_queuedSends[n].Data, m_queuedSends[n].SendOffset, m_queuedSends[n].SendDataSize - m_queuedSends[n].SendOffset,
-                            SocketFlags.None, what);
+                            SocketFlags.None, endPoint);
                         m_queuedSends[n].SendOffset += r;
                         if (m_queuedSends[n].SendOffset >= m_queuedSends[n].SendDataSize) {
                             m_factory.ReturnMember(m_queuedSends[n]);

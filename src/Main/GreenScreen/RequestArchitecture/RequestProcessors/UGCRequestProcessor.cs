@@ -38,20 +38,20 @@ public class UGCRequestProcessor : RequestProcessor
             this.TelemetryResumeShelvedDrawingUGCEvent(shelvedCreations.ShelvedDrawingCreation);
             SystemInterface.UgcController.StartEditingShelvedDrawingCreation(zR.Genesis);
 
-            string appBackgroundImageTextureId = SingletonMonoBehaviour<StateManager>.Instance.AppState.AppImageContainerState.DrawingForegroundImage.TextureId;
-            string shelvedBackgroundImageTextureId = shelvedCreations.ShelvedDrawingCreation.ForegroundImageState.TextureId;
-            if(appBackgroundImageTextureId != shelvedBackgroundImageTextureId)
-            {
-                SingletonMonoBehaviour<DebugTextureProvider>.Instance.RemoveTexture(appBackgroundImageTextureId, true);
-                SystemInterface.AppImageContainerController.SetForegroundImage(shelvedBackgroundImageTextureId);
-            }
-
-            string appForegroundImageTextureId = SingletonMonoBehaviour<StateManager>.Instance.AppState.AppImageContainerState.DrawingBackgroundImage.TextureId;
-            string shelvedForegroundImageTextureId = shelvedCreations.ShelvedDrawingCreation.BackgroundImageState.TextureId;
+            string appForegroundImageTextureId = SingletonMonoBehaviour<StateManager>.Instance.AppState.AppImageContainerState.DrawingForegroundImage.TextureId;
+            string shelvedForegroundImageTextureId = shelvedCreations.ShelvedDrawingCreation.ForegroundImageState.TextureId;
             if(appForegroundImageTextureId != shelvedForegroundImageTextureId)
             {
                 SingletonMonoBehaviour<DebugTextureProvider>.Instance.RemoveTexture(appForegroundImageTextureId, true);
-                SystemInterface.AppImageContainerController.SetBackgroundImage(shelvedForegroundImageTextureId);
+                SystemInterface.AppImageContainerController.SetForegroundImage(shelvedForegroundImageTextureId);
+            }
+
+            string appBackgroundImageTextureId = SingletonMonoBehaviour<StateManager>.Instance.AppState.AppImageContainerState.DrawingBackgroundImage.TextureId;
+            string shelvedBackgroundImageTextureId = shelvedCreations.ShelvedDrawingCreation.BackgroundImageState.TextureId;
+            if(appBackgroundImageTextureId != shelvedBackgroundImageTextureId)
+            {
+                SingletonMonoBehaviour<DebugTextureProvider>.Instance.RemoveTexture(appBackgroundImageTextureId, true);
+                SystemInterface.AppImageContainerController.SetBackgroundImage(shelvedBackgroundImageTextureId);
             }
 
             this.ProcessChallengeStartDrawingRequest();

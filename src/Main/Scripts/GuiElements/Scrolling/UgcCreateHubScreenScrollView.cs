@@ -41,10 +41,10 @@ public class UgcCreateHubScreenScrollView : GuiInteractiveElementViewContainer
     public bool IsScrollViewMoving()
     {
         // This is the magnitude of which we always have motion of, so when thing settle it does not come to zero
-        bool isScrollViewSterling = scrollView.currentMomentum.sqrMagnitude >= momentumLimit * momentumLimit;
+        bool hasScrollMomentum = scrollView.currentMomentum.sqrMagnitude >= momentumLimit * momentumLimit;
         bool isScrollViewBeingDragged = scrollView.isDragging;
 
-        return isScrollViewBeingDragged || isScrollViewSterling || forceMovement;
+        return isScrollViewBeingDragged || hasScrollMomentum || forceMovement;
     }
 
     protected override void Awake()

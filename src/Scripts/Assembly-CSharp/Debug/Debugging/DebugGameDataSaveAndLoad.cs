@@ -97,8 +97,8 @@ public class DebugGameDataSaveAndLoad: SingletonMonoBehaviour<DebugGameDataSaveA
 
 	public string LoadOldServerName()
 	{
-		string defaultIp = "ps4";
-		return PlayerPrefs.GetString(OldServerName, defaultIp);
+		string defaultServerName = "ps4";
+		return PlayerPrefs.GetString(OldServerName, defaultServerName);
 	}
 
 	public void LoadOldSessionData(string zSessionId)

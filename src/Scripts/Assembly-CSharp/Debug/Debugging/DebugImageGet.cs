@@ -61,9 +61,9 @@ public class DebugImageGet : MonoBehaviour
 
 		if(request.error == null)
 		{
-			byte[] bunny = request.bytes;
+			byte[] imageBytes = request.bytes;
 			
-			texture.LoadImage(bunny);
+			texture.LoadImage(imageBytes);
 			texture.Apply();
 
 			if(SaveOnFinishDownloadCallback!=null)

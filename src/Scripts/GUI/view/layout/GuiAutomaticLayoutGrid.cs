@@ -23,8 +23,8 @@ public abstract class GuiAutomaticLayoutGrid : GuiAutomaticLayoutList
     protected override Vector3 CalculatePositionOfNextChild(Vector3 zPositionOfFarEdgeOfPreviousChild,
         Vector2 zPreviousChildSize, int zNextChildIndex)
     {
-        int circumstantialIndex = zNextChildIndex % numPerGroup;
-        bool isPositionedOnEdgeOfCurrentGroup = (circumstantialIndex == 0);
+        int indexInGroup = zNextChildIndex % numPerGroup;
+        bool isPositionedOnEdgeOfCurrentGroup = (indexInGroup == 0);
 
         Vector3 position;
         if (isPositionedOnEdgeOfCurrentGroup)

@@ -193,11 +193,11 @@ public abstract class GuiLayoutElement : MonoBehaviour
 
     private void CalculateWorldRect()
     {
-        Vector3 localMinCorner = GetMinCorner(null);
-        Vector3 localMaxCorner = GetMaxCorner(null);
-        cachedVisibleRect.xMin = localMinCorner.x;
-        cachedVisibleRect.xMax = localMaxCorner.x;
-        cachedVisibleRect.yMin = localMinCorner.y;
-        cachedVisibleRect.yMax = localMaxCorner.y;
+        Vector3 worldMinCorner = GetMinCorner(null);
+        Vector3 worldMaxCorner = GetMaxCorner(null);
+        cachedVisibleRect.xMin = worldMinCorner.x;
+        cachedVisibleRect.xMax = worldMaxCorner.x;
+        cachedVisibleRect.yMin = worldMinCorner.y;
+        cachedVisibleRect.yMax = worldMaxCorner.y;
     }
 }

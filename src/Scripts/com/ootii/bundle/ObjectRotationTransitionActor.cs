@@ -16,8 +16,8 @@ public class ObjectRotationTransitionActor : TransitionActor
 
 		protected override void HandleTransitionProportionChange (float zProportion)
 		{
-				float degreesInward = rotationOut;
-				float degreesOutward = rotationIn;
+				float degreesOutward = rotationOut;
+				float degreesInward = rotationIn;
 				float rawProportion;
 				switch (transition.State) {
 				case TransitionState.eState.IN:
@@ -33,7 +33,7 @@ public class ObjectRotationTransitionActor : TransitionActor
 
 				float curveProp = transitionCurve.Evaluate (rawProportion);
 
-				float newRotation = Mathf.LerpAngle (degreesInward, degreesOutward, curveProp);
+				float newRotation = Mathf.LerpAngle (degreesOutward, degreesInward, curveProp);
 
 				Vector3 newEulerAngles = target.localEulerAngles;
 				newEulerAngles.z = newRotation;

@@ -1,8 +1,8 @@
 public class UGCHoldingScreenDirectCommandEventArgs : DirectCommandEventArgs
 {
-    public UGCHoldingScreenDirectCommandEventArgs(string zHoldingTextScreen, int zOtherPlayerIndex, bool zShowPortraitPhotoControls)
+    public UGCHoldingScreenDirectCommandEventArgs(string zHoldingScreenText, int zOtherPlayerIndex, bool zShowPortraitPhotoControls)
     {
-        HoldingScreenText = zHoldingTextScreen;
+        HoldingScreenText = zHoldingScreenText;
         OtherPlayerIndex = zOtherPlayerIndex;
         ShowPortraitPhotoControls = zShowPortraitPhotoControls;
     }

@@ -133,22 +133,22 @@ public class ConsoleConnectivityInputHandler : InputHandler
 
 	public void HandleEvent(UsingJokerFinishedDirectCommandEventArgs zE)
 	{
-		eGuiScreenTransitionType holdingScreenType = eGuiScreenTransitionType.STANDARD_VANILLA;
+		eGuiScreenTransitionType outroTransitionType = eGuiScreenTransitionType.STANDARD_VANILLA;
 
 		if (SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.CurrentScreen.ScreenType == eGuiScreenType.CHOOSE_PLAYER_ANSWER)
 		{
 			if (SingletonMonoBehaviour<StateManager>.Instance.AppState.PartyGameState.JokerUsed)
 			{
-				holdingScreenType = eGuiScreenTransitionType.CHOOSE_ANSWER_OUTRO_WITH_JOKER;
+				outroTransitionType = eGuiScreenTransitionType.CHOOSE_ANSWER_OUTRO_WITH_JOKER;
 			}
 			else
 			{
-				holdingScreenType = eGuiScreenTransitionType.CHOOSE_ANSWER_OUTRO_WITHOUT_JOKER;
+				outroTransitionType = eGuiScreenTransitionType.CHOOSE_ANSWER_OUTRO_WITHOUT_JOKER;
 			}
 		}
 
 		SystemInterface.ProcessRequest(new CameraChangeIntentRequest(eCameraIntent.PARTY_HOLDING));
-		SystemInterface.ProcessRequest(new GuiChangeScreenRequest(eGuiScreenType.GENERAL_HOLDING, holdingScreenType, eGuiScreenTransitionType.STANDARD_VANILLA, HoldingScreenInitialConfiguration.WithSmallCamera));
+		SystemInterface.ProcessRequest(new GuiChangeScreenRequest(eGuiScreenType.GENERAL_HOLDING, outroTransitionType, eGuiScreenTransitionType.STANDARD_VANILLA, HoldingScreenInitialConfiguration.WithSmallCamera));
 	}
 
 	public void HandleEvent(WaitScreenToTakePhotoScreenDirectCommandEventArgs zE)

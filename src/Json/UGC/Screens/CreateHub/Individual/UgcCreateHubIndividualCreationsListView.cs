@@ -25,11 +25,11 @@ public class UgcCreateHubIndividualCreationsListView : GuiLayoutBaseListView<Ugc
 		RefreshCreationViews(zCreations, zPanelRect, zScreenWidth, (isNew == false));
 	}
 
-	public void RefreshCreationViews(List<UgcCompleteCreationState> zChallenges, Rect zPanelRect, float zScreenWidth, bool zAllowActivate)
+	public void RefreshCreationViews(List<UgcCompleteCreationState> zCreations, Rect zPanelRect, float zScreenWidth, bool zAllowActivate)
 	{
 		for (int count = 0; count < views.Count; count++)
 		{
-			views[count].RefreshView(zChallenges[count], zPanelRect, zScreenWidth, zAllowActivate);
+			views[count].RefreshView(zCreations[count], zPanelRect, zScreenWidth, zAllowActivate);
 		}
 	}
 	

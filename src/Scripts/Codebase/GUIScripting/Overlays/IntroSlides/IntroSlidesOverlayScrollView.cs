@@ -105,15 +105,15 @@ public class IntroSlidesOverlayScrollView : MonoBehaviour
 
 	private void LerpToSlide(int zCurrentIndex)
 	{
-		var order = -helper.GetSlidePos(zCurrentIndex);
+		var targetPos = -helper.GetSlidePos(zCurrentIndex);
 
-		if (order == scrollView.transform.localPosition)
+		if (targetPos == scrollView.transform.localPosition)
 		{
 			return;
 		}
 
 		var pace = Time.deltaTime * lerpSpeed;
-		var newPos = Vector3.Lerp(scrollView.transform.localPosition, order, pace);
+		var newPos = Vector3.Lerp(scrollView.transform.localPosition, targetPos, pace);
 		MoveToSlide(newPos);
 	}
 
@@ -136,13 +136,13 @@ public class IntroSlidesOverlayScrollView : MonoBehaviour
 
 	private bool CanMove(int zCurrentIndex, eDragDirection zDragDirection)
 	{
-		var orderPos = -helper.GetSlidePos(zCurrentIndex);
+		var targetPos = -helper.GetSlidePos(zCurrentIndex);
 		var currentPos = scrollView.transform.localPosition;
 
-		if (!HasMovedEnough(orderPos, currentPos))
+		if (!HasMovedEnough(targetPos, currentPos))
 			return false;
 
-		if (!ShouldMoveInDirection(orderPos, currentPos, zDragDirection))
+		if (!ShouldMoveInDirection(targetPos, currentPos, zDragDirection))
 			return false;
 
 		if (zDragDirection == eDragDirection.RIGHT && !helper.CanMoveNext(zCurrentIndex))

@@ -41,7 +41,7 @@ public class FlickTutorialConstruction {
 	}
 
 	/// <summary>
-	/// Given two screen corners (bleen left, topright) builds and moves all other required components into place.
+	/// Given two screen corners (bottom left, top right) builds and moves all other required components into place.
 	/// This is a pretty shoddy function, but basically we need to translate the screen space worldspace rect
 	/// into NGUI's internal coordinate space, 'absolute', 0 at real center, uses screen dimensions as widget height
 	/// for purpose of scaling.
@@ -52,16 +52,16 @@ public class FlickTutorialConstruction {
 		con.manipulatePos = true;
 		con.manipulateScale = true;
 
-		Vector3 topLeftWorld = UICamera.mainCamera.ScreenToWorldPoint(zBottomLeft);
-		Vector3 botRightWorld = UICamera.mainCamera.ScreenToWorldPoint(zTopRight);
+		Vector3 bottomLeftWorld = UICamera.mainCamera.ScreenToWorldPoint(zBottomLeft);
+		Vector3 topRightWorld = UICamera.mainCamera.ScreenToWorldPoint(zTopRight);
 
-		Vector2 topLeftPoint = GetNGUIAbsolutePos(topLeftWorld); // no transform, ortho world camera
-		Vector2 botRightPoint = GetNGUIAbsolutePos(botRightWorld);
+		Vector2 bottomLeftPoint = GetNGUIAbsolutePos(bottomLeftWorld); // no transform, ortho world camera
+		Vector2 topRightPoint = GetNGUIAbsolutePos(topRightWorld);
 
-		con.pos = (topLeftPoint + botRightPoint) * 0.5f;
+		con.pos = (bottomLeftPoint + topRightPoint) * 0.5f;
 
-		con.width = Mathf.RoundToInt(Mathf.Abs(botRightPoint.x - topLeftPoint.x));
-		con.height = Mathf.RoundToInt(Mathf.Abs(botRightPoint.y - topLeftPoint.y));
+		con.width = Mathf.RoundToInt(Mathf.Abs(topRightPoint.x - bottomLeftPoint.x));
+		con.height = Mathf.RoundToInt(Mathf.Abs(topRightPoint.y - bottomLeftPoint.y));
 		return con;
 	}
 
@@ -84,11 +84,11 @@ public class FlickTutorialConstruction {
 	/// taking into account the parent camera. It does not take into account rotation, which does not 
 	/// matter for NGUI, which operates entirely within the XY plane.
 	/// </summary>
-	/// <returns>The abs position on ngui tank.</returns>
+	/// <returns>The abs position in NGUI space.</returns>
 	/// <param name="zWorldPosition">Z world position.</param>
 	private static Vector2 GetNGUIAbsolutePos(Vector3 zWorldPosition){
-		Transform isTank = UICamera.mainCamera.transform;
-		Vector2 worldPos = isTank.worldToLocalMatrix.MultiplyPoint3x4(zWorldPosition);
+		Transform cameraTransform = UICamera.mainCamera.transform;
+		Vector2 worldPos = cameraTransform.worldToLocalMatrix.MultiplyPoint3x4(zWorldPosition);
 		return worldPos;
 	}
 

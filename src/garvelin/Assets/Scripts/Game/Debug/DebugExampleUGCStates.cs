@@ -31,14 +31,14 @@ public class DebugExampleUGCStates : MonoBehaviour
         {
             DebugDrawingUGC ugc = drawings[i];
             UgcCompleteDrawingCreationState state = new UgcCompleteDrawingCreationState();
-            IWritableUgcCompleteDrawingCreationState backdoor = state;
-            backdoor.DrawingId = System.Guid.NewGuid().ToString();
-            backdoor.ChallengeId = ugc.challengeId;
+            IWritableUgcCompleteDrawingCreationState writableDrawingState = state;
+            writableDrawingState.DrawingId = System.Guid.NewGuid().ToString();
+            writableDrawingState.ChallengeId = ugc.challengeId;
 
             UgcCompleteCreationState shared = state;
-            IWritableUgcCompleteCreationState sharedSetters = shared;
-            sharedSetters.UGCId = System.Guid.NewGuid().ToString();
-            sharedSetters.LastModified = UGCDateTime.Now;
+            IWritableUgcCompleteCreationState writableCreation = shared;
+            writableCreation.UGCId = System.Guid.NewGuid().ToString();
+            writableCreation.LastModified = UGCDateTime.Now;
 
             Texture2D tex = ugc.texture;
 

@@ -370,9 +370,9 @@ public class ChooseAnswerScreenAnswerButtonViewContainer : MonoBehaviour
         bool inTransition = zScreenState.State == ChoosePlayerAnswerScreenState.eScreenFlowState.IN;
         bool isIdleLongEnough = this.timeSinceAnswer > this.answerSelectHintCooldown;
         bool cardJustFlicked = this.AnyCardBeingFlicked();
-        var tutorial = SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.OverlayStateContainer;
-        bool tutorialPanelOpen = tutorial.IsOverlayOpen(eGuiOverlayType.TUTORIAL)
-                                 &&(tutorial.GetOverlayState(eGuiOverlayType.TUTORIAL) as TutorialOverlayState).IsPanelOpen;
+        var overlayStates = SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.OverlayStateContainer;
+        bool tutorialPanelOpen = overlayStates.IsOverlayOpen(eGuiOverlayType.TUTORIAL)
+                                 &&(overlayStates.GetOverlayState(eGuiOverlayType.TUTORIAL) as TutorialOverlayState).IsPanelOpen;
         bool isNotInOtherTransitions = !tutorialPanelOpen && !zScreenState.IsMidTransition;
         var showFlickHint = !cardJustFlicked && isNotInOtherTransitions && isIdleLongEnough && inTransition == wasSelected;
         var showingAnotherHint = SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.OverlayStateContainer.IsOverlayOpen(eGuiOverlayType.SLIDE_TO_CONFIRM);

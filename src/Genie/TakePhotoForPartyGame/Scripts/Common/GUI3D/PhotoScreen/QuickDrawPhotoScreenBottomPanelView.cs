@@ -25,9 +25,9 @@ public class QuickDrawPhotoScreenBottomPanelView : MonoBehaviour
 
         RefreshPreviewArea(zImageCapturedSinceLastRefresh);
 
-        bool visible = CameraHelper.CheckIfCaptureIsAllowed();
+        bool isCaptureAllowed = CameraHelper.CheckIfCaptureIsAllowed();
         
-        captureButton.EnsureInteractivitySet(visible);
+        captureButton.EnsureInteractivitySet(isCaptureAllowed);
     }
 
     private void RefreshPreviewArea(bool zImageCapturedSinceLastRefresh)

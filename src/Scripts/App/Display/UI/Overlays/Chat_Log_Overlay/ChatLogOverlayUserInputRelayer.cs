@@ -46,9 +46,9 @@ public class ChatLogOverlayUserInputRelayer : GuiUserInputRelayer<ChatLogOverlay
     {
         ChatLogOverlayDeviceSpecificUserInputs inputsMobile = DeviceSpecificInputs;
 
-        inputsMobile.textInputField.FieldSubmittedEvent.RegisterListener(HandleNameInputFieldSubmitted);
-        inputsMobile.textInputField.FieldSelectedEvent.RegisterListener(HandleNameInputFieldSelected);
-        inputsMobile.textInputField.FieldChangedEvent.RegisterListener(HandleNameInputFieldChanged);
+        inputsMobile.textInputField.FieldSubmittedEvent.RegisterListener(HandleTextInputFieldSubmitted);
+        inputsMobile.textInputField.FieldSelectedEvent.RegisterListener(HandleTextInputFieldSelected);
+        inputsMobile.textInputField.FieldChangedEvent.RegisterListener(HandleTextInputFieldChanged);
         inputsMobile.textInputField.FieldDeselectedEvent.RegisterListener(HandleFieldDeselected);
         inputsMobile.textInputField.FieldSelectedEvent.RegisterListener(HandleFieldSelected);
 
@@ -62,30 +62,30 @@ public class ChatLogOverlayUserInputRelayer : GuiUserInputRelayer<ChatLogOverlay
         inputsMobile.topBarCancelAudioRecordingButton.ButtonClickedEvent.RegisterListener(HandleCancelRecordingAudioClicked);
     }
 
-    private void HandleNameInputFieldSubmitted(GuiInputFieldEventArgs zE)
+    private void HandleTextInputFieldSubmitted(GuiInputFieldEventArgs zE)
     {
-        string playerName = zE.EnteredText;
+        string message = zE.EnteredText;
 
-        if (playerName.Length >= PartyGameState.MIN_CHAT_LENGTH)
+        if (message.Length >= PartyGameState.MIN_CHAT_LENGTH)
         {
-            userInputEvent.Trigger(new ChatLogOverlayTextMessageInputEventArgs(ChatLogOverlayTextMessageInputEventArgs.eType.CONFIRM_MESSAGE, playerName));
+            userInputEvent.Trigger(new ChatLogOverlayTextMessageInputEventArgs(ChatLogOverlayTextMessageInputEventArgs.eType.CONFIRM_MESSAGE, message));
         }
     }
 
-    private void HandleNameInputFieldSelected(GuiInputFieldEventArgs zE)
+    private void HandleTextInputFieldSelected(GuiInputFieldEventArgs zE)
     {
         userInputEvent.Trigger(new ChatLogOverlayTextMessageInputEventArgs(ChatLogOverlayTextMessageInputEventArgs.eType.KEYBOARD_OPEN, string.Empty));
     }
 
-    private void HandleNameInputFieldChanged(GuiInputFieldEventArgs zE)
+    private void HandleTextInputFieldChanged(GuiInputFieldEventArgs zE)
     {
-        string playerName = zE.EnteredText;
+        string message = zE.EnteredText;
 
-        if (playerName.Length > 0)
+        if (message.Length > 0)
         {
-            userInputEvent.Trigger(new ChatLogOverlayTextMessageInputEventArgs(ChatLogOverlayTextMessageInputEventArgs.eType.MESSAGE_CHANGED, playerName));
+            userInputEvent.Trigger(new ChatLogOverlayTextMessageInputEventArgs(ChatLogOverlayTextMessageInputEventArgs.eType.MESSAGE_CHANGED, message));
         }
-        else if (playerName.Length <= 0)
+        else if (message.Length <= 0)
         {
             userInputEvent.Trigger(new ChatLogOverlayTextMessageInputEventArgs(ChatLogOverlayTextMessageInputEventArgs.eType.MESSAGE_CHANGED, string.Empty));
         }

@@ -30,14 +30,14 @@ public class UgcCreateHubScreenChallengeCreationListView : GuiLayoutBaseGridView
         zViewObject.OnCreationClicked.RemoveListener(onOpenCreationButtonClicked.Trigger);
     }
 
-    private void RefreshCreationViews(List<UgcCompleteCreationState> zChallenges, float zCreationWidth)
+    private void RefreshCreationViews(List<UgcCompleteCreationState> zCreations, float zCreationWidth)
     {
         for (int i = 0; i < views.Count; ++i)
         {
             views[i].SetScaleToMatchWidth(zCreationWidth);
-            if (i < zChallenges.Count)
+            if (i < zCreations.Count)
             {
-                views[i].RefreshView(zChallenges[i]);
+                views[i].RefreshView(zCreations[i]);
             }
             else
             {

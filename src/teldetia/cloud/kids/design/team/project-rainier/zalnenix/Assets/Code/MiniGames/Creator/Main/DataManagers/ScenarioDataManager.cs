@@ -75,11 +75,11 @@ public class ScenarioDataManager : SingletonMonoBehaviour<ScenarioDataManager>
         if (zScreenType == eGuiScreenType.UGC_CHALLENGE)
         {
             List<AppBackground> list = Data.backgrounds.FindAll(x => x.ScreenType == zScreenType);
-            List<UgcAppBackground> backButFullOfConversation = list.ConvertAll(x => (UgcAppBackground)x);
+            List<UgcAppBackground> ugcBackgrounds = list.ConvertAll(x => (UgcAppBackground)x);
 
             UGCChallengeScreenState screenState = StateManager.Instance.AppState.GuiState.CurrentScreen as UGCChallengeScreenState;
 
-            background = backButFullOfConversation.Find(x => x.UgcChallengeType == screenState.ChallengeType);
+            background = ugcBackgrounds.Find(x => x.UgcChallengeType == screenState.ChallengeType);
         }
 
 		if(background == null)
