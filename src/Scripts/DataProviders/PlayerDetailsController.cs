@@ -40,7 +40,7 @@ public class PlayerDetailsController
 
         IWritablePlayerDetailState playerDetailState = playersDetailsState.GetPlayerDetailState(zPlayerId);
 
-        IWritablePlayerImageState portraitToSet = playerDetailState.PlayerPortrait as IWritablePlayerImageState;
+        IWritablePlayerImageState portraitToSet = playerDetailState.PlayerPortrait;
 
         portraitToSet.TextureId = zImageId;
 
@@ -55,7 +55,7 @@ public class PlayerDetailsController
 
         IWritablePlayerDetailState playerDetailState = playersDetailsState.GetPlayerDetailState(zPlayerId);
 
-        IWritablePlayerImageState portraitToClear = playerDetailState.PlayerPortrait as IWritablePlayerImageState;
+        IWritablePlayerImageState portraitToClear = playerDetailState.PlayerPortrait;
 
         string storedImageId = portraitToClear.TextureId;
         portraitToClear.TextureId = String.Empty;

@@ -9,7 +9,7 @@ public class CheatCamera : MonoBehaviour
 
 	private void TimeoutCamera()
 	{
-		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>();
 		system.ProcessRequest( new CameraShutdownTurnOffRequest() );
 	}
 }

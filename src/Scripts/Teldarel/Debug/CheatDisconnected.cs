@@ -6,7 +6,7 @@ public class CheatDisconnected : MonoBehaviour
 
 	void Start () 
 	{
-		system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		system = FindObjectOfType<EventProcessorSystem>();
 		
 		StaticCheatObject.RegisterForCheat( "Debug/ShowDisconnected", HandleShowDisconnected );
 	}

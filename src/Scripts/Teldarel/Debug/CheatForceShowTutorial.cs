@@ -12,7 +12,7 @@ public class CheatForceShowTutorial : SingletonMonoBehaviour<CheatForceShowTutor
 	private void SetForceShow( bool zForceShow )
 	{
 		forceShow = zForceShow;
-		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>();
 		system.ProcessRequest( new CheatSetTutorialForceShowRequest( forceShow ) );
 	}
 

@@ -12,7 +12,7 @@ public class CheatGoToScreen : MonoBehaviour
 
 	private void GoToScreen()
 	{
-		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>();
 		system.ProcessRequest( new GuiChangeScreenRequest(
 				eGuiScreenType.GENERAL_HOLDING,
 				eGuiScreenTransitionType.STANDARD_VANILLA,

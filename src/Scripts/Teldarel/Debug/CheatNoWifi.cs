@@ -6,7 +6,7 @@ public class CheatNoWifi : MonoBehaviour
 
 	void Start () 
 	{
-		system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		system = FindObjectOfType<EventProcessorSystem>();
 		
 		StaticCheatObject.RegisterForCheat( "Debug/ShowNoWiFi", HandleShowingNoWiFiWarning );
 	}

@@ -9,7 +9,7 @@ public class CheatReconnect : MonoBehaviour
 
 	private void Reconnect()
 	{
-		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>();
 		string zServerIP = SingletonMonoBehaviour<DebugGameDataSaveAndLoad>.Instance.LoadOldServerIP();
 		string zServerName = SingletonMonoBehaviour<DebugGameDataSaveAndLoad>.Instance.LoadOldServerName();
 		system.ProcessRequest( new ConsoleConnectivitySendInformationStringRequest( ConsoleConnectivitySendInformationStringRequest.eType.IP_ADDRESS, zServerIP ) );

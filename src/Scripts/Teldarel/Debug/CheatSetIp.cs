@@ -16,7 +16,7 @@ public class CheatSetIp : MonoBehaviour
 
 	private void SetIp()
 	{
-		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>();
 		system.ProcessRequest( new ManualIpEntryScreenSetIpRequest( ip ) );
 		system.ProcessRequest( new ConsoleConnectivitySendInformationStringRequest( ConsoleConnectivitySendInformationStringRequest.eType.IP_ADDRESS, ip ) );
 

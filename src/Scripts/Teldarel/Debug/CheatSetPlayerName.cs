@@ -9,7 +9,7 @@ public class CheatSetPlayerName : MonoBehaviour
 
 	private void SetPlayerName()
 	{
-		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>();
 		
 		bool currentScreenIsNull = SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.CurrentScreen == null;
 		bool currentScreenIsNameEntry = currentScreenIsNull == false && SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.CurrentScreen.ScreenType == eGuiScreenType.NAME_ENTRY; 

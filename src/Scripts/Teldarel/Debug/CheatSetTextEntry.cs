@@ -11,7 +11,7 @@ public class CheatSetTextEntry : MonoBehaviour
 	{
 		string answer = "This is a text answer and it's rather witty.";
 		
-		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>();
 		
 		TextEntryScreenState screen = SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.CurrentScreen as TextEntryScreenState;
 		if ( screen.Intent == eTextEntryScreenIntent.CHALLENGE_QUESTION )

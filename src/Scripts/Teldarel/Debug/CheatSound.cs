@@ -20,32 +20,32 @@ public class CheatSound : MonoBehaviour
 
 	private void PlaySound( SoundEvent.eSoundEvent zSound )
 	{
-		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>();
 		system.ProcessRequest( new SoundPlayRequest( zSound, 0.0f, 0.0f ) );
 	}
 
 	private void PlayFadeInSound()
 	{
-		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>();
 		system.ProcessRequest( new SoundPlayRequest( SoundEvent.eSoundEvent.START_BUTTON_HELD, 0.5f, 0.0f ) );
 	}
 
 	private void PlayFadeOutSound()
 	{
-		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>();
 		system.ProcessRequest( new SoundStopRequest( SoundEvent.eSoundEvent.START_BUTTON_HELD, 0.5f ) );
 	}
 
 	private void ReloadSound()
 	{
-		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>();
 		system.ProcessRequest( new SoundReloadStreamAudioRequest() );
 	}
 
 	private void SetMute( bool zValue )
 	{
 		isMute = zValue;
-		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		EventProcessorSystem system = FindObjectOfType<EventProcessorSystem>();
 		system.ProcessRequest( new SoundSetMuteRequest( isMute ) );
 	}
 

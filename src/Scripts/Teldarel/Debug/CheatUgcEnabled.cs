@@ -6,7 +6,7 @@ public class CheatUgcEnabled : MonoBehaviour
 
 	void Start () 
 	{
-		system = FindObjectOfType<EventProcessorSystem>() as EventProcessorSystem;
+		system = FindObjectOfType<EventProcessorSystem>();
 
 		StaticCheatObject.RegisterEnumSliderCheat( "DebugServer/UgcEnabledState", typeof( eUgcEnabledState ), SetEnabledState, GetEnabledState );
 	}

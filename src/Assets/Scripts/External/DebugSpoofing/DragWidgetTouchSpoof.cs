@@ -30,7 +30,7 @@ public class DragWidgetTouchSpoof : BaseTouchSpoof
     {
         base.StartTouch();
         proportion = 0f;
-        Vector3 worldPos = (Vector3)targetWidget.worldCenter;
+        Vector3 worldPos = targetWidget.worldCenter;
         targetStartPos = (Vector2)Camera.main.WorldToScreenPoint(worldPos);
     }
 

@@ -187,7 +187,7 @@ public class Sequence : MonoBehaviour, ISequenceStep
     {
         List<ISequenceStep> harvest = new List<ISequenceStep>(this.GetComponentInterfacesInImmediateChildren<ISequenceStep>(includeInactive: true));
         harvest.RemoveAll((ISequenceStep p) => !p.gameObject.activeSelf);
-        harvest.Remove(this as ISequenceStep);
+        harvest.Remove(this);
         steps = harvest;
     }
 
