@@ -25,8 +25,7 @@ public class DebugBatteryLevel : SingletonMonoBehaviour<DebugBatteryLevel>
 
 	    }
 		
-		float zRetVal = zBattery;
-		return zRetVal;
+		return zBattery;
 	}
 	
 	public eBatteryChargeState GetBatteryChargeState()

@@ -116,8 +116,7 @@ public class PassPlayController
     #region Private methods
     private IWritablePassPlayState ObtainWritablePassPlayState()
 	{
-		IWritablePassPlayState writablePassPlayState = StateManager.Instance.AppState.WritablePassPlayState;
-		return writablePassPlayState;
+		return StateManager.Instance.AppState.WritablePassPlayState;
 	}
 	#endregion
 }

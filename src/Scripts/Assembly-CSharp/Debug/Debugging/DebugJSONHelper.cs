@@ -330,9 +330,7 @@ public static class DebugJSONHelper
 			return true;
 		}
 
-		object data1 = fieldObject1;
-		object data2 = fieldObject2;
-		return CompareStates(data1, data2, path);
+		return CompareStates(fieldObject1, fieldObject2, path);
 		
 	}
 

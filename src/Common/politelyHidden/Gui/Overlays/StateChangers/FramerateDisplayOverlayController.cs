@@ -5,8 +5,7 @@ public class FramerateDisplayOverlayController : GuiOverlayController
 	private IWritableFramerateDisplayOverlayState RetrieveThisOverlayWritableState()
 	{
         GuiOverlayState retrieved = RetrieveOverlayState(eGuiOverlayType.FRAMERATE_DISPLAY);
-        var writable = retrieved as IWritableFramerateDisplayOverlayState;
-		return writable;
+        return retrieved as IWritableFramerateDisplayOverlayState;
 	}
 
 	public void SetFramerateToShow(String zFramerateToShow)

@@ -7,7 +7,6 @@ public abstract class GuiOverlayController
 
 	protected GuiOverlayState RetrieveOverlayState(eGuiOverlayType zOverlayType)
 	{
-		var outState = SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.OverlayStateContainer.GetOverlayState(zOverlayType);
-		return outState;
+		return SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.OverlayStateContainer.GetOverlayState(zOverlayType);
 	}
 }

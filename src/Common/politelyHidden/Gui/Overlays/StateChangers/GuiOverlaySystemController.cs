@@ -85,8 +85,7 @@ public class GuiOverlaySystemController
 
     private GuiOverlayState RetrieveOverlayState(eGuiOverlayType zOverlayType)
     {
-        var outState = SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.OverlayStateContainer.GetOverlayState(zOverlayType);
-        return outState;
+        return SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.OverlayStateContainer.GetOverlayState(zOverlayType);
     }
 
     private void EnsureOverlayStateRemoved(eGuiOverlayType zOverlayType)

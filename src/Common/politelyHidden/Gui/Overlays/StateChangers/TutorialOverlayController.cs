@@ -27,8 +27,7 @@ public class TutorialOverlayController : GuiOverlayController
 	}
 	private IWritableTutorialOverlayState ObtainWritableState()
 	{
-		IWritableTutorialOverlayState writable = SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.OverlayStateContainer.GetOverlayState(eGuiOverlayType.TUTORIAL) as IWritableTutorialOverlayState;
-		return writable;
+		return SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.OverlayStateContainer.GetOverlayState(eGuiOverlayType.TUTORIAL) as IWritableTutorialOverlayState;
 	}
 
 }

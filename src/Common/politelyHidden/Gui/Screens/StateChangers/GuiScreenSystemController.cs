@@ -64,20 +64,12 @@ public class GuiScreenSystemController
 
 	public GUIScreenStateRecording PeekScreen()
 	{
-		GUIScreenStateRecording recorder = new GUIScreenStateRecording(eGuiScreenType.INITIAL, null);
-
-		recorder = SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.PeekPreviousScreen();
-
-		return recorder;
+		return SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.PeekPreviousScreen();
 	}
 
 	public GUIScreenStateRecording PeekScreen(int zSteps)
 	{
-		GUIScreenStateRecording recorder = new GUIScreenStateRecording(eGuiScreenType.INITIAL, null);
-
-		recorder = SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.PeekPreviousScreen(zSteps);
-
-		return recorder;
+		return SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.PeekPreviousScreen(zSteps);
 	}
 
 	public bool ClearStackToScreen(eGuiScreenType zScreenType)

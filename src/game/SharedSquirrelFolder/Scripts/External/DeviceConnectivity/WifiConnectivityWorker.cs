@@ -60,8 +60,7 @@ public class WifiConnectivityWorker : MonoBehaviour
 
   private string GetSSID()
   {
-    string currentSSID = DeviceConnectivityPlugin.GetDeviceWifiSSID();
-    return currentSSID;
+    return DeviceConnectivityPlugin.GetDeviceWifiSSID();
   }
 
    private bool HasWifiConnectivityChanged()

@@ -127,8 +127,7 @@ public class DrawQuadColourSetter : SingletonMonoBehaviour<DrawQuadColourSetter>
 
     private int GetOldestUndoTextureId()
     {
-        int lOldestUndoTextureId = RestrictOldestUndoTextureId();
-        return lOldestUndoTextureId;
+        return RestrictOldestUndoTextureId();
     }
 
     private int RestrictOldestUndoTextureId()
@@ -160,8 +159,7 @@ public class DrawQuadColourSetter : SingletonMonoBehaviour<DrawQuadColourSetter>
 
     private RenderTexture GetUndoRenderTextureAtIndex(int zIndex)
     {
-        RenderTexture lUndoTex = undoRenderTexCollection[zIndex];
-        return lUndoTex;      
+        return undoRenderTexCollection[zIndex];
     }
 
     private void BlitToTex(RenderTexture zTex)

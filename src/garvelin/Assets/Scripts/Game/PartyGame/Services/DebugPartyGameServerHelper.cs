@@ -130,9 +130,7 @@ public class DebugPartyGameServerHelper
 
     public void SendUGCRequest(string zChosenUGCId)
     {
-        string lChosenUGCId = zChosenUGCId;
-
-        UgcDataRequestedDirectCommandEventArgs zEvent = new UgcDataRequestedDirectCommandEventArgs(lChosenUGCId);
+        UgcDataRequestedDirectCommandEventArgs zEvent = new UgcDataRequestedDirectCommandEventArgs(zChosenUGCId);
 
         this.consoleConnectivityEvent.Trigger(zEvent);
     }

@@ -5,8 +5,7 @@ public class BinaryObjectPopupOverlayInitialConfiguration : GuiOverlayInitialCon
 {
     public static BinaryObjectPopupOverlayInitialConfiguration Clone(BinaryObjectPopupOverlayInitialConfiguration zConfig)
     {
-        BinaryObjectPopupOverlayInitialConfiguration retval = new BinaryObjectPopupOverlayInitialConfiguration(zConfig.Type, zConfig.ChallengeId);
-        return retval;
+        return new BinaryObjectPopupOverlayInitialConfiguration(zConfig.Type, zConfig.ChallengeId);
     }
 
     public static BinaryObjectPopupOverlayInitialConfiguration DiscardDrawingWipConfig = new BinaryObjectPopupOverlayInitialConfiguration(eUgcChallengeType.DRAWING, null);

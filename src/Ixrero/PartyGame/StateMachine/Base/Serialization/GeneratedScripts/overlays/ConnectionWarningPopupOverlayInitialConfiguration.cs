@@ -6,8 +6,7 @@ public class ConnectionWarningPopupOverlayInitialConfiguration : GuiOverlayIniti
 {
     public static ConnectionWarningPopupOverlayInitialConfiguration Clone(eConnectionWarningPopupType zPopupType)
     {
-        ConnectionWarningPopupOverlayInitialConfiguration retval = new ConnectionWarningPopupOverlayInitialConfiguration(zPopupType);
-        return retval;
+        return new ConnectionWarningPopupOverlayInitialConfiguration(zPopupType);
     }
     
     [JsonProperty]
