@@ -122,28 +122,28 @@ public class AudioUtil
 
 	public static void NormaliseAdaptive(ref float[] values)
 	{
-		if (values.Length < 8192)
+		if (values.Length < AudioUtil.SAMPLE_SIZE)
 		{
 			AudioUtil.Normalise(ref values);
 			return;
 		}
-		float[] array = new float[8192];
+		float[] array = new float[AudioUtil.SAMPLE_SIZE];
 		int num = 0;
 		float prevMax = 1f;
-		for (int i = 0; i < 8192; i++)
+		for (int i = 0; i < AudioUtil.SAMPLE_SIZE; i++)
 		{
 			array[i] = values[i];
 		}
 		for (int j = 0; j < values.Length; j++)
 		{
-			if (j < values.Length - 8192)
+			if (j < values.Length - AudioUtil.SAMPLE_SIZE)
 			{
-				if (j % 8192 == 0)
+				if (j % AudioUtil.SAMPLE_SIZE == 0)
 				{
 					num = 0;
 					prevMax = AudioUtil.Max(array, prevMax);
 				}
-				array[num] = values[j + 8192];
+				array[num] = values[j + AudioUtil.SAMPLE_SIZE];
 			}
 			values[j] = values[j] / prevMax;
 			num++;
@@ -164,7 +164,7 @@ public class AudioUtil
 		{
 			num = 1f;
 		}
-		float d = 0.8f;
+		float d = AudioUtil.NORMALISATION_SAMPLE_PEAK_BLEND_WEIGHT;
 		float num2 = 1f - d;
 		float result = num * d + prevMax * num2;
 		return result;
@@ -177,9 +177,9 @@ public class AudioUtil
 		for (int i = 0; i < values.Length; i++)
 		{
 			num += values[i];
-			if (i % 128 == 0)
+			if (i % AudioUtil.LOG_INTERVAL == 0)
 			{
-				float num2 = num / 128f;
+				float num2 = num / AudioUtil.LOG_INTERVAL;
 				text = text + "\n" + num2;
 				num = 0f;
 			}

@@ -41,7 +41,7 @@ public class SoundRecording
 
 	private const int NORMALISE_FRAME_SAMPLE_SIZE = 660;
 
-	protected float[] samples = new float[660];
+	protected float[] samples = new float[NORMALISE_FRAME_SAMPLE_SIZE];
 
 	protected float normaliseMin;
 
@@ -182,7 +182,7 @@ public class SoundRecording
 		}
 		this.currentSampleLevel = 0f;
 		int sampleCount = position - this.lastSampleIndex;
-		sampleCount = Mathf.Min(660, sampleCount);
+		sampleCount = Mathf.Min(NORMALISE_FRAME_SAMPLE_SIZE, sampleCount);
 		this.clip.GetData(this.samples, position - sampleCount);
 		for (int i = 0; i < sampleCount; i++)
 		{
@@ -190,7 +190,7 @@ public class SoundRecording
 		}
 		this.maxSampleValue = Mathf.Max(this.currentSampleLevel, this.maxSampleValue);
 		float result = this.Normalise(this.currentSampleLevel);
-		for (int j = 0; j < 660; j++)
+		for (int j = 0; j < NORMALISE_FRAME_SAMPLE_SIZE; j++)
 		{
 			this.samples[j] = 0f;
 		}

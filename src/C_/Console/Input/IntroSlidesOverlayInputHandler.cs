@@ -24,7 +24,7 @@ public class IntroSlidesOverlayInputHandler : InputHandler
 		{
 			base.SystemInterface.ProcessRequest(new IntroSlidesOverlayRequest(IntroSlidesOverlayRequest.eType.NEXT));
 			IntroSlidesOverlayState introSlidesOverlayState = SingletonMonoBehaviour<StateManager>.Instance.AppState.GuiState.OverlayStateContainer.GetOverlayState(eGuiOverlayType.INTRO_SLIDES) as IntroSlidesOverlayState;
-			if (introSlidesOverlayState.CurrentSlideIndex < 3)
+			if (introSlidesOverlayState.CurrentSlideIndex < NUM_INTRO_SLIDES)
 			{
 				base.SystemInterface.ProcessRequest(new SoundPlayRequest(SoundEvent.eSoundEvent.INTRO_SLIDES_CHANGE_SLIDE, 0f, 0f));
 			}

@@ -72,7 +72,7 @@ public class JokerAreaView : MonoBehaviour, IActivatable
 		int previousJokerCount = jokerEarnedScreenState.PreviousJokerCount;
 		int currentJokerCount = jokerEarnedScreenState.CurrentJokerCount;
 		int num = currentJokerCount - previousJokerCount;
-		bool flag = num < 3;
+		bool flag = num < MULTIPLE_JOKERS;
 		singleJokerToken.EnsureActive(flag);
 		multipleJokerTokens.EnsureActive(!flag);
 		jokerAddedLabel.SetText(DisplayTextHelper.GetJokerAddedText(flag));
