@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// Scene data of the connection views (J4-J6). Views with a mobile and a tablet layout (TabMo fields) show the mobile
+// Scene data of the connection views. Views with a mobile and a tablet layout (TabMo fields) show the mobile
 // one (DeviceInformation.DeviceType is MOBILE here); the tablet one is built inactive.
 public static partial class AppMaster
 {

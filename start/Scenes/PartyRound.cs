@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-// Scene data of the party round (J11-J16): choosing and flicking answers, the written answer, the flick's tuning.
+// Scene data of the party round: choosing and flicking answers, the written answer, the flick's tuning.
 public static partial class AppMaster
 {
     private const int CARD_WIDTH = 300, CARD_HEIGHT = 400, CARD_GAP = 20, MAX_ANSWERS = 6;

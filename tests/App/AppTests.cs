@@ -1,13 +1,13 @@
 using System.Linq;
 using Xunit;
 
-// J3, J20, J21: the app's own screens and overlays (options, legal info, marketing, intro slides), sound and mute,
+// The app's own screens and overlays (options, legal info, marketing, intro slides), sound and mute,
 // the phone's back key and the tutorials, through the start program.
 public class AppTests
 {
     private const string SWIPE = "drag slidesDragArea -300 0\nwait 1\n";
 
-    // J3: legal info opens its localised links; marketing opens and the back key closes it; the intro slides open
+    // Legal info opens its localised links; marketing opens and the back key closes it; the intro slides open
     // from the options and, swiped through, end on the main menu.
     [Fact]
     public void LegalInfoMarketingAndIntroOpenFromTheMenusAndClose()
@@ -26,7 +26,7 @@ public class AppTests
         Assert.EndsWith("OVERLAYS OPTIONS(TOP_BAR_ONLY) INTRO_SLIDES\nOVERLAYS OPTIONS(TOP_BAR_ONLY)\nSCREEN INITIAL\n", output);
     }
 
-    // J21: the options' mute silences the button sounds, and stays so on the next start; the back key on the main
+    // The options' mute silences the button sounds, and stays so on the next start; the back key on the main
     // menu leaves the app (AndroidBackButtonWorker), elsewhere it goes back as GuiBackEventInputHandler says.
     [Fact]
     public void MuteSilencesSoundsAcrossARestartAndTheBackKeyGoesBack()
@@ -46,7 +46,7 @@ public class AppTests
         Assert.Contains("SCREEN CHOOSE_PS4\nOVERLAYS OPTIONS(TOP_BAR_ONLY) NAVIGATION_BAR\nSCREEN INITIAL\n", muted);
     }
 
-    // J20: the create hub's tutorial opens by itself on the first visit (its info button held back), continue steps
+    // The create hub's tutorial opens by itself on the first visit (its info button held back), continue steps
     // through its two instructions and closes it, and the info button opens it again at the first click. The manual IP
     // screen's tutorial stays closed until its info button is pressed, continue closes it; the back key leaves.
     [Fact]

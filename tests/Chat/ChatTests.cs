@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// J22: the chat log (CHAT_LOG_OVERLAY) with the console stand-in: it opens when the console says the game is online.
+// The chat log (CHAT_LOG_OVERLAY) with the console stand-in: it opens when the console says the game is online.
 public class ChatTests
 {
     private const string ONLINE = "send {\"TypeString\":\"ClientOnlineStateMessage\",\"IsOnline\":true}";

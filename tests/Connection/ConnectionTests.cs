@@ -3,13 +3,13 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// J4-J6: the start program and the console stand-in side by side, joined over the real link on loopback.
+// The start program and the console stand-in side by side, joined over the real link on loopback.
 public class ConnectionTests
 {
     private const string EDIT_PROFILE = "send {\"TypeString\":\"ClientQuizCommandMessage\",\"action\":7,\"time\":0}";
     private const string CHOOSE_CONSOLE = "wait 2\nclick choosePS4Button\nwait 2\nshow\nclick buttonTemplate(Clone)\n";
 
-    // J4: CHOOSE_PS4 lists the stand-in, picking it joins; a typed command starts the profile flow and the phone
+    // CHOOSE_PS4 lists the stand-in, picking it joins; a typed command starts the profile flow and the phone
     // answers; when the console drops the link the phone is back on the menu with the popup.
     [Fact]
     public void PickingTheFoundConsoleJoinsItAndItsDropReturnsToTheMenu()
@@ -30,7 +30,7 @@ public class ConnectionTests
         Assert.Contains("label messageLabel: Disconnected", output);
     }
 
-    // J4, J21: -ip ADDR -connectAutomatically joins at start; a console that refuses the join shows the popup of its
+    // -ip ADDR -connectAutomatically joins at start; a console that refuses the join shows the popup of its
     // reason; a console of another interface version, picked on CHOOSE_PS4, shows the version popup.
     [Theory]
     [InlineData("--refuse", "full", "Game Full")]
@@ -53,7 +53,7 @@ public class ConnectionTests
         Assert.Contains("label messageLabel: " + zMessage, output);
     }
 
-    // J6: a console that goes quiet: the connection status goes bad (PARTY_GAME_CONNECTION_STATUS), then the heartbeat
+    // A console that goes quiet: the connection status goes bad (PARTY_GAME_CONNECTION_STATUS), then the heartbeat
     // runs out and the phone shows DISCONNECTED_POPUP on the menu.
     [Fact]
     public void AQuietConsoleShowsTheBadConnectionThenTheDisconnectedPopup()
@@ -68,7 +68,7 @@ public class ConnectionTests
         Assert.Matches("OVERLAYS [^\n]*PARTY_GAME_CONNECTION_STATUS\n(.*\n)*SCREEN INITIAL\nOVERLAYS [^\n]*DISCONNECTED_POPUP", output);
     }
 
-    // J2, J4: the menu's console button (it shows the search) finds the one console and joins it while the menu and
+    // The menu's console button (it shows the search) finds the one console and joins it while the menu and
     // its discovery are still showing.
     [Fact]
     public void TheMenusConsoleButtonJoinsTheOneConsoleFound()
@@ -83,7 +83,7 @@ public class ConnectionTests
         Assert.Matches("SCREEN INITIAL\n(.*\n)*SCREEN JOINED_GAME\n", output);
     }
 
-    // J4, J21: leaving a game from the options tells the console, which lets the player go.
+    // Leaving a game from the options tells the console, which lets the player go.
     [Fact]
     public void LeavingAGameTellsTheConsole()
     {
@@ -100,7 +100,7 @@ public class ConnectionTests
         Assert.Matches("SCREEN JOINED_GAME\n(.*\n)*SCREEN INITIAL\n", output);
     }
 
-    // J4, J21: the back key on CHOOSE_PS4 before any join asks to leave while no link is open; that goodbye doesn't
+    // The back key on CHOOSE_PS4 before any join asks to leave while no link is open; that goodbye doesn't
     // reach the next link, and the later join holds.
     [Fact]
     public void LeavingWithNoLinkOpenDoesNotEndTheNextJoin()
@@ -116,7 +116,7 @@ public class ConnectionTests
         Assert.Equal("JOINED_GAME", Regex.Matches(output, "SCREEN (\\w+)")[^1].Groups[1].Value);
     }
 
-    // J4: after the console drops the link, the phone picks it again on CHOOSE_PS4 and joins a second time.
+    // After the console drops the link, the phone picks it again on CHOOSE_PS4 and joins a second time.
     [Fact]
     public void ThePhoneRejoinsTheConsoleAfterItDroppedTheLink()
     {
@@ -136,7 +136,7 @@ public class ConnectionTests
         Assert.Matches("SCREEN JOINED_GAME\n(.*\n)*OVERLAYS [^\n]*UNARY_POPUP\n(.*\n)*SCREEN CHOOSE_PS4\n(.*\n)*SCREEN JOINED_GAME\n", output);
     }
 
-    // J5: MANUAL_IP_ENTRY refuses an empty and a malformed address (the screen stays, nothing is sent) and connects to a
+    // MANUAL_IP_ENTRY refuses an empty and a malformed address (the screen stays, nothing is sent) and connects to a
     // typed one. The field keeps the focus after typing, as a phone's open keyboard does: the first tap beside it only
     // takes the focus away (GuiInputFieldView blocks other elements while selected), the second presses the button.
     [Fact]
@@ -158,7 +158,7 @@ public class ConnectionTests
         Assert.Single(Regex.Matches(console.Output, "JOINED 127.0.0.1"));
     }
 
-    // J6: on a phone (Android) the Wi-Fi plug-in decides: with the Wi-Fi off, connecting shows CONNECTION_WARNING; in a
+    // On a phone (Android) the Wi-Fi plug-in decides: with the Wi-Fi off, connecting shows CONNECTION_WARNING; in a
     // game, a change of network shows WIFI_CONNECTIVITY for a while.
     [Fact]
     public void TheWifiOverlaysFollowThePhonesWifi()
@@ -182,7 +182,7 @@ public class ConnectionTests
         Assert.Matches("SCREEN JOINED_GAME\n(.*\n)*OVERLAYS [^\n]*WIFI_CONNECTIVITY\n(.*\n)*OVERLAYS (?![^\n]*WIFI)", output);
     }
 
-    // J5: CONNECTION_HELP and WIFI_DIRECT open from the options and close with back.
+    // CONNECTION_HELP and WIFI_DIRECT open from the options and close with back.
     [Fact]
     public void ConnectionHelpAndWifiDirectOpenAndClose()
     {

@@ -1,6 +1,6 @@
 using Xunit;
 
-// J27: the makers' debug tools reached from the main menu's debug buttons.
+// The makers' debug tools reached from the main menu's debug buttons.
 public class DebugToolsTests
 {
     // DEBUG_SERVER_SETUP: the start button hands the set-up to the in-app fake console (DebugPartyGameServer behind

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J10 with the console: a canvas round's drawing on the console's canvas picture, flicked to the console.
+// Drawing with the console: a canvas round's drawing on the console's canvas picture, flicked to the console.
 public class DrawingConsoleTests
 {
     private const string CANVAS_ROUND = "send {\"TypeString\":\"QuestionDataMessage\",\"RoundType\":5,\"QuestionText\":\"Draw\"}";

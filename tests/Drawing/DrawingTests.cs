@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J10: drawing on the photo (in a pass-play turn, which needs no console); the drawing is checked in the picture the
+// Drawing on the photo (in a pass-play turn, which needs no console); the drawing is checked in the picture the
 // app shares. Each drag on the drawing area is a stroke from its centre.
 public class DrawingTests
 {

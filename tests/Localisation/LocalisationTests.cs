@@ -1,6 +1,6 @@
 using Xunit;
 
-// J26: the labels that `show` lists come from the strings data of the chosen language: the phone's language (read
+// The labels that `show` lists come from the strings data of the chosen language: the phone's language (read
 // through the device-info plug-in, on Android) or the -localisation argument (DebugSetLocalisationRequest).
 public class LocalisationTests
 {

@@ -3,7 +3,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// J11-J16: a party round driven by the console stand-in's messages and the player's touches in the start program.
+// A party round driven by the console stand-in's messages and the player's touches in the start program.
 public class PartyRoundTests
 {
     private const string REQUIRE_ABC = "send {\"TypeString\":\"ResourceRequirementsMessage\",\"Requirements\":[{\"GUID\":\"a\",\"Rqrmnt\":1},{\"GUID\":\"b\",\"Rqrmnt\":1},{\"GUID\":\"c\",\"Rqrmnt\":1}]}";
@@ -41,7 +41,7 @@ public class PartyRoundTests
 
     private static int Count(string zText, string zPart) => Regex.Matches(zText, Regex.Escape(zPart)).Count;
 
-    // J11, J13: the question's three pictures reach CHOOSE_PLAYER_ANSWER; the second card tapped and flicked comes back
+    // The question's three pictures reach CHOOSE_PLAYER_ANSWER; the second card tapped and flicked comes back
     // as its index.
     [Fact]
     public void PicturesReachTheAnswersAndAFlickedAnswerComesBack()
@@ -59,7 +59,7 @@ public class PartyRoundTests
         Assert.Contains("\"AnswerIndex\":2", console.Output);
     }
 
-    // J12: after the answer the joker is swiped on; the console's SendJoker command comes back as the joker consumed.
+    // After the answer the joker is swiped on; the console's SendJoker command comes back as the joker consumed.
     [Fact]
     public void ASwipedJokerComesBackConsumed()
     {
@@ -77,7 +77,7 @@ public class PartyRoundTests
         Assert.Contains("\"jokerConsumed\":true", console.Output);
     }
 
-    // J14: the console's text entry command shows TEXT_ENTRY; the typed answer, flicked, comes back as its text.
+    // The console's text entry command shows TEXT_ENTRY; the typed answer, flicked, comes back as its text.
     [Fact]
     public void ATypedAnswerComesBack()
     {
@@ -92,7 +92,7 @@ public class PartyRoundTests
         Assert.Contains("\"Text\":\"Hello there\"", console.Output);
     }
 
-    // J15, J16: each holding command shows its screen, pause and unpause show and hide PAUSE, the start prompt shows
+    // Each holding command shows its screen, pause and unpause show and hide PAUSE, the start prompt shows
     // PARTY_CONTINUE where holding the start button comes back as StartGameButtonPressed; the end of game returns to JOINED_GAME.
     [Fact]
     public void HoldingScreensPauseHoldToStartAndTheEndOfGame()
@@ -118,7 +118,7 @@ public class PartyRoundTests
         Assert.Matches("SCREEN PARTY_CONTINUE\n(.*\n)*SCREEN JOINED_GAME\n", output);
     }
 
-    // J11: a picture still missing is asked for again at the next requirements; an answer asked before the last picture
+    // A picture still missing is asked for again at the next requirements; an answer asked before the last picture
     // arrived is still given; the late picture completes the set.
     [Fact]
     public void AMissingPictureIsAskedAgainAndAnAnswerCanComeBeforeIt()

@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// J19: pass-play, offline: a photo, timed turns of drawing on it, passing the phone, the finished drawing shared.
+// Pass-play, offline: a photo, timed turns of drawing on it, passing the phone, the finished drawing shared.
 public class PassPlayTests
 {
     // The first player draws until the timer ends; after the pass countdowns the next player draws over it and ends

@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// J24: on a phone with runtime permissions (UNITY_PLATFORM=Android, DEVICE_PERMISSIONS answering the permission
+// On a phone with runtime permissions (UNITY_PLATFORM=Android, DEVICE_PERMISSIONS answering the permission
 // dialogs) the critical camera permission is asked once the main menu shows: the app's critical popup, then the
 // phone's dialog. The mic and storage are asked when used (EnsureDevicePermissionRequest): their popup, then the dialog.
 public class PermissionsTests

@@ -5,7 +5,7 @@ using StbImageSharp;
 using StbImageWriteSharp;
 using Xunit;
 
-// J7-J9: the player profile after joining (a card, a portrait from the camera, a name, an empty one not taken, then the
+// The player profile after joining (a card, a portrait from the camera, a name, an empty one not taken, then the
 // profile card flicked up to confirm it), the photos taken on the console's commands and a picture from the camera roll.
 public class ProfileTests
 {
@@ -89,7 +89,7 @@ public class ProfileTests
         AssertShows(SavedPicture(console, 2), RED, BLUE);
     }
 
-    // J8: on the console's commands: a quick draw photo (QUICK_DRAW_PHOTO, captured and flicked up) and a mimic photo
+    // On the console's commands: a quick draw photo (QUICK_DRAW_PHOTO, captured and flicked up) and a mimic photo
     // (MIMIC_PHOTO) reach the console as JPEGs of the camera's picture; the quick draw holding screen shows in between.
     [Fact]
     public void QuickDrawAndMimicPhotosReachTheConsoleOnItsCommands()
@@ -131,7 +131,7 @@ public class ProfileTests
         AssertShows(SavedPicture(console, 2), GREEN, YELLOW);
     }
 
-    // J9: under Android, the take-photo screen of a drawing challenge opens the gallery: the picture picked becomes the
+    // Under Android, the take-photo screen of a drawing challenge opens the gallery: the picture picked becomes the
     // drawing's background, kept with the finished drawing.
     [Fact]
     public void APictureFromTheCameraRollIsDrawnOn()

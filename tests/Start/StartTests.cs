@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// J1, J2, J3: the first start shows the intro slides, swiped through to the main menu; quitting saves the app's
+// The first start shows the intro slides, swiped through to the main menu; quitting saves the app's
 // state, which the next start reads back (no intro again).
 public class StartTests
 {
@@ -25,7 +25,7 @@ public class StartTests
         Assert.Contains("SCREEN INITIAL", second);
     }
 
-    // J21: the options bar's cog opens the full options menu and closes it again.
+    // The options bar's cog opens the full options menu and closes it again.
     [Fact]
     public void TheCogOpensAndClosesTheOptions()
     {

@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 
-// J25: with APP_TELEMETRY_URL pointing at the telemetry receiver (stubs/TelemetryReceiver), the app sends its events
+// With APP_TELEMETRY_URL pointing at the telemetry receiver (stubs/TelemetryReceiver), the app sends its events
 // there, signed as TelemetrySender signs them.
 public class TelemetryTests
 {

@@ -3,7 +3,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// J17: the create hubs' challenges made, shelved, continued, deleted and completed, within the limits, kept between runs.
+// The create hubs' challenges made, shelved, continued, deleted and completed, within the limits, kept between runs.
 public class UgcTests
 {
     private const string WRITING_HUB = "wait 2\nclick writingCreateHubButton\nwait 1\n";
@@ -110,7 +110,7 @@ public class UgcTests
         Assert.Contains("\"shelvedWritingCreation\": null", StateFile(program));
     }
 
-    // J23: sharing a finished piece hands the generated share image to the phone's share sheet (the stand-in's folder).
+    // Sharing a finished piece hands the generated share image to the phone's share sheet (the stand-in's folder).
     [Fact]
     public void SharingACreationWritesTheGeneratedShareImage()
     {
@@ -138,7 +138,7 @@ public class UgcTests
         return Regex.Match(StateFile(zProgram), "UgcCompleteDrawingCreationState, App\",\\s*\"drawingId\": \"([^\"]+)\"").Groups[1].Value;
     }
 
-    // J9, J23: a finished drawing opened in the hub (the first thumbnail's button; the others are empty slots) is saved
+    // A finished drawing opened in the hub (the first thumbnail's button; the others are empty slots) is saved
     // to the camera roll after its popup, and shared.
     [Fact]
     public void ADrawingOpenedInTheHubIsSavedToTheCameraRollAndShared()
@@ -162,7 +162,7 @@ public class UgcTests
         Assert.Contains("[Share] " + Path.Combine(shared, "share_1.jpg"), output);
     }
 
-    // J18: in a game, the suggestion popup on CONFIRM_PROFILE opens PARTY_UGC_PICKER; the picked drawing goes with the
+    // In a game, the suggestion popup on CONFIRM_PROFILE opens PARTY_UGC_PICKER; the picked drawing goes with the
     // profile, and when the console asks for it (UGCSelection) it gets the drawing's JPEG.
     [Fact]
     public void APickedDrawingIsSentToTheConsoleWhenItAsks()
