@@ -4,7 +4,6 @@
 global using ePartyGameConnectionStatus = NetworkLibrary.ePartyGameConnectionStatus;
 
 namespace CommunityCoreLibrary { }
-namespace renvirel.codeanalysis.annotations { }
 namespace Sony.Zendavik.TransitionEngine { }
 namespace Sony.Zendavik.SassEventProcessing { }
 namespace GarvelinCore { }

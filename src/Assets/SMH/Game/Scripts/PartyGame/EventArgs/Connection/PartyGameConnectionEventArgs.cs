@@ -1,4 +1,4 @@
-using renvirel.codeanalysis.annotations;
+using JetBrains.Annotations;
 using UnityEngine.Assertions;
 
 public abstract class PartyGameConnectionEventArgs : InputEventArgs

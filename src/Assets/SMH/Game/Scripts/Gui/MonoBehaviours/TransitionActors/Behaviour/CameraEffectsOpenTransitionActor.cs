@@ -1,7 +1,7 @@
 using UnityEngine;
 using Sony.Zendavik.SassEventProcessing;
 using Sony.Zendavik.TransitionEngine;
-using renvirel.codeanalysis.annotations;
+using JetBrains.Annotations;
 
 public class CameraEffectsOpenTransitionActor : TransitionActor
 {

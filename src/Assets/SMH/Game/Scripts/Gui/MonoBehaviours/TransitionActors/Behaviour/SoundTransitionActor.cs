@@ -1,5 +1,5 @@
 using Sony.Zendavik.TransitionEngine;
-using renvirel.codeanalysis.annotations;
+using JetBrains.Annotations;
 using UnityEngine;
 
 public class SoundTransitionActor : TransitionActor

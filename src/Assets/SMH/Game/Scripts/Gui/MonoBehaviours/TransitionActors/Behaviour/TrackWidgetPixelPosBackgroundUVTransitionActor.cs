@@ -1,5 +1,5 @@
 using UnityEngine;
-using renvirel.codeanalysis.annotations;
+using JetBrains.Annotations;
 
 public class TrackWidgetPixelPosBackgroundUVTransitionActor : TransitionActor
 {

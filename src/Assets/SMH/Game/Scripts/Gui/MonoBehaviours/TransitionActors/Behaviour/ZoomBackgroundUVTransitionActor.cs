@@ -1,6 +1,6 @@
 using UnityEngine;
 using Sony.Zendavik.TransitionEngine;
-using renvirel.codeanalysis.annotations;
+using JetBrains.Annotations;
 
 public class ZoomBackgroundUVTransitionActor : TransitionActor
 {

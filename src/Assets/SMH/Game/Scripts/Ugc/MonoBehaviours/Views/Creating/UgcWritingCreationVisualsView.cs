@@ -1,4 +1,4 @@
-using renvirel.codeanalysis.annotations;
+using JetBrains.Annotations;
 using UnityEngine;
 
 public class UgcWritingCreationVisualsView : UgcBaseCreationVisualsView
