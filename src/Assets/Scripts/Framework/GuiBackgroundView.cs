@@ -53,12 +53,7 @@ public class GuiBackgroundView : SingletonMonoBehaviour<GuiBackgroundView>
 
 			if (currentSequence.HasFinished)
 			{
-				ResetUV();
-				backgroundTexture.width = frontBgTexture.width;
-				backgroundTexture.height = frontBgTexture.height;
-				backgroundTexture.mainTexture = frontBgTexture.mainTexture;
-				frontBgTexture.gameObject.EnsureActive(false);
-				frontBgTexture.alpha = 0;
+				ShowFrontBgAsBackground();
 				currentSequence.Reset();
 			}
 		}
@@ -242,16 +237,22 @@ public class GuiBackgroundView : SingletonMonoBehaviour<GuiBackgroundView>
 	{
 		if (currentSequence == null)
 		{
-			ResetUV();
-			backgroundTexture.width = frontBgTexture.width;
-			backgroundTexture.height = frontBgTexture.height;
-			backgroundTexture.mainTexture = frontBgTexture.mainTexture;
-			frontBgTexture.gameObject.EnsureActive(false);
-			frontBgTexture.alpha = 0;
+			ShowFrontBgAsBackground();
 			return;
 		}
 		currentSequence.Reset();
 		currentSequence.Begin();
+	}
+
+	// The front texture becomes the background, and the front is hidden again.
+	private void ShowFrontBgAsBackground()
+	{
+		ResetUV();
+		backgroundTexture.width = frontBgTexture.width;
+		backgroundTexture.height = frontBgTexture.height;
+		backgroundTexture.mainTexture = frontBgTexture.mainTexture;
+		frontBgTexture.gameObject.EnsureActive(false);
+		frontBgTexture.alpha = 0;
 	}
 
 	/***************
