@@ -76,11 +76,11 @@ public class TelemetryQueue
 						Dbg.Log("o.*.o TelemetryQueue - queue size now " + m_contents.Count);
 					}
 				}
-				else if(!m_doSend && m_contents.Count > 0)
+				else if(m_contents.Count > 0)
 				{
 					CheckQueuedEvents(m_sendImmediately);
 				}
-				else if(m_contents.Count == 0)
+				else
 				{
 					m_sendImmediately = false;
 				}
