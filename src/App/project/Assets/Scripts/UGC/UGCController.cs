@@ -289,7 +289,7 @@ public class UGCController
 	    {
 	        SingletonMonoBehaviour<DebugTextureProvider>.Instance.DelayedRemoveTexture(previousBackgroundTextureId, CREATION_PURGE_DELAY_FRAMES, PURGE_CREATIONS_FROM_DISK);
 	    }
-	    if (previousForegroundTextureId != null && previousForegroundTextureId != SingletonMonoBehaviour<StateManager>.Instance.AppState.AppImageContainerState.DrawingForegroundImage.TextureId)
+	    if (previousForegroundTextureId != null && previousForegroundTextureId != AppState.AppImageContainerState.DrawingForegroundImage.TextureId)
 	    {
 	        SingletonMonoBehaviour<DebugTextureProvider>.Instance.DelayedRemoveTexture(previousForegroundTextureId, CREATION_PURGE_DELAY_FRAMES, PURGE_CREATIONS_FROM_DISK);
 	    }
