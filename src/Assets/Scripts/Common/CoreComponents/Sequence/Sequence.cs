@@ -173,8 +173,8 @@ public class Sequence : MonoBehaviour, ISequenceStep
                 {
                     concurrentSteps.Add(nextStep);
                     nextStep.Begin();
-                    this.nextStep++;
                 }
+                this.nextStep++;
             }
             else
             {
