@@ -99,7 +99,7 @@ public class ButtonInteractionProfileTargetField
     public bool isOutCurveSameAsIn = true;
 
     [SerializeField]
-    public AnimationCurve uniqueOutFieldCurve = AnimationCurve.Linear(1, 1, 0, 0);
+    public AnimationCurve uniqueOutFieldCurve = AnimationCurve.Linear(0, 1, 1, 0);
 }
 
 [Serializable]
