@@ -1217,7 +1217,9 @@ public class DebugPartyGameServer
         quickDrawDrawingTextures.Clear();
         quickDrawDrawingGuids.Clear();
 
-        questions.Clear();
+        nextQuestionIndex = 0;
+        CurrentScenario = questions[nextQuestionIndex].Scenario;
+        roundType = questions[nextQuestionIndex].RoundType;
 
         currentState = eState.AWAITING_PLAYER_CONNECTION;
     }
